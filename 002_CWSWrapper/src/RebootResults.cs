@@ -1,0 +1,16 @@
+/*
+ * Result of a reboot command; it has only the common result fields.
+ */
+using System.Runtime.Serialization;
+using System.Collections.Concurrent;
+
+namespace CWSWrapper
+{
+    [DataContract]
+    public class RebootResults
+        : CwsResultBase
+    {
+    }
+
+
+}

@@ -1,0 +1,192 @@
+/*
+ * Static entry points the host point-of-sale calls at startup and from menu items. mainEntrance
+ * runs a fixed sequence of Utils calls and then the web-order sync, while each menu handler opens
+ * one modal form or makes one Utils call. UpdateLicenseDetails and PrimaryDistributorSelection
+ * surround their dialogs with Utils.td and Utils.te, and their catch blocks also call te, so te is
+ * reached even when a dialog throws. Failures are logged through HelperMethods.addActionLog and
+ * shown in a CustomMessageBox rather than rethrown. The two menu handlers that open forms directly
+ * have no catch.
+ */
+using System;
+using System.Windows.Forms;
+using CustomControls;
+
+namespace QuariRel
+{
+    /// <summary>
+    /// Abstract and made only of static members, so it is never instantiated and callers use the
+    /// methods directly.
+    /// </summary>
+    public abstract class PCMethods
+    {
+        public static void mainEntrance()
+        {
+            // The steps run strictly in order, so an exception in any Utils call skips every later
+            // step, including the web-order sync, and lands in the catch below.
+            try
+            {
+                HelperMethods.addErrorLog("quarirel version october 15 2024");
+                PosFront.SharedMethods.showNotifier("Checking for database changes.");
+                Utils.td();
+                Utils.sy();
+                Utils.tn("AttributeType");
+                Utils.tn("AttributeSet");
+                Utils.te();
+                Utils.th();
+                // Runs last and has its own try/catch, so a sync failure is reported there and
+                // never reaches this method's catch.
+                RunCronJobForSyncWebOrder();
+            }
+            catch (Exception ex)
+            {
+                // Only ex.Message is logged, with no stack trace, and the user is then shown the
+                // same text.
+                HelperMethods.addActionLog("PCMethods mainEntrance Error: " + ex.Message);
+                CustomMessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand,
+                    MessageBoxDefaultButton.Button1);
+            }
+        }
+
+        public static void mnuLoadQuariRel_Click(object sender, EventArgs e)
+        {
+            Utils.td();
+            // With no try/catch here, an exception from td or the form goes to whatever raised the
+            // menu event. The using block disposes the form after ShowDialog returns, because a
+            // form shown modally is not disposed when it closes.
+            using (var frm = new frmQuariRel())
+            {
+                frm.ShowDialog();
+            }
+        }
+
+        public static void mnuLoadCustomerDashboard_Click(object sender, EventArgs e)
+        {
+            using (var frm = new frmCustomerDashboard())
+            {
+                frm.ControlBox = true;
+                // ControlBox is set and Reload(true) runs before ShowDialog, so the dashboard is
+                // already filled and can be closed from the title bar when it appears.
+                frm.Reload(true);
+                frm.ShowDialog();
+            }
+        }
+
+        public static void mnuCreateOrderForWeb_Click(object sender, EventArgs e)
+        {
+            Utils.sd(true);
+        }
+
+        public static void mnuCheckForGCIDData_Click(object sender, EventArgs e)
+        {
+            UpdateLicenseDetails();
+        }
+
+        public static void frmpointofsalecustomers_Selected(int customerID, int storeID, string CustomerName)
+        {
+        }
+
+        public static void
+            ltvInventoryOrders_Received_ReceivedItemsSets_SelectedIndexChanged(int InventoryOrderReceivingSetID,
+                int InventoryOrderReceivingSetStoreID)
+        {
+        }
+
+        /// <summary>
+        /// Picks a dialog from the key that sl returns. For example, an empty or whitespace key
+        /// opens frmAddLicense with no message. A key whose so result has success true opens
+        /// frmGCIDDataFilter, and success false opens frmAddLicense showing searchResponse.message.
+        /// </summary>
+        public static void UpdateLicenseDetails()
+        {
+            try
+            {
+                Utils.td();
+                var licenseKey = Utils.sl();
+                if (!string.IsNullOrWhiteSpace(licenseKey))
+                {
+                    QuariRel.Shared.RestHelperEntity.CommonResponse searchResponse = Utils.so(licenseKey);
+                    // Only an exact true counts as success, and any other result goes to the
+                    // licence entry form.
+                    if (searchResponse.success == true)
+                    {
+                        using (frmGCIDDataFilter frm = new frmGCIDDataFilter())
+                        {
+                            // In every branch te is called before the dialog opens and again after
+                            // the branches, so each normal path reaches it more than once.
+                            Utils.te();
+                            frm.ShowDialog();
+                        }
+                    }
+                    else
+                    {
+                        Utils.te();
+                        using (frmAddLicense frm = new frmAddLicense())
+                        {
+                            frm.setMessge(searchResponse.message);
+                            frm.ShowDialog();
+                        }
+                    }
+                }
+                else
+                {
+                    Utils.te();
+                    using (frmAddLicense frm = new frmAddLicense())
+                    {
+                        frm.ShowDialog();
+                    }
+                }
+
+                Utils.te();
+            }
+            catch (Exception ex)
+            {
+                Utils.te();
+                HelperMethods.addActionLog("PCMethods UpdateLicenseDetails Error: " + ex.Message);
+                CustomMessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand,
+                    MessageBoxDefaultButton.Button1);
+            }
+        }
+
+        /// <summary>
+        /// Wraps su so that its failure is logged and shown without stopping the caller.
+        /// </summary>
+        public static void RunCronJobForSyncWebOrder()
+        {
+            try
+            {
+                Utils.su();
+            }
+            catch (Exception ex)
+            {
+                HelperMethods.addActionLog("PCMethods RunCronJobForSyncWebOrder Error: " + ex.Message);
+                CustomMessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand,
+                    MessageBoxDefaultButton.Button1);
+            }
+        }
+
+        /// <summary>
+        /// Follows the same td, modal dialog and te sequence as UpdateLicenseDetails, but with no
+        /// licence check before the form opens.
+        /// </summary>
+        public static void PrimaryDistributorSelection()
+        {
+            try
+            {
+                Utils.td();
+                using (var frm = new frmPrimaryDistributorSelection())
+                {
+                    frm.ShowDialog();
+                }
+
+                Utils.te();
+            }
+            catch (Exception ex)
+            {
+                Utils.te();
+                HelperMethods.addActionLog("PCMethods UpdateLicenseDetails Error: " + ex.Message);
+                CustomMessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand,
+                    MessageBoxDefaultButton.Button1);
+            }
+        }
+    }
+}

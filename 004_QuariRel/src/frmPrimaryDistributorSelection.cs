@@ -1,0 +1,79 @@
+/*
+ * Lets staff pick a preferred distributor for each publisher and writes the choices to the
+ * database. On load the grid is rebuilt from two lookups: the rows come from the "Seasons" lookup
+ * sorted by name, and the distributor dropdown offers the "Vendor" lookup. Save walks the grid
+ * rows and stores each row that has a distributor chosen through a stored procedure, then closes
+ * the form.
+ */
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using CustomControls;
+using QuariRel.Controllers;
+using QuariRel.Shared;
+
+namespace QuariRel
+{
+    public partial class frmPrimaryDistributorSelection : Form
+    {
+        public frmPrimaryDistributorSelection()
+        {
+            InitializeComponent();
+        }
+        private void frmPrimaryDistributorSelection_Load(object sender, EventArgs e)
+        {
+            LoadGrid();
+        }
+        private void LoadGrid()
+        {
+            // Unbinding first lets Rows.Clear run, since it throws while the grid is data-bound.
+            dgvPrimaryDistributorSelection.DataSource = null;
+            dgvPrimaryDistributorSelection.Rows.Clear();
+            var publishersData = Utils.GetLookupData("Seasons");
+            var vendorsData = Utils.GetLookupData("Vendor");
+            DataGridViewComboBoxColumn ComboCellForVendors
+                   = (DataGridViewComboBoxColumn)dgvPrimaryDistributorSelection.Columns["clmPreferredDistributor"];
+            ComboCellForVendors.DisplayMember = "Value";  // The value records will show in UI Combobox Lbl\Name
+            ComboCellForVendors.ValueMember = "Key";  //The key records will be selected(Selected Item) when the Loop(Recursion)
+            ComboCellForVendors.DataSource = vendorsData;
+            // Rows are anonymous Key/Value objects ordered by Value, so publishers appear
+            // alphabetically by name.
+            this.dgvPrimaryDistributorSelection.DataSource = publishersData.OrderBy(x => x.Value).Select(t => new { Key = t.Key, Value = t.Value }).ToList();
+        }
+
+        private void btnSave_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                CustomControls.frmRunning.show("Loading", "Saving primary distributor for selected manufacturer...");
+                foreach (DataGridViewRow row in dgvPrimaryDistributorSelection.Rows)
+                {
+                    // Rows with no distributor chosen are skipped, and this form leaves their
+                    // stored value untouched.
+                    var isPreferredDistributorNotNull = row.Cells["clmPreferredDistributor"].Value != null;
+                    if (isPreferredDistributorNotNull)
+                    {
+                        // Each row opens and closes its own connection, so rows saved before a
+                        // failure stay saved.
+                        using (var tmpConnection = new SQLCtrl(false, false, decimal.One))
+                        {
+                            tmpConnection.Parameters.Clear();
+                            tmpConnection.AddParam(row.Cells["clmManufacturerId"].Value, "@SeasonId", System.Data.SqlDbType.Int);
+                            tmpConnection.AddParam(row.Cells["clmPreferredDistributor"].Value, "@VendorId", System.Data.SqlDbType.Int);
+                            tmpConnection.RunProc("db_UpdatePrimaryDistributor");
+                            tmpConnection.Close();
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                // A failure logs the message and ends the loop, so later rows are not saved, and
+                // the form still closes below.
+                HelperMethods.addActionLog("frmPrimaryDistributorSelection btnSave_Click Error: " + ex.Message);
+            }
+            frmRunning.close();
+            this.Close();
+        }
+    }
+}

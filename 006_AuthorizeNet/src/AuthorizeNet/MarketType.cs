@@ -1,0 +1,7 @@
+namespace AuthorizeNet
+{
+    public enum MarketType
+    {
+        RETAIL = 2
+    }
+}
