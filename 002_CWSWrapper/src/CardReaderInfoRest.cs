@@ -5,7 +5,6 @@
  */
 using System;
 using System.Collections.Concurrent;
-using ConnectionConcentratorAPI;
 
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Json;

@@ -16,10 +16,10 @@ namespace CWSWrapper
         readonly Type changeType;
 
         // This is a positional argument
-        public CsdkChange(Type changeTypeParam, string versionParam)
+        public CsdkChange(Type changeTypeParam, string version)
         {
             this.changeType = changeTypeParam;
-            this.version = versionParam;
+            this.version = version;
         }
 
         public Type ChangeType

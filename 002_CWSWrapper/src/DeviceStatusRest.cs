@@ -4,7 +4,6 @@
  */
 using System;
 using System.Collections.Concurrent;
-using ConnectionConcentratorAPI;
 
 using System.Runtime.Serialization.Json;
 

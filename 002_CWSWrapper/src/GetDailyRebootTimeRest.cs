@@ -5,7 +5,6 @@
  */
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Json;
-using ConnectionConcentratorAPI;
 
 namespace CWSWrapper
 {

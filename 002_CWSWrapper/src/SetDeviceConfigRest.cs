@@ -12,7 +12,6 @@ using System.Diagnostics;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Json;
 using Microsoft.Win32;
-using ConnectionConcentratorAPI;
 
 
 namespace CWSWrapper

@@ -8,7 +8,6 @@
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
-using ConnectionConcentratorAPI;
 using System.Runtime.Serialization.Json;
 
 

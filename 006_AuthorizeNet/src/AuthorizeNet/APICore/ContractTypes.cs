@@ -1,0 +1,13 @@
+/*
+ * Contract types that ANetApiRequest and ANetApiResponse use only as field types.
+ */
+namespace AuthorizeNet.APICore
+{
+    public class merchantAuthenticationType
+    {
+    }
+
+    public class messagesType
+    {
+    }
+}

@@ -1,0 +1,9 @@
+/*
+ * The Amazon client that frmSettingsAmazon holds as a field; nothing calls a member of it.
+ */
+namespace ShoppingCarts
+{
+    public class classAmazonMethods
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace CustomControls
+{
+    public class CustomForm : Form
+    {
+    }
+}
