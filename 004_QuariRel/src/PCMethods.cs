@@ -2,7 +2,7 @@
  * Static entry points the host point-of-sale calls at startup and from menu items. mainEntrance
  * runs a fixed sequence of Utils calls and then the web-order sync, while each menu handler opens
  * one modal form or makes one Utils call. UpdateLicenseDetails and PrimaryDistributorSelection
- * surround their dialogs with Utils.td and Utils.te, and their catch blocks also call te, so te is
+ * surround their dialogs with Utils.ShowLoader and Utils.HideLoader, and their catch blocks also call HideLoader, so HideLoader is
  * reached even when a dialog throws. Failures are logged through HelperMethods.addActionLog and
  * shown in a CustomMessageBox rather than rethrown. The two menu handlers that open forms directly
  * have no catch.
@@ -27,12 +27,12 @@ namespace QuariRel
             {
                 HelperMethods.addErrorLog("quarirel version october 15 2024");
                 PosFront.SharedMethods.showNotifier("Checking for database changes.");
-                Utils.td();
-                Utils.sy();
-                Utils.tn("AttributeType");
-                Utils.tn("AttributeSet");
-                Utils.te();
-                Utils.th();
+                Utils.ShowLoader();
+                Utils.RunDefault();
+                Utils.ProcessStandardAttribute("AttributeType");
+                Utils.ProcessStandardAttribute("AttributeSet");
+                Utils.HideLoader();
+                Utils.StartArSchedule();
                 // Runs last and has its own try/catch, so a sync failure is reported there and
                 // never reaches this method's catch.
                 RunCronJobForSyncWebOrder();
@@ -49,8 +49,8 @@ namespace QuariRel
 
         public static void mnuLoadQuariRel_Click(object sender, EventArgs e)
         {
-            Utils.td();
-            // With no try/catch here, an exception from td or the form goes to whatever raised the
+            Utils.ShowLoader();
+            // With no try/catch here, an exception from ShowLoader or the form goes to whatever raised the
             // menu event. The using block disposes the form after ShowDialog returns, because a
             // form shown modally is not disposed when it closes.
             using (var frm = new frmQuariRel())
@@ -73,7 +73,7 @@ namespace QuariRel
 
         public static void mnuCreateOrderForWeb_Click(object sender, EventArgs e)
         {
-            Utils.sd(true);
+            Utils.CreteWooCommerceOrders(true);
         }
 
         public static void mnuCheckForGCIDData_Click(object sender, EventArgs e)
@@ -92,34 +92,34 @@ namespace QuariRel
         }
 
         /// <summary>
-        /// Picks a dialog from the key that sl returns. For example, an empty or whitespace key
-        /// opens frmAddLicense with no message. A key whose so result has success true opens
+        /// Picks a dialog from the key that GetLicenseFrDB returns. For example, an empty or whitespace key
+        /// opens frmAddLicense with no message. A key whose VerifyLicense result has success true opens
         /// frmGCIDDataFilter, and success false opens frmAddLicense showing searchResponse.message.
         /// </summary>
         public static void UpdateLicenseDetails()
         {
             try
             {
-                Utils.td();
-                var licenseKey = Utils.sl();
+                Utils.ShowLoader();
+                var licenseKey = Utils.GetLicenseFrDB();
                 if (!string.IsNullOrWhiteSpace(licenseKey))
                 {
-                    QuariRel.Shared.RestHelperEntity.CommonResponse searchResponse = Utils.so(licenseKey);
+                    QuariRel.Shared.RestHelperEntity.CommonResponse searchResponse = Utils.VerifyLicense(licenseKey);
                     // Only an exact true counts as success, and any other result goes to the
                     // licence entry form.
                     if (searchResponse.success == true)
                     {
                         using (frmGCIDDataFilter frm = new frmGCIDDataFilter())
                         {
-                            // In every branch te is called before the dialog opens and again after
+                            // In every branch HideLoader is called before the dialog opens and again after
                             // the branches, so each normal path reaches it more than once.
-                            Utils.te();
+                            Utils.HideLoader();
                             frm.ShowDialog();
                         }
                     }
                     else
                     {
-                        Utils.te();
+                        Utils.HideLoader();
                         using (frmAddLicense frm = new frmAddLicense())
                         {
                             frm.setMessge(searchResponse.message);
@@ -129,18 +129,18 @@ namespace QuariRel
                 }
                 else
                 {
-                    Utils.te();
+                    Utils.HideLoader();
                     using (frmAddLicense frm = new frmAddLicense())
                     {
                         frm.ShowDialog();
                     }
                 }
 
-                Utils.te();
+                Utils.HideLoader();
             }
             catch (Exception ex)
             {
-                Utils.te();
+                Utils.HideLoader();
                 HelperMethods.addActionLog("PCMethods UpdateLicenseDetails Error: " + ex.Message);
                 CustomMessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand,
                     MessageBoxDefaultButton.Button1);
@@ -148,13 +148,13 @@ namespace QuariRel
         }
 
         /// <summary>
-        /// Wraps su so that its failure is logged and shown without stopping the caller.
+        /// Wraps initTimer so that its failure is logged and shown without stopping the caller.
         /// </summary>
         public static void RunCronJobForSyncWebOrder()
         {
             try
             {
-                Utils.su();
+                Utils.initTimer();
             }
             catch (Exception ex)
             {
@@ -165,24 +165,24 @@ namespace QuariRel
         }
 
         /// <summary>
-        /// Follows the same td, modal dialog and te sequence as UpdateLicenseDetails, but with no
+        /// Follows the same ShowLoader, modal dialog and HideLoader sequence as UpdateLicenseDetails, but with no
         /// licence check before the form opens.
         /// </summary>
         public static void PrimaryDistributorSelection()
         {
             try
             {
-                Utils.td();
+                Utils.ShowLoader();
                 using (var frm = new frmPrimaryDistributorSelection())
                 {
                     frm.ShowDialog();
                 }
 
-                Utils.te();
+                Utils.HideLoader();
             }
             catch (Exception ex)
             {
-                Utils.te();
+                Utils.HideLoader();
                 HelperMethods.addActionLog("PCMethods UpdateLicenseDetails Error: " + ex.Message);
                 CustomMessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand,
                     MessageBoxDefaultButton.Button1);

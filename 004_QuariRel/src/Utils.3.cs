@@ -3,7 +3,7 @@
  * database, and reports results back to the subscription service. Each catalog loader fetches one
  * list, serializes it to a single JSON string and passes it to one stored procedure. Departments
  * are first flattened depth-first into the shared categoryListdata list. Pending subscription
- * entries are either turned into in-store orders through SaveSeriesToKeep and CreateOrder, or
+ * entries are either turned into in-store orders through manageSeriesCodes and AddMultipleSubscriptionItems, or
  * deleted from the store and reported back. Every remote call runs on a thread-pool task and is
  * waited on, so all of these methods block their caller until the work is done.
  */
@@ -20,7 +20,6 @@ using Newtonsoft.Json;
 using CustomControls;
 using QuariRel.Shared.RestHelperEntity;
 using CommonShare;
-using static CommonShare.RestParameters;
 using CrystalDecisions.CrystalReports.Engine;
 using ShoppingCarts;
 using System.IO.Compression;
@@ -35,7 +34,7 @@ namespace QuariRel
 
         public static void CallManufacturers()
         {
-            var lresponse = getManufacturers();
+            var lresponse = rv();
             if (lresponse == null)
             {
                 return;
@@ -63,7 +62,7 @@ namespace QuariRel
 
         public static void CallBrands()
         {
-            var lresponse = getBrands();
+            var lresponse = rw();
             if (lresponse == null)
             {
                 return;
@@ -71,7 +70,7 @@ namespace QuariRel
 
             if (lresponse.Count > 0)
             {
-                // The brand list is sent exactly as it came back from getBrands, with no filtering
+                // The brand list is sent exactly as it came back from rw, with no filtering
                 // or reshaping.
                 var lSend = JsonConvert.SerializeObject(lresponse);
 
@@ -97,7 +96,7 @@ namespace QuariRel
         public static void CallDepartments()
         {
             categoryListdata = new List<CategoryDetail>();
-            var lresponse = getDepartments();
+            var lresponse = rx();
             if (lresponse == null)
             {
                 return;
@@ -172,12 +171,12 @@ namespace QuariRel
                 // Nothing happens unless a store URL is configured.
                 if (!string.IsNullOrWhiteSpace(WCMethods.StoreUrl))
                 {
-                    // A blank license key is fetched through getHeader and stored in CustomerInfo
+                    // A blank license key is fetched through GetLicenseFrDB and stored in CustomerInfo
                     // so later calls reuse it. If it is still blank afterwards, the method does
                     // nothing.
                     if (string.IsNullOrWhiteSpace(CustomerInfo.licenseKey))
                     {
-                        string lKey = getHeader();
+                        string lKey = GetLicenseFrDB();
                         CustomerInfo.SetlicenseKey(lKey);
                     }
 
@@ -187,8 +186,8 @@ namespace QuariRel
                         // product id, with source wpwc and status Pending, ordered by id.
                         usersSubscriptionRequest lParam = new usersSubscriptionRequest();
                         lParam.license_key = CustomerInfo.licenseKey;
-                        lParam.domain = getMachineName();
-                        lParam.path = getProductId();
+                        lParam.domain = getDomainName();
+                        lParam.path = getPath();
                         lParam.source = Convert.ToInt32(SubscriptionSource.wpwc);
                         lParam.status = Convert.ToInt32(SubscriptionStatus.Pending);
                         lParam.order_by = "id";
@@ -217,10 +216,10 @@ namespace QuariRel
                                             // CustomerID comes back, by the store's user id. If
                                             // neither lookup yields a CustomerID, the entry is
                                             // skipped without being reported.
-                                            var ldata = getCustomerByEmail(item.user_email);
+                                            var ldata = sp(item.user_email);
                                             if (string.IsNullOrWhiteSpace(ldata.CustomerID))
                                             {
-                                                ldata = getCustomerByStoreId(item.user_id, string.Empty);
+                                                ldata = getCustomerDetails(item.user_id, string.Empty);
                                             }
                                             if (!string.IsNullOrWhiteSpace(ldata.CustomerID))
                                             {
@@ -244,7 +243,7 @@ namespace QuariRel
                                                     {
                                                         lSeriesData._Id = sqlCtrls.sqlReader["_Id"].ToString();
                                                         lSeriesData.SeriesNo = sqlCtrls.sqlReader["SeriesCode"].ToString();
-                                                        lSeriesData.Description = cleanDescription(sqlCtrls.sqlReader["Description"].ToString());
+                                                        lSeriesData.Description = HtmlToText(sqlCtrls.sqlReader["Description"].ToString());
                                                         lSeriesData.Qty = Convert.ToInt32(item.order_qty);
                                                     }
                                                     sqlCtrls.Close();
@@ -261,7 +260,7 @@ namespace QuariRel
                                                     // customer's StdVarAll, CardVarAll and PostSubIssues
                                                     // settings and the subscription transaction type,
                                                     // before the customer's issues are read back.
-                                                    SaveSeriesToKeep(0, lSeriesData._Id, false, lSeriesData.SeriesNo, lSeriesData.Description, Convert.ToInt32(lSeriesData.Qty), 0, 0, 1, Convert.ToInt32(ldata.StdVarAll), Convert.ToInt32(ldata.CardVarAll), 0, Convert.ToInt32(ldata.PostSubIssues), Convert.ToInt32(ldata.CustomerID), Convert.ToInt32(CustomerInfo.TransactionType.Subscription), Convert.ToInt32(ldata.StoreID), 0);
+                                                    manageSeriesCodes(0, lSeriesData._Id, false, lSeriesData.SeriesNo, lSeriesData.Description, Convert.ToInt32(lSeriesData.Qty), 0, 0, 1, Convert.ToInt32(ldata.StdVarAll), Convert.ToInt32(ldata.CardVarAll), 0, Convert.ToInt32(ldata.PostSubIssues), Convert.ToInt32(ldata.CustomerID), Convert.ToInt32(CustomerInfo.TransactionType.Subscription), Convert.ToInt32(ldata.StoreID), 0);
 
                                                     List<SubscriptionItems> lItemSubs = new List<SubscriptionItems>();
                                                     SQLCtrl sqlCtrl = new SQLCtrl(DBConnections.DB_IP, DBConnections.DB_USER, DBConnections.DB_PASS, DBConnections.DB_NAME, false, 9999);
@@ -417,12 +416,12 @@ namespace QuariRel
                                                         sqlCtrl.Close();
                                                         sqlCtrl.Dispose();
                                                     }
-                                                    // CreateOrder is called even when no issue passed
+                                                    // AddMultipleSubscriptionItems is called even when no issue passed
                                                     // the filters. It gets the filtered list, customer
                                                     // and store ids, the variant flags, the
                                                     // post-sub-issues setting and the Subscription
                                                     // label.
-                                                    CreateOrder(lItemSubs, Convert.ToInt32(ldata.CustomerID), Convert.ToInt32(ldata.StoreID), true, ldata.StdVarAll, ldata.CardVarAll, false, 0, 0, ldata.PostSubIssues, "Subscription", true);
+                                                    AddMultipleSubscriptionItems(lItemSubs, Convert.ToInt32(ldata.CustomerID), Convert.ToInt32(ldata.StoreID), true, ldata.StdVarAll, ldata.CardVarAll, false, 0, 0, ldata.PostSubIssues, "Subscription", true);
                                                 }
                                             }
                                         }
@@ -445,7 +444,7 @@ namespace QuariRel
                                                     };
                                                     string lUpdateParam1 = JsonConvert.SerializeObject(lUpdateParam);
                                                     StringContent _httpContent = new StringContent(lUpdateParam1, System.Text.Encoding.UTF8, "application/json");
-                                                    Task<string> rans = Task.Run(() => updateWooCommerceOrder(_httpContent));
+                                                    Task<string> rans = Task.Run(() => updateWooCommerceOrderAPI(_httpContent));
                                                     // Waiting keeps the report in step with the loop, so
                                                     // each entry is reported before the next one is
                                                     // processed. The reply itself is not read.
@@ -479,7 +478,7 @@ namespace QuariRel
                                                 }
                                                 else
                                                 {
-                                                    LogFiles(DateTime.Now, false, "CreteWooCommerceOrders", "WCMethods.deleteOrder : " + item.order_id + " Exception : " + ex.Message);
+                                                    LogAPIData(DateTime.Now, false, "CreteWooCommerceOrders", "WCMethods.deleteOrder : " + item.order_id + " Exception : " + ex.Message);
                                                 }
                                             }
                                         }
@@ -521,7 +520,7 @@ namespace QuariRel
 
                 string lParam1 = JsonConvert.SerializeObject(lParam);
                 StringContent _httpContent = new StringContent(lParam1, System.Text.Encoding.UTF8, "application/json");
-                Task<string> rans = Task.Run(() => deleteWooCommerceOrderAPI(_httpContent));
+                Task<string> rans = Task.Run(() => updateWooCommerceOrderAPI(_httpContent));
                 rans.Wait();
                 // A null reply or a reply whose success flag is false falls through to the file
                 // log.
@@ -538,7 +537,7 @@ namespace QuariRel
 
                 if (!answer)
                 {
-                    LogFiles(DateTime.Now, false, "uploadWooPOSOrder", "transactionid : " + TransactionId + " Order ID: " + statusId.ToString());
+                    LogAPIData(DateTime.Now, false, "uploadWooPOSOrder", "transactionid : " + TransactionId + " Order ID: " + statusId.ToString());
                 }
                 break;
             }

@@ -32,7 +32,7 @@ namespace QuariRel
         /// and PO number from it when it inserts a new transaction, so it must refer to a form
         /// whenever that path runs.
         /// </summary>
-        static frmPayment frmpayment;
+        static frmPayment frmpayment => _frmpayment ?? (_frmpayment = new frmPayment());
 
         /// <summary>
         /// Returns the GUID of the order for this series and customer, or an empty string if no
@@ -249,7 +249,7 @@ namespace QuariRel
                         {
                             // Each collected SKU becomes a line against the web store, with the
                             // subscription's order quantity and the "Subscription" source label.
-                            InsertSKUUsingStore(Convert.ToString(transGuidParam.Value), sd._Sku, res.series_code,Stores.WebStoreID, res.order_qty, "Subscription");
+                            addSerializationTransactionLine(Convert.ToString(transGuidParam.Value), sd._Sku, res.series_code,Stores.WebStoreID, res.order_qty, "Subscription");
                         }
 
                         sql.Commit();

@@ -19,7 +19,7 @@ namespace QuariRel
     /// <summary>
     /// Holds only static members and no fields, so each call stands on its own.
     /// </summary>
-    static class Utils
+    static partial class Utils
     {
         /// <summary>
         /// Always returns a non-null object. With zero rows the loop body never runs and the object

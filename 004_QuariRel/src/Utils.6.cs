@@ -29,11 +29,11 @@ namespace QuariRel
         /// the result set, because the SqlDataReader indexer throws IndexOutOfRangeException for an
         /// unknown column name.
         /// </summary>
-        public static RestHelperEntity.CustomerDetailsResponse getCustomerDetails(int CustomerWebID, string CustomerMemberID)
+        public static Shared.RestHelperEntity.CustomerDetailsResponse getCustomerDetails(int CustomerWebID, string CustomerMemberID)
         {
             // Created before the query so that a result with no rows still returns an object,
             // carrying only whatever defaults the response type itself sets.
-            RestHelperEntity.CustomerDetailsResponse customerDetails = new RestHelperEntity.CustomerDetailsResponse();
+            Shared.RestHelperEntity.CustomerDetailsResponse customerDetails = new Shared.RestHelperEntity.CustomerDetailsResponse();
             using (var sqlctrl = new CustomControls.SQLCtrl(CustomControls.DBConnections.DB_IP, CustomControls.DBConnections.DB_USER, CustomControls.DBConnections.DB_PASS, CustomControls.DBConnections.DB_NAME))
             {
                 // Parameters are added before RunProc, which sends them with the procedure call.
@@ -227,10 +227,10 @@ namespace QuariRel
         /// rethrown, so the caller always receives a response. TransactionID and TransactionNumber
         /// are filled only if the procedure returned.
         /// </summary>
-        public static RestHelperEntity.CommonOrderResponse CreateSubcriptionOrder(int transactionTypeId, string seriesCode, int customerId, int customerStoreId)
+        public static Shared.RestHelperEntity.CommonOrderResponse CreateSubcriptionOrder(int transactionTypeId, string seriesCode, int customerId, int customerStoreId)
         {
             // Created outside the try block so it can be returned even when the insert fails.
-            RestHelperEntity.CommonOrderResponse transactionResponse = new RestHelperEntity.CommonOrderResponse();
+            Shared.RestHelperEntity.CommonOrderResponse transactionResponse = new Shared.RestHelperEntity.CommonOrderResponse();
             using (var sqlctrl = new CustomControls.SQLCtrl(CustomControls.DBConnections.DB_IP, CustomControls.DBConnections.DB_USER, CustomControls.DBConnections.DB_PASS, CustomControls.DBConnections.DB_NAME))
             {
                 try

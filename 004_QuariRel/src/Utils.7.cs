@@ -217,7 +217,7 @@ namespace QuariRel
                 // The reply text is deserialized into the response type. Its success value is
                 // converted to bool for the action log, which also records the reply's message.
                 returnData = JsonConvert.DeserializeObject<WooCommerceSubscriptionResponse>(task.Result.ToString());
-                addActionLog(DateTime.Now, Convert.ToBoolean(returnData.success), "UpdateSubscriptionStatus " + seriesCode + " status:" + status.ToString() + " source:" + source.ToString() + " user_email:" + CustomerInfo.CustomerEmail, returnData.message);
+                LogAPIData(DateTime.Now, Convert.ToBoolean(returnData.success), "UpdateSubscriptionStatus " + seriesCode + " status:" + status.ToString() + " source:" + source.ToString() + " user_email:" + CustomerInfo.CustomerEmail, returnData.message);
             }
 
             return returnData;
@@ -329,7 +329,7 @@ namespace QuariRel
             catch (Exception ex)
             {
                 CustomControls.HelperMethods.addActionLog("Utils RunDefault Error: " + ex.Message);
-                addActionLog(DateTime.Now, false, ex.Message, "RunDefault Main try catch block ");
+                LogAPIData(DateTime.Now, false, ex.Message, "RunDefault Main try catch block ");
             }
         }
 

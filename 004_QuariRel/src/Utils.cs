@@ -24,34 +24,25 @@ using Microsoft.Win32;
 using System.Timers;
 using CrystalDecisions.Shared;
 
-using static PosFront.Dashboard;
 using System.Data.SqlTypes;
-using ShoppingCarts.Public;
-using ShoppingCarts.Properties;
 
-using ShoppingCarts.Controller;
-using ShoppingCarts.Public;
-using static PosFront.AllReportByDepartment;
 using System.Runtime.InteropServices.ComTypes;
 using ShoppingCarts;
 using System.Diagnostics.SymbolStore;
 using Font = System.Drawing.Font;
 using System.Drawing.Imaging;
 using QuariRel.Shared;
-using ShoppingCarts.Controller.CB;
 using CrystalDecisions.CrystalReports.Engine;
 using System.Net.NetworkInformation;
 using System.Net.Http.Headers;
-using ShoppingCarts.Controller.CB;
-using ShoppingCarts.Properties;
 
 namespace QuariRel
 {
     static partial class Utils
     {
-        private static readonly string GCIDAPIUrl;
+        private static readonly string GCIDAPIUrl = HelperMethods.getLocalSettings("GCIDAPIUrl");
 
-        private static readonly string WooCommerceUrl;
+        private static readonly string WooCommerceUrl = HelperMethods.getLocalSettings("WooCommerceUrl");
         private static string imageBaseURL;
 
         /// <summary>
@@ -70,7 +61,7 @@ namespace QuariRel
 
         private static string _sampleLicenseKey;
 
-        private static frmPayment frmpayment;
+        private static frmPayment _frmpayment;
 
         private static List<QuariRel.Shared.RestHelperEntity.CategoryDetail> categoryListdata;
 
@@ -194,7 +185,7 @@ namespace QuariRel
                 HelperMethods.addActionLog("Utils SyncDataIntoDbFromAPI Error: " + ex.Message);
                 #endregion
 
-                LogSyncResult(System.DateTime.Now, false, (ex as Exception).Message, "Main try catch block");
+                LogAPIData(System.DateTime.Now, false, (ex as Exception).Message, "Main try catch block");
 
                 #region skip deadline error 28/04/2022
                 // On a deadlock the method calls itself again with identical arguments, so every

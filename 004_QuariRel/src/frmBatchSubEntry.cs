@@ -85,7 +85,7 @@ namespace QuariRel
                         {
                             // The last value, 1, goes into the Max# column for every series.
                             dgvBSEAvailableSeries.Rows.Add(dbConn.sqlReader["_Id"].ToString(),
-                                                        Utils.Sanitize(dbConn.sqlReader["Description"].ToString()),
+                                                        Utils.HtmlToText(dbConn.sqlReader["Description"].ToString()),
                                                         dbConn.sqlReader["SeriesCode"].ToString(),
                                                         dbConn.sqlReader["Frequency"].ToString(),
                                                         1
@@ -129,7 +129,7 @@ namespace QuariRel
                 while (dbConn.sqlReader.Read())
                 {
                     dgvBSESubscribeSeries.Rows.Add(dbConn.sqlReader["Id"].ToString(),
-                        Utils.Sanitize(dbConn.sqlReader["Description"].ToString()),
+                        Utils.HtmlToText(dbConn.sqlReader["Description"].ToString()),
                             dbConn.sqlReader["SeriesCode"].ToString(), "-",
                             dbConn.sqlReader["Qty"].ToString());
                 }
@@ -149,7 +149,7 @@ namespace QuariRel
         /// </summary>
         private void btnBSEBack_Click(object sender, EventArgs e)
         {
-            Utils.bDelay();
+            Utils.ShowLoader();
             // Both grids have MultiSelect off, so this count is 0 or 1.
             int selectedCount = dgvBSEAvailableSeries.Rows.GetRowCount(DataGridViewElementStates.Selected);
             if (selectedCount > 0)
@@ -177,7 +177,7 @@ namespace QuariRel
             {
                 CustomMessageBox.Show("Please select atleast one record.", "Invalid", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
-            Utils.tDelay();
+            Utils.HideLoader();
         }
 
         /// <summary>
@@ -190,7 +190,7 @@ namespace QuariRel
         {
             try
             {
-                Utils.bDelay();
+                Utils.ShowLoader();
 
                 int rowCount;
                 // rowCount is taken before any row is removed, so the removal loop below runs once
@@ -223,12 +223,12 @@ namespace QuariRel
                 {
                     CustomMessageBox.Show("No record exits.", "Invalid", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
-                Utils.tDelay();
+                Utils.HideLoader();
 
             }
             catch (Exception ex)
             {
-                Utils.tDelay();
+                Utils.HideLoader();
                 HelperMethods.addActionLog("btnBSEForwardAll_Click error " + ex.Message);
                 CustomMessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -241,7 +241,7 @@ namespace QuariRel
         /// </summary>
         private void ForwardOne_Click(object sender, EventArgs e)
         {
-            Utils.bDelay();
+            Utils.ShowLoader();
             int selectedCount = dgvBSESubscribeSeries.Rows.GetRowCount(DataGridViewElementStates.Selected);
             if (selectedCount > 0)
             {
@@ -268,7 +268,7 @@ namespace QuariRel
                 CustomMessageBox.Show("Please select atleast one record.", "Invalid", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
 
-            Utils.tDelay();
+            Utils.HideLoader();
         }
 
         private void btnBSMJumpTo_Click(object sender, EventArgs e)
@@ -320,7 +320,7 @@ namespace QuariRel
             try
             {
                 SQLCtrl dbConn = new SQLCtrl(DBConnections.DB_IP, DBConnections.DB_USER, DBConnections.DB_PASS, DBConnections.DB_NAME, false, 9999);
-                Utils.bDelay();
+                Utils.ShowLoader();
 
                 // Check if subscription exists
                 string customerId = CustomerInfo.CustomerAcctNo;
@@ -356,10 +356,10 @@ namespace QuariRel
                                 while (dbConn1.sqlReader.Read())
                                 {
                                     // Add to Cart
-                                    Utils.SendOrderData(0,
+                                    Utils.manageSeriesCodes(0,
                                         dbConn1.sqlReader["Id"].ToString(),
                                         false,
-                                        Utils.Sanitize(dbConn1.sqlReader["SeriesCode"].ToString()),
+                                        Utils.HtmlToText(dbConn1.sqlReader["SeriesCode"].ToString()),
                                         dbConn1.sqlReader["Description"].ToString(),
                                         Convert.ToInt32(row.Cells["columnSSQty"].Value.ToString()),
                                         0,
@@ -383,7 +383,7 @@ namespace QuariRel
                                 Shared.RestHelperEntity.WooCommerceSubscriptionResponse WooRes;
                                 if (!string.IsNullOrWhiteSpace(row.Cells["ColumnSS_Id"].Value.ToString()))
                                 {
-                                    WooRes = Utils.SubscribeSeries(row.Cells["columnSSSeriesCode"].Value.ToString(),
+                                    WooRes = Utils.subscriptionProduct(row.Cells["columnSSSeriesCode"].Value.ToString(),
                                         CustomerInfo.CustomerEmail.ToString(),
                                         Convert.ToInt32(Shared.RestHelperEntity.SubscriptionStatus.Subscription), Convert.ToInt32(Shared.RestHelperEntity.SubscriptionSource.WooPos));
                                     // success is run through Convert.ToBoolean, so the response
@@ -391,7 +391,7 @@ namespace QuariRel
                                     if (Convert.ToBoolean(WooRes.success))
                                     {
                                         // Add to Cart
-                                        Utils.SendOrderData(0,
+                                        Utils.manageSeriesCodes(0,
                                              row.Cells["ColumnSS_Id"].Value.ToString(),
                                              false,
                                              row.Cells["columnSSSeriesCode"].Value.ToString(),
@@ -444,11 +444,11 @@ namespace QuariRel
             }
             catch (Exception ex)
             {
-                Utils.tDelay();
+                Utils.HideLoader();
                 HelperMethods.addActionLog("btnBSEOk_Click error " + ex.Message);
                 CustomMessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-            Utils.tDelay();
+            Utils.HideLoader();
         }
 
         /// <summary>
@@ -479,10 +479,10 @@ namespace QuariRel
         /// </summary>
         private void btnBSMRefresh_Click(object sender, EventArgs e)
         {
-            Utils.bDelay();
+            Utils.ShowLoader();
             txtBSEJumpTo.Text = string.Empty;
             BindAvailableSeriesGrid();
-            Utils.tDelay();
+            Utils.HideLoader();
         }
 
         private DataGridView dgvBSEAvailableSeries;

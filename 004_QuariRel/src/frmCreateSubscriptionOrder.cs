@@ -6,7 +6,7 @@
  * placed row to fill its order-type combo with "Create New Order" plus the names of existing
  * orders. The combo handlers store the chosen order in CustomerInfo and open frmCreateNewOrder.
  * CreateOrder later reads every ticked row, marks it as an adjustment when its combo holds
- * anything but "Create New Order", and hands the list to Utils.ta. CustomerInfo is the shared
+ * anything but "Create New Order", and hands the list to Utils.AddMultipleSubscriptionItems. CustomerInfo is the shared
  * state read throughout: account, store, CallFrom mode and variant flags.
  */
 using CommonShare;
@@ -616,7 +616,7 @@ namespace QuariRel
 
         /// <summary>
         /// Gathers the ticked rows from the three grids, in FOC, arrival and in-stock order, into
-        /// SubscriptionItems. The list goes to Utils.ta with the customer's account, store, variant
+        /// SubscriptionItems. The list goes to Utils.AddMultipleSubscriptionItems with the customer's account, store, variant
         /// flags, PostSubIssues and CallFrom. A row counts as ticked when its check cell converts
         /// to true: the 1 set on load and the true set by a header checkbox both do, and a null
         /// value gives false. On success the dashboard reloads its customer data and this form
@@ -705,7 +705,7 @@ namespace QuariRel
 
                 // The account number is converted to int here, so a non-numeric CustomerAcctNo
                 // throws and ends up only in the action log.
-                Utils.ta(_subscriptionItems, Convert.ToInt32(CustomerInfo.CustomerAcctNo), CustomerInfo.StoreID, true, CustomerInfo.IsStdVar, CustomerInfo.IsCardVar, false, 0, 0, CustomerInfo.PostSubIssues, CustomerInfo.CallFrom, false);
+                Utils.AddMultipleSubscriptionItems(_subscriptionItems, Convert.ToInt32(CustomerInfo.CustomerAcctNo), CustomerInfo.StoreID, true, CustomerInfo.IsStdVar, CustomerInfo.IsCardVar, false, 0, 0, CustomerInfo.PostSubIssues, CustomerInfo.CallFrom, false);
 
                 // When no dashboard was open at construction, the list has still been passed on,
                 // but nothing is refreshed and this form does not close.

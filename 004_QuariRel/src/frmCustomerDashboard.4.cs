@@ -172,7 +172,7 @@ namespace QuariRel
                     // Adjacent rows for the same member share one lookup, while a member who
                     // reappears later is looked up again.
                     if (dSub.MemberID != defaultuser.MemberID)
-                        defaultuser = Utils.CheckCustomerRewardsPointsBasic(0, dSub.MemberID);
+                        defaultuser = Utils.getCustomerDetails(0, dSub.MemberID);
 
                     QuariRel.Shared.RestHelperEntity.SubscriptionDataResponse newsubscription = new QuariRel.Shared.RestHelperEntity.SubscriptionDataResponse();
                     // Starts from the customer's stored email and falls back to the file's email
@@ -242,7 +242,7 @@ namespace QuariRel
                             // Registers the subscription with the web store, using the series code
                             // and the customer's stored email, with subscription status and POS
                             // source.
-                            QuariRel.Shared.RestHelperEntity.WooCommerceSubscriptionResponse response = Utils.AddSubscriptionWoocomm(newsubscription.series_code, defaultuser.Email, Convert.ToInt32(QuariRel.Shared.RestHelperEntity.SubscriptionStatus.Subscription), Convert.ToInt32(QuariRel.Shared.RestHelperEntity.SubscriptionSource.WooPos));
+                            QuariRel.Shared.RestHelperEntity.WooCommerceSubscriptionResponse response = Utils.subscriptionProduct(newsubscription.series_code, defaultuser.Email, Convert.ToInt32(QuariRel.Shared.RestHelperEntity.SubscriptionStatus.Subscription), Convert.ToInt32(QuariRel.Shared.RestHelperEntity.SubscriptionSource.WooPos));
                             // Local records are written only after the web store reports success.
                             if (Convert.ToBoolean(response.success) == true)
                             {
@@ -250,7 +250,7 @@ namespace QuariRel
                                 // customer's standard and cardstock variant flags and
                                 // PostSubIssues are passed along, so local settings follow the
                                 // customer record.
-                                Utils.AddSeriesSubscription(0, Id, false, newsubscription.series_code, seriesContent, newsubscription.order_qty, 0, 0, 1, Convert.ToInt32(defaultuser.StdVarAll), Convert.ToInt32(defaultuser.CardVarAll), 0, Convert.ToInt32(defaultuser.PostSubIssues), Convert.ToInt32(defaultuser.CustomerID), Convert.ToInt32(CustomerInfo.TransactionType.Subscription), Convert.ToInt32(defaultuser.StoreID), 0);
+                                Utils.manageSeriesCodes(0, Id, false, newsubscription.series_code, seriesContent, newsubscription.order_qty, 0, 0, 1, Convert.ToInt32(defaultuser.StdVarAll), Convert.ToInt32(defaultuser.CardVarAll), 0, Convert.ToInt32(defaultuser.PostSubIssues), Convert.ToInt32(defaultuser.CustomerID), Convert.ToInt32(CustomerInfo.TransactionType.Subscription), Convert.ToInt32(defaultuser.StoreID), 0);
                                 List<QuariRel.Shared.RestHelperEntity.SubscriptionItems> lstSubscription = new List<QuariRel.Shared.RestHelperEntity.SubscriptionItems>();
                                 // Opens a separate connection with explicit credentials. The using
                                 // block disposes it even if reading throws.
@@ -402,7 +402,7 @@ namespace QuariRel
 
                                 // Saves all kept issues for the customer in one call. An empty
                                 // list is passed as well when no issue qualified.
-                                Utils.SaveSubscriptionItems(lstSubscription, Convert.ToInt32(defaultuser.CustomerID), Convert.ToInt32(defaultuser.StoreID), true, defaultuser.StdVarAll, defaultuser.CardVarAll, false, 0, 0, defaultuser.PostSubIssues, "Subscription", true);
+                                Utils.AddMultipleSubscriptionItems(lstSubscription, Convert.ToInt32(defaultuser.CustomerID), Convert.ToInt32(defaultuser.StoreID), true, defaultuser.StdVarAll, defaultuser.CardVarAll, false, 0, 0, defaultuser.PostSubIssues, "Subscription", true);
                             }
                             else if (response.message == "User Not Found")
                             {

@@ -13,7 +13,6 @@ using CustomControls;
 using QuariRel.Properties;
 using QuariRel.Shared.RestHelperEntity;
 using PosFront;
-using ReportLib;
 using ShoppingCarts;
 using System;
 using System.Data;
@@ -211,7 +210,7 @@ namespace QuariRel
                 // reuse the cached value.
                 if (string.IsNullOrWhiteSpace(CustomerInfo.licenseKey))
                 {
-                    string license = Utils.GetLicenseKey();
+                    string license = Utils.GetLicenseFrDB();
                     CustomerInfo.SetlicenseKey(license);
                 }
             }
@@ -232,13 +231,13 @@ namespace QuariRel
 
         /// <summary>
         /// Loads everything for the selected drop-down entry. The TaggedText's Tag1 is the key
-        /// passed to Utils.GetCustomerDetails.
+        /// passed to Utils.sp.
         /// </summary>
         public void loadCustomerData()
         {
             if (cbCustomerList.SelectedItem != null && cbCustomerList.SelectedIndex != -1)
             {
-                CustomerDetailsResponse cust = Utils.GetCustomerDetails(((TaggedText)cbCustomerList.SelectedItem).Tag1.ToString());
+                CustomerDetailsResponse cust = Utils.sp(((TaggedText)cbCustomerList.SelectedItem).Tag1.ToString());
 
                 // Builds "Last, First". An empty last name drops the comma, so "Ann" alone stays
                 // "Ann", while an empty first name leaves a trailing comma and space, as in

@@ -14,7 +14,6 @@ using CustomControls;
 using System.Data.SqlClient;
 using System.Resources;
 using ShoppingCarts;
-using ReportLib;
 
 namespace QuariRel
 {
@@ -31,7 +30,7 @@ namespace QuariRel
             loadUserDefinedSeriesGroups(group);
             loadAvailableSeries();
             loadSeriesAlreadyInGroup();
-            Utils.iWaitCursor(false);
+            Utils.HideLoader();
         }
 
         //Load user defined series groups in combo
@@ -98,8 +97,8 @@ namespace QuariRel
                     ListViewItem lvi = new ListViewItem();
                     lvi.Text = sc.sqlReader["Description"].ToString();
                     // Column 1 holds the series code that the OK handler later reads from
-                    // SubItems[1]; the text passes through Utils.si before it is shown.
-                    lvi.SubItems.Add(Utils.si(sc.sqlReader["SeriesCode"].ToString()));
+                    // SubItems[1]; the text passes through Utils.HtmlToText before it is shown.
+                    lvi.SubItems.Add(Utils.HtmlToText(sc.sqlReader["SeriesCode"].ToString()));
                     ltvAvailSeries.Items.Add(lvi);
                 }
                 sc.Close();
@@ -125,7 +124,7 @@ namespace QuariRel
                 {
                     ListViewItem lvi = new ListViewItem();
                     lvi.Text = sc.sqlReader["Description"].ToString();
-                    lvi.SubItems.Add(Utils.si(sc.sqlReader["SeriesCode"].ToString()));
+                    lvi.SubItems.Add(Utils.HtmlToText(sc.sqlReader["SeriesCode"].ToString()));
                     ltvSeriesInGroup.Items.Add(lvi);
                 }
                 sc.Close();
@@ -139,7 +138,7 @@ namespace QuariRel
         {
             try
             {
-                Utils.iWaitCursor(true);
+                Utils.ShowLoader();
                 // Collects the saved codes as a comma-separated list of quoted codes; for example,
                 // codes A1 and B2 give "'A1', 'B2'".
                 string sAlreadySavedCodeIds = string.Empty;
@@ -199,11 +198,11 @@ namespace QuariRel
             {
                 // The wait cursor is reset here and again after the try block, so it is cleared
                 // whether or not the save succeeds.
-                Utils.iWaitCursor(false);
+                Utils.HideLoader();
                 HelperMethods.addActionLog("frmGroupSubscriptionMaintenance btnGSMOK_Click error " + msg.Message);
                 CustomMessageBox.Show(msg.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
             }
-            Utils.iWaitCursor(false);
+            Utils.HideLoader();
         }
 
         private void btnGSMJumpTo_Click(object sender, EventArgs e)

@@ -4,8 +4,8 @@
  * grid query reads the combo's selected item. BindAddSeriesGridView is the one query path. Find,
  * Enter in the search box, the Active Only box, New Search and both Select branches all rebuild
  * the grid through it from the text box, combo and checkbox. Select reads the single selected row
- * and either posts the series through Utils.insertSubscriptionByGroupCodeparrallel or expands a
- * group from the database. It then hands each series to Utils.addInGridDataSubscribedUser.
+ * and either posts the series through Utils.subscriptionProduct or expands a
+ * group from the database. It then hands each series to Utils.manageSeriesCodes.
  */
 using CustomControls;
 using QuariRel.Shared.RestHelperEntity;
@@ -39,7 +39,7 @@ namespace QuariRel
         {
             try
             {
-                Utils.scro();
+                Utils.ShowLoader();
                 // Unchecked sends NULL rather than false, so the active flag sent is only ever
                 // true or NULL.
                 bool? isActiveAddSeries = null;
@@ -76,7 +76,7 @@ namespace QuariRel
                         {
                             // Cell order must match the designer's column order: _Id, series code,
                             // description, category, frequency, qty.
-                            string[] row = { sql.sqlReader["_Id"].ToString(), sql.sqlReader["SeriesCode"].ToString(), Utils.trimSignature(sql.sqlReader["Description"].ToString()), sql.sqlReader["CategoryName"].ToString(), sql.sqlReader["Frequency"].ToString(), sql.sqlReader["Qty"].ToString() };
+                            string[] row = { sql.sqlReader["_Id"].ToString(), sql.sqlReader["SeriesCode"].ToString(), Utils.HtmlToText(sql.sqlReader["Description"].ToString()), sql.sqlReader["CategoryName"].ToString(), sql.sqlReader["Frequency"].ToString(), sql.sqlReader["Qty"].ToString() };
                             dataGridViewAddSeries.Rows.Add(row);
                         }
                     }
@@ -85,10 +85,10 @@ namespace QuariRel
             }
             catch (System.Exception ex)
             {
-                Utils.endscro();
+                Utils.HideLoader();
                 HelperMethods.addActionLog("frmPopupAddSeries BindAddSeriesGridView error " + ex.Message);
             }
-            Utils.endscro();
+            Utils.HideLoader();
         }
 
         private void loadCategoryList()
@@ -141,16 +141,16 @@ namespace QuariRel
 
         private void btnFind_Click(object sender, EventArgs e)
         {
-            // The bind also calls Utils.scro and Utils.endscro itself, so this pair wraps around
+            // The bind also calls Utils.ShowLoader and Utils.HideLoader itself, so this pair wraps around
             // that one. The finally runs endscro whatever the bind does.
-            Utils.scro();
+            Utils.ShowLoader();
             try
             {
                 BindAddSeriesGridView();
             }
             finally
             {
-                Utils.endscro();
+                Utils.HideLoader();
             }
         }
 
@@ -188,7 +188,7 @@ namespace QuariRel
 
         private void btnSelect_Click(object sender, EventArgs e)
         {
-            Utils.scro();
+            Utils.ShowLoader();
             try
             {
                 // MultiSelect is off and selection covers whole rows, so SelectedRows[0] is the
@@ -202,13 +202,13 @@ namespace QuariRel
                         // The subscription is posted by series code and customer email as Pending
                         // from the WooPos source. The local list changes only when
                         // response.success is true.
-                        var response = Utils.insertSubscriptionByGroupCodeparrallel(dataGridViewAddSeries.SelectedRows[0].Cells["ASColumnSeriesCode"].Value.ToString(), CustomerInfo.CustomerEmail, Convert.ToInt32(SubscriptionStatus.Pending), Convert.ToInt32(SubscriptionSource.WooPos));
+                        var response = Utils.subscriptionProduct(dataGridViewAddSeries.SelectedRows[0].Cells["ASColumnSeriesCode"].Value.ToString(), CustomerInfo.CustomerEmail, Convert.ToInt32(SubscriptionStatus.Pending), Convert.ToInt32(SubscriptionSource.WooPos));
                         if (response.success == true)
                         {
                             // Quantity comes from the Qty cell, filled from the query's Qty value.
                             // A non-numeric value throws, and with no catch here the exception
                             // leaves the method after the finally runs.
-                            bool success = Utils.addInGridDataSubscribedUser(0, dataGridViewAddSeries.SelectedRows[0].Cells["ASColumn_Id"].Value.ToString()
+                            bool success = Utils.manageSeriesCodes(0, dataGridViewAddSeries.SelectedRows[0].Cells["ASColumn_Id"].Value.ToString()
                                 , false
                                 , dataGridViewAddSeries.SelectedRows[0].Cells["ASColumnSeriesCode"].Value.ToString()
                                 , dataGridViewAddSeries.SelectedRows[0].Cells["ASColumnSeriesDescription"].Value.ToString()
@@ -228,7 +228,7 @@ namespace QuariRel
                             {
                                 // endscro runs before the modal confirmation opens, and again in
                                 // the finally.
-                                Utils.endscro();
+                                Utils.HideLoader();
                                 frmAddSeriesConfirm.ShowDialog();
 
                             }
@@ -251,9 +251,9 @@ namespace QuariRel
                             {
                                 // Here the series code goes through trimSignature and the
                                 // description doesn't, the reverse of the grid binding.
-                                bool success = Utils.addInGridDataSubscribedUser(0, sql.sqlReader["Id"].ToString()
+                                bool success = Utils.manageSeriesCodes(0, sql.sqlReader["Id"].ToString()
                                , false
-                               , Utils.trimSignature(sql.sqlReader["SeriesCode"].ToString())
+                               , Utils.HtmlToText(sql.sqlReader["SeriesCode"].ToString())
                                , sql.sqlReader["Description"].ToString()
                                , Convert.ToInt32(dataGridViewAddSeries.SelectedRows[0].Cells["ASColumnQty"].Value.ToString()), 0, 0, 1
                                , Convert.ToInt32(CustomerInfo.IsStdVar), Convert.ToInt32(CustomerInfo.IsCardVar), 0, Convert.ToInt32(CustomerInfo.PostSubIssues), Convert.ToInt32(CustomerInfo.CustomerAcctNo), Convert.ToInt32(CustomerInfo.TransactionType.Subscription), Convert.ToInt32(CustomerInfo.StoreID)
@@ -270,7 +270,7 @@ namespace QuariRel
 
                         using (frmAddSeriesConfirm frmAddSeriesConfirm = new frmAddSeriesConfirm())
                         {
-                            Utils.endscro();
+                            Utils.HideLoader();
                             frmAddSeriesConfirm.ShowDialog();
                         }
                     }
@@ -282,7 +282,7 @@ namespace QuariRel
             }
             finally
             {
-                Utils.endscro();
+                Utils.HideLoader();
             }
         }
 

@@ -9,7 +9,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using CustomControls;
-using QuariRel.Controllers;
 using QuariRel.Shared;
 
 namespace QuariRel
@@ -29,8 +28,8 @@ namespace QuariRel
             // Unbinding first lets Rows.Clear run, since it throws while the grid is data-bound.
             dgvPrimaryDistributorSelection.DataSource = null;
             dgvPrimaryDistributorSelection.Rows.Clear();
-            var publishersData = Utils.GetLookupData("Seasons");
-            var vendorsData = Utils.GetLookupData("Vendor");
+            var publishersData = Utils.LoadComboList("Seasons");
+            var vendorsData = Utils.LoadComboList("Vendor");
             DataGridViewComboBoxColumn ComboCellForVendors
                    = (DataGridViewComboBoxColumn)dgvPrimaryDistributorSelection.Columns["clmPreferredDistributor"];
             ComboCellForVendors.DisplayMember = "Value";  // The value records will show in UI Combobox Lbl\Name

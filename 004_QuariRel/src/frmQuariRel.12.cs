@@ -7,11 +7,9 @@ using System.ComponentModel;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using CustomControls;
-using QuariRel.Controllers;
 using QuariRel.Shared.RestHelperEntity;
 using System.Drawing;
 using System.Net.Http;
-using ReportControl;
 using CrystalDecisions.Shared;
 using CrystalDecisions.CrystalReports.Engine;
 

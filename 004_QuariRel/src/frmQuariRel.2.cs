@@ -34,7 +34,7 @@ namespace QuariRel
         /// </summary>
         private void LoadMaintainSeriesGridView()
         {
-            Utils.td();
+            Utils.ShowLoader();
             try
             {
 
@@ -90,7 +90,7 @@ namespace QuariRel
                             // compares against to find changed rows.
                             dgvSM.Rows.Add(sqlCtrl.sqlReader["_Id"].ToString(),
                             sqlCtrl.sqlReader["SeriesCode"].ToString(),
-                            Utils.si(sqlCtrl.sqlReader["Description"].ToString()),
+                            Utils.HtmlToText(sqlCtrl.sqlReader["Description"].ToString()),
                             sqlCtrl.sqlReader["Publisher"].ToString(),
                             sqlCtrl.sqlReader["product_type"].ToString(),
                             (String.IsNullOrWhiteSpace(sqlCtrl.sqlReader["Frequency"].ToString()) ? String.Empty : sqlCtrl.sqlReader["Frequency"].ToString()),
@@ -113,7 +113,7 @@ namespace QuariRel
 
             // Cleared whether or not the load failed.
             SharedMethods.showSplashScreen = false;
-            Utils.te();
+            Utils.HideLoader();
         }
 
 
@@ -182,7 +182,7 @@ namespace QuariRel
         /// </summary>
         private void btnSMGridSave_Click(object sender, EventArgs e)
         {
-            Utils.td();
+            Utils.ShowLoader();
             try
             {
                 // One connection is reused for every changed row, so parameters are cleared before
@@ -215,11 +215,11 @@ namespace QuariRel
             }
             catch (Exception ex)
             {
-                Utils.te();
+                Utils.HideLoader();
                 HelperMethods.addActionLog("frmQuariRel btnSMGridSave_Click error " + ex.Message);
                 CustomMessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
             }
-            Utils.te();
+            Utils.HideLoader();
 
         }
 
@@ -498,7 +498,7 @@ namespace QuariRel
         /// </summary>
         private void LoadMSBSSeriesCodeList()
         {
-            Utils.td();
+            Utils.ShowLoader();
             try
             {
                 cbxMSBSFindSeries.DataSource = null;
@@ -550,7 +550,7 @@ namespace QuariRel
             {
                 HelperMethods.addActionLog("frmQuariRel loadMSBSSeriesCodeList error " + ex.Message);
             }
-            Utils.te();
+            Utils.HideLoader();
         }
 
         #endregion

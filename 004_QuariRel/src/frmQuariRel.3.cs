@@ -31,7 +31,7 @@ namespace QuariRel
         {
             // BeginWait is paired with EndWait at the end of the method, outside the try, so
             // EndWait still runs after an error has been logged.
-            Utils.BeginWait();
+            Utils.ShowLoader();
             try
             {
                 DataGridViewRowCollection rows = dgvMSBSAvailableCustomer.Rows;
@@ -107,7 +107,7 @@ namespace QuariRel
                 // exception.
                 HelperMethods.addActionLog("frmQuariRel loadMSBSAvailableCustomer error " + ex.Message);
             }
-            Utils.EndWait();
+            Utils.HideLoader();
         }
 
         /// <summary>
@@ -117,7 +117,7 @@ namespace QuariRel
         /// </summary>
         private void loadMSBSSubscribedCustomer()
         {
-            Utils.BeginWait();
+            Utils.ShowLoader();
             try
             {
                 DataGridViewRowCollection rows = dgvMSBSSubscribeCustomer.Rows;
@@ -162,7 +162,7 @@ namespace QuariRel
             {
                 HelperMethods.addActionLog("frmQuariRel loadMSBSSubscribedCustomer error " + ex.Message);
             }
-            Utils.EndWait();
+            Utils.HideLoader();
         }
 
 

@@ -12,7 +12,6 @@ using CustomControls;
 using QuariRel.Shared;
 using QuariRel.Shared.RestHelperEntity;
 using PosFront;
-using Reports;
 using System;
 using System.Linq;
 using System.Collections.Generic;

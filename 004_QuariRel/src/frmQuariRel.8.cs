@@ -484,7 +484,7 @@ namespace QuariRel
             if (!watcher)
                 return;
 
-            Utils.td();
+            Utils.ShowLoader();
 
             try
             {
@@ -550,7 +550,7 @@ namespace QuariRel
                 CustomControls.HelperMethods.addActionLog("frmQuariRel loadRecievedEntryWeeklyInvoice error " + ee.Message);
             }
 
-            Utils.te();
+            Utils.HideLoader();
         }
         /// <summary>
         /// Changing the distributor does nothing by itself; the selection is read when a file is

@@ -451,7 +451,7 @@ namespace QuariRel
 
         /// <summary>
         /// Fills the invoice distributor combo with only the three supported distributor entries
-        /// from the dictionary returned by Utils.tc and selects the first one; if none remain, the
+        /// from the dictionary returned by Utils.LoadVendorList and selects the first one; if none remain, the
         /// combo is left unbound.
         /// </summary>
         private void BindReconcileInvoice()
@@ -460,7 +460,7 @@ namespace QuariRel
             cmbRecInvDistributores.DataSource = null;
             cmbRecInvDistributores.Items.Clear();
 
-            DictionaryFormats = Utils.tc();//fill list here
+            DictionaryFormats = Utils.LoadVendorList();//fill list here
             string Items = string.Empty;
             // The keys to drop are gathered first and removed after the loop, because removing
             // from a Dictionary while enumerating it throws.
@@ -527,7 +527,7 @@ namespace QuariRel
             cmbRecEntryDistributores.DataSource = null;
             cmbRecEntryDistributores.Items.Clear();
 
-            DictionaryFormats = Utils.tc();//fill list here
+            DictionaryFormats = Utils.LoadVendorList();//fill list here
             string Items = string.Empty;
             foreach (KeyValuePair<string, string> _objRTOffice in DictionaryFormats)
             {

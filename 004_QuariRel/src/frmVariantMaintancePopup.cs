@@ -16,10 +16,8 @@ using System.Linq;
 using System.Windows.Forms;
 using CustomControls;
 using System.Globalization;
-using PosFront.Models;
 using PosFront;
 using Newtonsoft.Json;
-using QuariRel.Models;
 
 namespace QuariRel
 {
@@ -91,7 +89,7 @@ namespace QuariRel
         /// </summary>
         public void loadSelectedData(string _transactionRowId, int customerId, int CustomerStoreID, string seriesCode, string Description, bool MainCvr, bool StdVar, bool CardVar,string callFrom)
         {
-            Utils.TraceStart();
+            Utils.ShowLoader();
             _SeriesCode = seriesCode;
             _customerId = customerId;
             _CustomerStoreID = CustomerStoreID;
@@ -372,7 +370,7 @@ namespace QuariRel
                 sqlControl1.Dispose();
             }
 
-            Utils.TraceEnd();
+            Utils.HideLoader();
         }
 
         /// <summary>
@@ -477,7 +475,7 @@ namespace QuariRel
                                     // through AddSpecialOrderItem with the special-order
                                     // transaction type and the cover flags converted to 0 or 1. It
                                     // is also queued for the special-orders batch below.
-                                    Utils.AddSpecialOrderItem(0, selectedRow.Cells["ColumnVMPVariant_Id"].Value.ToString(),false, _SeriesCode, selectedRow.Cells["ColumnVMPLastItem"].Value.ToString(), string.IsNullOrWhiteSpace(selectedRow.Cells["ColumnVMPQtyOrd"].Value.ToString()) ? 0 : Convert.ToInt32(selectedRow.Cells["ColumnVMPQtyOrd"].Value.ToString()), 0, 0, 1, Convert.ToInt32(_StdVar), Convert.ToInt32(_CardVar), Convert.ToInt32(false), Convert.ToInt32(_PostSubIssues), Convert.ToInt32(_customerId), Convert.ToInt32(CustomerInfo.TransactionType.Special_Order), Convert.ToInt32(_CustomerStoreID), 0);
+                                    Utils.manageSeriesCodes(0, selectedRow.Cells["ColumnVMPVariant_Id"].Value.ToString(),false, _SeriesCode, selectedRow.Cells["ColumnVMPLastItem"].Value.ToString(), string.IsNullOrWhiteSpace(selectedRow.Cells["ColumnVMPQtyOrd"].Value.ToString()) ? 0 : Convert.ToInt32(selectedRow.Cells["ColumnVMPQtyOrd"].Value.ToString()), 0, 0, 1, Convert.ToInt32(_StdVar), Convert.ToInt32(_CardVar), Convert.ToInt32(false), Convert.ToInt32(_PostSubIssues), Convert.ToInt32(_customerId), Convert.ToInt32(CustomerInfo.TransactionType.Special_Order), Convert.ToInt32(_CustomerStoreID), 0);
                                     // Unlike the subscription item, Price here is the unit price
                                     // rounded to two places and is not multiplied by the quantity,
                                     // so 3.99 with quantity 3 stays 3.99.

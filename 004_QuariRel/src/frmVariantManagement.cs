@@ -10,7 +10,6 @@
 namespace QuariRel {
     using CommonShare;
     using CustomControls;
-    using ReportLib;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
@@ -204,15 +203,15 @@ namespace QuariRel {
 
         /// <summary>
         /// Reloads the grid and both total labels from db_GetVariantdData using the five selected
-        /// keys. Utils.UpdateOtherVariantProperties runs before the query and
-        /// Utils.GetVariantQuantities after it, and both run on every call even when the query is
-        /// skipped. Errors go to Utils.AppendLog and stop the load part-way, leaving whatever rows
+        /// keys. Utils.ShowLoader runs before the query and
+        /// Utils.HideLoader after it, and both run on every call even when the query is
+        /// skipped. Errors go to Utils.LogAPIData and stop the load part-way, leaving whatever rows
         /// were already added.
         /// </summary>
         public void GetVariantDetialsByFilter() {
             try {
 
-                Utils.UpdateOtherVariantProperties();
+                Utils.ShowLoader();
 
                 int reqTotal = 0, ordTotal = 0, intReqQty = 0, intOrdQty = 0;
                 string strAutoment = string.Empty;
@@ -273,9 +272,9 @@ namespace QuariRel {
                     lblQtyReq.Text = reqTotal.ToString();
                 }
 
-                Utils.GetVariantQuantities();
+                Utils.HideLoader();
             } catch (Exception ex) {
-                Utils.AppendLog(DateTime.Now, false, "Error: " + ex.Message, "GetVariantDetialsByFilter");
+                Utils.LogAPIData(DateTime.Now, false, "Error: " + ex.Message, "GetVariantDetialsByFilter");
             }
         }
         #region -- Print Variant Management Report --
