@@ -1,3 +1,6 @@
+/*
+ * CustomColumnHeader: the column header used in the program's list views.
+ */
 using System.Windows.Forms;
 
 namespace CustomControls

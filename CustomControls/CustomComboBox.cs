@@ -1,3 +1,6 @@
+/*
+ * CustomComboBox: the program's combo box.
+ */
 using System.Windows.Forms;
 
 namespace CustomControls

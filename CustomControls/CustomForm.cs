@@ -1,3 +1,6 @@
+/*
+ * CustomForm: the base class of the program's windows.
+ */
 using System.Windows.Forms;
 
 namespace CustomControls

@@ -1,3 +1,6 @@
+/*
+ * CustomPanel: the program's panel, used to group settings.
+ */
 using System.Windows.Forms;
 
 namespace CustomControls

@@ -1,6 +1,8 @@
 /*
- * HelperMethods: the program's shared helpers: the settings file (Settings.ini, key=value lines,
- * beside the program), the action and error logs (ActionLog.txt, ErrorLog.txt beside the program).
+ * HelperMethods: the program's shared helpers. This part: the settings file (Settings.ini,
+ * key=value lines beside the program), the action and error logs (ActionLog.txt, ErrorLog.txt
+ * beside the program), the computer name, the store's time zone and the translation of texts
+ * (Language.ini beside the program, original=translation lines).
  */
 using System;
 using System.Collections.Generic;
@@ -20,7 +22,7 @@ namespace CustomControls
         public static string getLocalSettings(string key)
         {
             string value;
-            return ReadSettings().TryGetValue(key, out value) ? value : "";
+            return ReadKeyValueFile(SettingsFile).TryGetValue(key, out value) ? value : "";
         }
 
         /// <summary>Saves key=value in the settings file, replacing an earlier value of the key.</summary>
@@ -36,13 +38,13 @@ namespace CustomControls
             }
         }
 
-        private static Dictionary<string, string> ReadSettings()
+        private static Dictionary<string, string> ReadKeyValueFile(string file)
         {
             var settings = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
             lock (fileLock)
             {
-                if (!File.Exists(SettingsFile)) return settings;
-                foreach (string line in File.ReadAllLines(SettingsFile))
+                if (!File.Exists(file)) return settings;
+                foreach (string line in File.ReadAllLines(file))
                 {
                     string key = SettingKey(line);
                     if (key != null) settings[key] = line.Substring(line.IndexOf('=') + 1).Trim();
@@ -58,6 +60,27 @@ namespace CustomControls
             int eq = t.IndexOf('=');
             if (eq <= 0 || t.StartsWith("#") || t.StartsWith(";")) return null;
             return t.Substring(0, eq).Trim();
+        }
+
+        /// <summary>The text in the language set up in Language.ini; the text itself when it has no entry there.</summary>
+        public static string TranslateString(string text)
+        {
+            string translated;
+            return text != null && ReadKeyValueFile(Path.Combine(ProgramFolder, "Language.ini")).TryGetValue(text, out translated)
+                && translated.Length > 0 ? translated : text;
+        }
+
+        public static string GetComputerName()
+        {
+            return Environment.MachineName;
+        }
+
+        /// <summary>The store's offset from UTC in hours: setting TimeZone, else this computer's offset now.</summary>
+        public static decimal GetTimeZone()
+        {
+            string setting = getLocalSettings("TimeZone");
+            if (setting.Length > 0) return ConvertToDecimal(setting);
+            return (decimal)TimeZoneInfo.Local.GetUtcOffset(DateTime.UtcNow).TotalHours;
         }
 
         public static void addActionLog(string message)

@@ -1,3 +1,6 @@
+/*
+ * InputBox: the program's text box.
+ */
 using System.Windows.Forms;
 
 namespace CustomControls

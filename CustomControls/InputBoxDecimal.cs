@@ -1,3 +1,6 @@
+/*
+ * InputBoxDecimal: the program's text box for decimal entries.
+ */
 using System.Windows.Forms;
 
 namespace CustomControls

@@ -1,3 +1,6 @@
+/*
+ * InputBoxInteger: the program's text box for whole-number entries.
+ */
 using System.Windows.Forms;
 
 namespace CustomControls

@@ -1,3 +1,6 @@
+/*
+ * TriStateTreeView: the program's tree view for choosing categories.
+ */
 using System.Windows.Forms;
 
 namespace CustomControls
