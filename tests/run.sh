@@ -4,6 +4,8 @@ set -euo pipefail
 cd "$(dirname "$0")/.."
 dotnet build PointOfSale.sln -nologo -v q
 export MONO_IOMAP=all
+# SQL Server stand-in over a throw-away PostgreSQL cluster (stubs/SqlServer); both stop when this script ends.
+source stubs/SqlServer/start.sh
 # Web-services and mail stand-in (stubs/WebServices) on free ports; it stops when this script ends.
 _free_port() { python3 -c 'import socket;s=socket.socket();s.bind(("127.0.0.1",0));print(s.getsockname()[1])'; }
 export WEBSERVICES_PORT=$(_free_port) SMTP_PORT=$(_free_port) WEBSERVICES_MAIL=$(mktemp -d /tmp/webservices.XXXXXX)
