@@ -26,6 +26,7 @@ sealed class LoopSignal(bool brk) : Exception { public bool Break = brk; }
 sealed class Engine(string connectionString) : IDisposable
 {
     static readonly ConcurrentDictionary<string, ProcedureStatementBody> Procs = new();
+    static readonly ConcurrentDictionary<string, string> Names = new(); // column names as created, by their folded name
     readonly NpgsqlConnection pg = Open(connectionString);
     Wr w; bool rpc, nocount; int depth; long tranId;
     public int RowCount, TranCount;
@@ -41,6 +42,7 @@ sealed class Engine(string connectionString) : IDisposable
         using var cmd = new NpgsqlCommand(@"
 CREATE EXTENSION IF NOT EXISTS citext;
 CREATE TABLE IF NOT EXISTS tsql_modules (name text PRIMARY KEY, body text NOT NULL);
+CREATE TABLE IF NOT EXISTS tsql_names (name text PRIMARY KEY, original text NOT NULL);
 DO $$ BEGIN CREATE OPERATOR + (LEFTARG = text, RIGHTARG = text, FUNCTION = textcat); EXCEPTION WHEN duplicate_function THEN NULL; END $$;
 DO $$ BEGIN CREATE CAST (integer AS citext) WITH INOUT AS IMPLICIT; EXCEPTION WHEN duplicate_object THEN NULL; END $$;
 DO $$ BEGIN CREATE CAST (bigint AS citext) WITH INOUT AS IMPLICIT; EXCEPTION WHEN duplicate_object THEN NULL; END $$;
@@ -52,6 +54,8 @@ CREATE OR REPLACE FUNCTION object_id(n text, t text DEFAULT NULL) RETURNS intege
 CREATE OR REPLACE FUNCTION col_length(t text, c text) RETURNS integer LANGUAGE sql STABLE AS $$
   SELECT 1 FROM pg_attribute WHERE attrelid = to_regclass(quote_ident(lower(regexp_replace(t, '^\[?dbo\]?\.', '', 'i'))))
     AND attname = lower(c) AND NOT attisdropped $$;
+CREATE OR REPLACE FUNCTION openjson_rows(j text) RETURNS SETOF json LANGUAGE sql IMMUTABLE AS $$
+  SELECT e FROM json_array_elements(CASE json_typeof(j::json) WHEN 'array' THEN j::json ELSE json_build_array(j::json) END) e WHERE j IS NOT NULL $$;
 CREATE OR REPLACE FUNCTION len(s text) RETURNS integer LANGUAGE sql IMMUTABLE AS $$ SELECT length(rtrim(s)) $$;
 CREATE OR REPLACE FUNCTION charindex(f text, s text) RETURNS integer LANGUAGE sql IMMUTABLE AS $$ SELECT strpos(s, f) $$;
 CREATE OR REPLACE FUNCTION dateadd(p text, n double precision, d timestamp) RETURNS timestamp LANGUAGE sql IMMUTABLE AS $$
@@ -71,6 +75,8 @@ CREATE OR REPLACE FUNCTION month(d timestamp) RETURNS integer LANGUAGE sql IMMUT
 CREATE OR REPLACE FUNCTION day(d timestamp) RETURNS integer LANGUAGE sql IMMUTABLE AS $$ SELECT date_part('day', d)::integer $$;", c);
         cmd.ExecuteNonQuery();
         c.ReloadTypes(); // citext may be new
+        using var r = new NpgsqlCommand("SELECT name, original FROM tsql_names", c).ExecuteReader();
+        while (r.Read()) Names[r.GetString(0)] = r.GetString(1);
     }
 
     // ---- requests ----
@@ -164,9 +170,11 @@ CREATE OR REPLACE FUNCTION day(d timestamp) RETURNS integer LANGUAGE sql IMMUTAB
         if (decl != "")
         {
             var p = (ProcedureStatementBody)((TSqlScript)new TSql170Parser(true).Parse(new StringReader("CREATE PROCEDURE p " + decl + " AS RETURN"), out _)).Batches[0].Statements[0];
+            var positional = new Queue<Arg>(args.Where(x => x.Name == null));
             foreach (var d in p.Parameters)
             {
-                var a = args.FirstOrDefault(x => d.VariableName.Value.Equals(x.Name, StringComparison.OrdinalIgnoreCase));
+                var a = args.FirstOrDefault(x => d.VariableName.Value.Equals(x.Name, StringComparison.OrdinalIgnoreCase))
+                    ?? (positional.Count > 0 ? positional.Dequeue() : null);
                 if (a != null) a.Param = d.VariableName.Value;
                 sc[d.VariableName.Value] = new Var(TypeName(d.DataType), Coerce(a?.Value, TypeName(d.DataType)));
             }
@@ -268,6 +276,13 @@ CREATE OR REPLACE FUNCTION day(d timestamp) RETURNS integer LANGUAGE sql IMMUTAB
     {
         var t = Translator(s, sc);
         var r = Sql(t.Statement(s), t.Params);
+        var cols = (s as CreateTableStatement)?.Definition.ColumnDefinitions ?? (s as AlterTableAddTableElementStatement)?.Definition.ColumnDefinitions;
+        foreach (var c in cols ?? new List<ColumnDefinition>())
+            if (c.ColumnIdentifier.Value is var n && n != n.ToLowerInvariant())
+            {
+                Names[n.ToLowerInvariant()] = n;
+                Sql("INSERT INTO tsql_names VALUES ($1, $2) ON CONFLICT (name) DO UPDATE SET original = excluded.original", n.ToLowerInvariant(), n);
+            }
         byte token = depth > 0 || rpc ? (byte)0xFF : (byte)0xFD;
         ushort cmd = s switch { SelectStatement => 0xC1, InsertStatement => 0xC3, DeleteStatement => 0xC4, UpdateStatement => 0xC5, _ => 0 };
         if (r.Cols != null)
@@ -315,7 +330,10 @@ CREATE OR REPLACE FUNCTION day(d timestamp) RETURNS integer LANGUAGE sql IMMUTAB
         var args = pr.Parameters.Select(a => new Arg(a.Variable?.Name, a.ParameterValue is DefaultLiteral ? DBNull.Value : Eval(a.ParameterValue, sc), a.IsOutput)).ToList();
         Scope psc; int status = 0;
         if (name.Equals("sp_executesql", StringComparison.OrdinalIgnoreCase))
-            psc = ExecSql(ToText(args[0].Value), args.Count > 1 && args[1].Name == null ? ToText(args[1].Value) : "", args.Where(a => a.Name != null).ToList());
+        {
+            bool decl = args.Count > 1 && args[1].Name == null;
+            psc = ExecSql(ToText(args[0].Value), decl ? ToText(args[1].Value) : "", args.Skip(decl ? 2 : 1).ToList());
+        }
         else
             (status, psc) = CallProc(name, args);
         for (int i = 0; i < args.Count; i++)
@@ -436,7 +454,7 @@ CREATE OR REPLACE FUNCTION day(d timestamp) RETURNS integer LANGUAGE sql IMMUTAB
                         for (int i = 0; i < row.Length; i++) if (row[i] is DBNull) row[i] = null;
                         rows.Add(row);
                     }
-                    res = new Result(Enumerable.Range(0, r.FieldCount).Select(i => (r.GetName(i) == "?column?" ? "" : r.GetName(i), ColType(r.GetDataTypeName(i), i, rows))).ToList(), rows, rows.Count);
+                    res = new Result(Enumerable.Range(0, r.FieldCount).Select(i => (r.GetName(i) == "?column?" ? "" : Names.GetValueOrDefault(r.GetName(i), r.GetName(i)), ColType(r.GetDataTypeName(i), i, rows))).ToList(), rows, rows.Count);
                 }
             }
             if (sp) Raw("RELEASE SAVEPOINT tsql");

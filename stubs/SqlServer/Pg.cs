@@ -3,7 +3,8 @@
  * The statement's tokens are copied with these changes: table hints (WITH (NOLOCK)) dropped,
  * [names] and unquoted names folded to lower case, dbo. dropped, N'' made '', T-SQL types mapped,
  * ISNULL/GETDATE/GETUTCDATE/NEWID/SCOPE_IDENTITY/CONVERT/IIF/COUNT/TOP/IDENTITY rewritten, and
- * variables turned into $n parameters (or into "@name" inside a function translated to PL/pgSQL).
+ * OPENJSON ... WITH made a subquery over the JSON, and variables turned into $n parameters (or into
+ * "@name" inside a function translated to PL/pgSQL).
  * String + is a PostgreSQL operator and OBJECT_ID, LEN, DATEADD... are PostgreSQL functions that
  * Engine.Setup creates.
  */
@@ -199,6 +200,26 @@ sealed class Pg(IList<TSqlParserToken> tk, Func<string, Var> lookup, Engine engi
                     break;
                 }
         }
+    }
+    // OPENJSON(@json) WITH (col type '$.path', ...) j: one row per element of the array (or the one object)
+    public override void Visit(OpenJsonTableReference o) => Add(o, () =>
+    {
+        var cols = o.SchemaDeclarationItems.Select(i =>
+        {
+            var c = i.ColumnDefinition;
+            var keys = ((i.Mapping as StringLiteral)?.Value ?? "$." + c.ColumnIdentifier.Value).Replace("lax ", "").Replace("strict ", "").TrimStart('$', '.').Split('.');
+            string get = keys.Length == 1 ? $"e->>'{keys[0].Replace("'", "''")}'" : $"e#>>'{{{string.Join(",", keys).Replace("'", "''")}}}'";
+            string type = MapType(c.DataType);
+            return (type == "smallint" ? $"(({get})::boolean)::integer::smallint" : $"({get})::{type}") + " AS " + Ident(c.ColumnIdentifier.Value);
+        });
+        return $"(SELECT {string.Join(", ", cols)} FROM openjson_rows({Emit(o.Variable)}) e) {Ident(o.Alias?.Value ?? "openjson")}";
+    });
+    // ScriptDom leaves the EXISTS keyword out of ExistsPredicate: emitted alone it is put back, within
+    // a longer range the keyword's own token is passed over
+    public override void Visit(ExistsPredicate e)
+    {
+        Add(e, () => "EXISTS " + Emit(e));
+        if (tk[Prev(e.FirstTokenIndex)].Text.Equals("EXISTS", StringComparison.OrdinalIgnoreCase)) Add(Prev(e.FirstTokenIndex), e.LastTokenIndex, () => Emit(e));
     }
     public override void Visit(ConvertCall c) => Add(c, () => $"CAST({Emit(c.Parameter)} AS {MapType(c.DataType)})");
     public override void Visit(IIfCall c) => Add(c, () => $"CASE WHEN {Emit(c.Predicate)} THEN {Emit(c.ThenExpression)} ELSE {Emit(c.ElseExpression)} END");

@@ -12,7 +12,7 @@ _sqls_pgport=$(_sqls_port)
 _sqls_as "$_sqls_pgbin/initdb" -D "$_sqls_dir/data" -U postgres -A trust -E UTF8 --locale=C.UTF-8 -N >/dev/null
 _sqls_as "$_sqls_pgbin/pg_ctl" -D "$_sqls_dir/data" -l "$_sqls_dir/pg.log" -w \
   -o "-p $_sqls_pgport -k $_sqls_dir -c listen_addresses=127.0.0.1 -c fsync=off" start >/dev/null
-export SQLSERVER_PORT=$(_sqls_port)
+export SQLSERVER_PORT=${SQLSERVER_PORT:-$(_sqls_port)}
 dotnet "$(dirname "${BASH_SOURCE[0]}")/bin/Debug/net10.0/SqlServerStandIn.dll" --port "$SQLSERVER_PORT" \
   --pg "Host=127.0.0.1;Port=$_sqls_pgport;Username=postgres;Database=postgres" >"$_sqls_dir/standin.log" 2>&1 &
 _sqls_pid=$!
