@@ -6,7 +6,7 @@
 _sqls_dir=$(mktemp -d /tmp/sqlserver-standin.XXXXXX)
 _sqls_pgbin=$(ls -d /usr/lib/postgresql/*/bin | sort -V | tail -1)
 _sqls_port() { python3 -c 'import socket;s=socket.socket();s.bind(("127.0.0.1",0));print(s.getsockname()[1])'; }
-_sqls_as() { if [ "$(id -u)" = 0 ]; then runuser -u postgres -- "$@"; else "$@"; fi; }
+_sqls_as() { if [ "$(id -u)" = 0 ]; then (cd / && runuser -u postgres -- "$@"); else "$@"; fi; }
 if [ "$(id -u)" = 0 ]; then chown postgres "$_sqls_dir"; fi
 _sqls_pgport=$(_sqls_port)
 _sqls_as "$_sqls_pgbin/initdb" -D "$_sqls_dir/data" -U postgres -A trust -E UTF8 --locale=C.UTF-8 -N >/dev/null
