@@ -2,9 +2,9 @@
  * Stand-in for SQL Server: rewrites one T-SQL statement or expression into PostgreSQL text.
  * The statement's tokens are copied with these changes: table hints (WITH (NOLOCK)) dropped,
  * [names] and unquoted names folded to lower case, dbo. dropped, N'' made '', T-SQL types mapped,
- * ISNULL/GETDATE/GETUTCDATE/NEWID/SCOPE_IDENTITY/CONVERT/IIF/COUNT/TOP/IDENTITY rewritten, and
- * OPENJSON ... WITH made a subquery over the JSON, and variables turned into $n parameters (or into
- * "@name" inside a function translated to PL/pgSQL).
+ * ISNULL/GETDATE/GETUTCDATE/NEWID/SCOPE_IDENTITY/CONVERT/IIF/COUNT/TOP/IDENTITY rewritten,
+ * OPENJSON ... WITH made a subquery over the JSON, output columns keeping the names as written, and
+ * variables turned into $n parameters (or into "@name" inside a function translated to PL/pgSQL).
  * String + is a PostgreSQL operator and OBJECT_ID, LEN, DATEADD... are PostgreSQL functions that
  * Engine.Setup creates.
  */
