@@ -1,8 +1,8 @@
 #!/usr/bin/env bash
-# Sourced by tests/run.sh after the build: starts what the SQL Server stand-in needs for one test
-# run — a throw-away PostgreSQL cluster on 127.0.0.1 (initdb into a temp dir, run as the postgres
-# user when root) and the stand-in itself — exports SQLSERVER_PORT for the tests, and sets an EXIT
-# trap that stops both and removes the cluster.
+# Sourced after the build (by tests/run.sh and stubs/PosFront/start.sh): starts a throw-away
+# PostgreSQL cluster on 127.0.0.1 (initdb into a temp dir, run as the postgres user when root) and
+# the SQL Server stand-in over it on SQLSERVER_PORT (a free port unless it is set; exported for the
+# tests), and sets an EXIT trap that stops both and removes the cluster.
 _sqls_dir=$(mktemp -d /tmp/sqlserver-standin.XXXXXX)
 _sqls_pgbin=$(ls -d /usr/lib/postgresql/*/bin | sort -V | tail -1)
 _sqls_port() { python3 -c 'import socket;s=socket.socket();s.bind(("127.0.0.1",0));print(s.getsockname()[1])'; }
