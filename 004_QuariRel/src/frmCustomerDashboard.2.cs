@@ -52,7 +52,7 @@ namespace QuariRel
         public void btnSave_Click(System.Object sender, System.EventArgs e)
         {
             // Both the success path and the catch block hide this dialog.
-            Utils.ShowWaitDialog();//wait dialog, hidden at "Utils.HideWaitDialog();"
+            Utils.ShowLoader();//wait dialog, hidden at "Utils.HideLoader();"
 
             // Declared outside the try so the catch block can still close it. The same instance
             // runs every procedure below.
@@ -100,7 +100,7 @@ namespace QuariRel
                             // After the database delete, the series code and the customer's email
                             // go to the online store with the Subscription status and the WooPos
                             // source.
-                            WooCommerceSubscriptionResponse wooResponse = Utils.CallActiveSubscription(QuariRel.CustomerInfo.CustomerDelSubsIDs.Split(',')[i].Split('~')[1], QuariRel.CustomerInfo.CustomerEmail, Convert.ToInt32(SubscriptionStatus.Subscription), Convert.ToInt32(SubscriptionSource.WooPos));
+                            WooCommerceSubscriptionResponse wooResponse = Utils.subscriptionProduct(QuariRel.CustomerInfo.CustomerDelSubsIDs.Split(',')[i].Split('~')[1], QuariRel.CustomerInfo.CustomerEmail, Convert.ToInt32(SubscriptionStatus.Subscription), Convert.ToInt32(SubscriptionSource.WooPos));
                         }
                     }
 
@@ -179,13 +179,13 @@ namespace QuariRel
 
                 // Reloads all three grids from the database, so rows removed locally are now shown
                 // as the database holds them.
-                loadSubscriptions();
+                displaySubscriptions();
                 loadSubscriptionsPostings();
                 loadSpecialOrderPostings();
 
                 // The wait dialog is hidden before the success message so it doesn't cover the
                 // message box.
-                Utils.HideWaitDialog(); //waiting dialog
+                Utils.HideLoader(); //waiting dialog
 
                 CustomControls.CustomMessageBox.Show("Records updated successfully.", "Success",
                             MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
@@ -193,7 +193,7 @@ namespace QuariRel
             catch (Exception ex)
             {
                 //store in action log and show error message.
-                Utils.HideWaitDialog();
+                Utils.HideLoader();
                 // Any failure stops the remaining loop iterations. Procedures that already ran are
                 // not undone here. The message is logged with the form and method name.
                 mySQL.Close();
@@ -237,14 +237,14 @@ namespace QuariRel
 
         public void btnBatchSubEntry_Click(object sender, System.EventArgs e)
         {
-            Utils.ShowWaitDialog(); //waiting dialog
+            Utils.ShowLoader(); //waiting dialog
 
             // CustomerAcctNo is text. An empty or whitespace value means no customer is selected.
             if (string.IsNullOrWhiteSpace(QuariRel.CustomerInfo.CustomerAcctNo))
             {
                 CustomControls.CustomMessageBox.Show("Please choose a customer from drop-down first.", "Info",
                    MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
-                Utils.HideWaitDialog();
+                Utils.HideLoader();
                 return;
             }
 
@@ -252,11 +252,11 @@ namespace QuariRel
             // modal opens so it doesn't sit over it.
             using (frmBatchSubEntry frm = new frmBatchSubEntry(this))
             {
-                Utils.HideWaitDialog();
+                Utils.HideLoader();
                 frm.ShowDialog();
             }
 
-            Utils.HideWaitDialog(); //hide waiting dialog
+            Utils.HideLoader(); //hide waiting dialog
         }
 
         private void dataGridViewSubscriptions_CellClick(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
@@ -287,18 +287,18 @@ namespace QuariRel
 
         private void btnVariantManagement_Click(object sender, EventArgs e)
         {
-            Utils.ShowWaitDialog();
+            Utils.ShowLoader();
 
             using (var frm = new frmVariantManagement())
             {
                 // Hidden before ShowDialog so the wait dialog doesn't stay up while the modal is
                 // open.
-                Utils.HideWaitDialog();
+                Utils.HideLoader();
                 CustomControls.HelperMethods.re_locate(frm, 5, 94);
                 frm.ShowDialog();
             }
 
-            Utils.HideWaitDialog();
+            Utils.HideLoader();
         }
 
         private void loadCustomerList()
@@ -377,21 +377,21 @@ namespace QuariRel
                 return;
             }
 
-            Utils.ShowWaitDialog();//wait dialog
+            Utils.ShowLoader();//wait dialog
             // Records on shared CustomerInfo state where the popup was opened from, before the
             // popup is created.
             CustomerInfo.SetCallFrom("SpecialOrders");
 
             using (frmPopupAddSpecialOrders frm = new frmPopupAddSpecialOrders())
             {
-                Utils.HideWaitDialog();
+                Utils.HideLoader();
                 // Fixed at 250x200 before the popup is positioned.
                 frm.Size = new System.Drawing.Size(250, 200);
                 CustomControls.HelperMethods.re_locate(frm, 5, 94);
                 frm.ShowDialog();
             }
 
-            Utils.HideWaitDialog();
+            Utils.HideLoader();
         }
 
         private void btnClose_Click(object sender, System.EventArgs e)
@@ -401,7 +401,7 @@ namespace QuariRel
 
         private void btnDeleteSelected_Click(object sender, System.EventArgs e)
         {
-            Utils.ShowWaitDialog();
+            Utils.ShowLoader();
 
             int loopOut = dataGridViewSubscriptions.Rows.Count;
             // Runs backwards because RemoveAt shifts later rows up. A forward loop would skip the
@@ -423,12 +423,12 @@ namespace QuariRel
                 }
             }
 
-            Utils.HideWaitDialog();
+            Utils.HideLoader();
         }
 
         private void btnDeleteAll_Click(object sender, EventArgs e)
         {
-            Utils.ShowWaitDialog();
+            Utils.ShowLoader();
 
             int loopOut = dataGridViewSubscriptions.Rows.Count;
             // Queues every row, whatever its delete checkbox says, again from the bottom up so
@@ -443,7 +443,7 @@ namespace QuariRel
                 dataGridViewSubscriptions.Rows.RemoveAt(i);
             }
 
-            Utils.HideWaitDialog();
+            Utils.HideLoader();
         }
 
         private void btnPrint_Click(object sender, EventArgs e)

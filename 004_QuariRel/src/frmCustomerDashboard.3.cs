@@ -101,12 +101,12 @@ namespace QuariRel
         /// </summary>
         private void btnSelectAll_Click(object sender, EventArgs e)
         {
-            Utils.td();
+            Utils.ShowLoader();
             for (int i = 0; i < dataGridViewSubPostrings.Rows.Count; i++)
             {
                 dataGridViewSubPostrings.Rows[i].Cells["ColumnSubPostVoid"].Value = true;
             }
-            Utils.te();
+            Utils.HideLoader();
         }
 
         /// <summary>
@@ -115,12 +115,12 @@ namespace QuariRel
         void btnDeSelectAll_Click(object e, EventArgs m)
         {
 
-            Utils.td();
+            Utils.ShowLoader();
             for (int i = 0; i < dataGridViewSubPostrings.Rows.Count; i++)
             {
                 dataGridViewSubPostrings.Rows[i].Cells["ColumnSubPostVoid"].Value = false;
             }
-            Utils.te();
+            Utils.HideLoader();
         }
 
         /// <summary>
@@ -132,7 +132,7 @@ namespace QuariRel
         /// </summary>
         void btnRemove_Click(object e, EventArgs m)
         {
-            Utils.td();
+            Utils.ShowLoader();
             for (int i = dataGridViewSubPostrings.Rows.Count; i > 0; i--)
             {
                
@@ -154,7 +154,7 @@ namespace QuariRel
                     
                 }
             }
-            Utils.te();
+            Utils.HideLoader();
  
         }
 
@@ -165,12 +165,12 @@ namespace QuariRel
         void btnSelectAllSpecialOrd_Click(object e, EventArgs m)
         {
 
-            Utils.td();
+            Utils.ShowLoader();
             for (int i = 0; i < dataGridViewSpecialOrdPosting.Rows.Count; i++)
             {
                 dataGridViewSpecialOrdPosting.Rows[i].Cells["ColumnSplOrdPostVoid"].Value = true;
             }
-            Utils.te();
+            Utils.HideLoader();
         }
 
         /// <summary>
@@ -179,12 +179,12 @@ namespace QuariRel
         void btnDeSelectAllSpecialOrd_Click(object e, EventArgs m)
         {
 
-            Utils.td();
+            Utils.ShowLoader();
             for (int i = 0; i < dataGridViewSpecialOrdPosting.Rows.Count; i++)
             {
                 dataGridViewSpecialOrdPosting.Rows[i].Cells["ColumnSplOrdPostVoid"].Value = false;
             }
-            Utils.te();
+            Utils.HideLoader();
         }
 
         /// <summary>
@@ -194,7 +194,7 @@ namespace QuariRel
         /// </summary>
         void btnRemoveSpecialOrd_Click(object e, EventArgs m)
         {
-            Utils.td();
+            Utils.ShowLoader();
             for (int i = dataGridViewSpecialOrdPosting.Rows.Count; i > 0; i--)
             {
 
@@ -212,7 +212,7 @@ namespace QuariRel
                     
                    }
             }
-            Utils.te();
+            Utils.HideLoader();
 
         }
 
@@ -539,7 +539,7 @@ namespace QuariRel
             {
                 // Subscriber lists are imported from an Excel file through
                 // openExcelSubscriberList.
-                openExcelSubscriberList();
+                btnImport_click();
             }
             else if (customer == "Import FastBound Products List")
             {

@@ -691,7 +691,7 @@ namespace QuariRel
             this.chkSubPostInBox.TabIndex = 39;
             this.chkSubPostInBox.Text = "In Box";
             this.chkSubPostInBox.UseVisualStyleBackColor = false;
-            this.chkSubPostInBox.CheckedChanged += new System.EventHandler(this.db);
+            this.chkSubPostInBox.CheckedChanged += new System.EventHandler(this.btnSubPostOnOrder_Click);
             // 
             // btnSubPostPrint
             // 
@@ -703,7 +703,7 @@ namespace QuariRel
             this.btnSubPostPrint.TabIndex = 0;
             this.btnSubPostPrint.Text = "Print";
             this.btnSubPostPrint.UseVisualStyleBackColor = false;
-            this.btnSubPostPrint.Click += new System.EventHandler(this.ed);
+            this.btnSubPostPrint.Click += new System.EventHandler(this.ExportToPreview_dataGridViewSubPostrings_click);
             // 
             // chkSubPostOnOrder
             // 
@@ -715,7 +715,7 @@ namespace QuariRel
             this.chkSubPostOnOrder.TabIndex = 38;
             this.chkSubPostOnOrder.Text = "On Order";
             this.chkSubPostOnOrder.UseVisualStyleBackColor = false;
-            this.chkSubPostOnOrder.CheckedChanged += new System.EventHandler(this.da);
+            this.chkSubPostOnOrder.CheckedChanged += new System.EventHandler(this.btnSubPostAll_Click);
             // 
             // chkSubPostSold
             // 
@@ -727,7 +727,7 @@ namespace QuariRel
             this.chkSubPostSold.TabIndex = 40;
             this.chkSubPostSold.Text = "Sold";
             this.chkSubPostSold.UseVisualStyleBackColor = false;
-            this.chkSubPostSold.CheckedChanged += new System.EventHandler(this.dc);
+            this.chkSubPostSold.CheckedChanged += new System.EventHandler(this.btnSubPostInBox_Click);
             // 
             // chkSubPostAll
             // 
@@ -739,7 +739,7 @@ namespace QuariRel
             this.chkSubPostAll.TabIndex = 41;
             this.chkSubPostAll.Text = "All";
             this.chkSubPostAll.UseVisualStyleBackColor = false;
-            this.chkSubPostAll.CheckedChanged += new System.EventHandler(this.dd);
+            this.chkSubPostAll.CheckedChanged += new System.EventHandler(this.chkSubPostAll_CheckedChanged);
             // 
             // panel2
             // 
@@ -856,7 +856,7 @@ namespace QuariRel
             this.btnSpecOrdPostPrint.TabIndex = 1;
             this.btnSpecOrdPostPrint.Text = "Print";
             this.btnSpecOrdPostPrint.UseVisualStyleBackColor = false;
-            this.btnSpecOrdPostPrint.Click += new System.EventHandler(this.ec);
+            this.btnSpecOrdPostPrint.Click += new System.EventHandler(this.ExportToPreview_dataGridViewSpecialOrdPosting_click);
             // 
             // chkSpclOrdPostAll
             // 
@@ -1009,7 +1009,7 @@ namespace QuariRel
             this.dataGridViewSubscriptions.RowHeadersVisible = false;
             this.dataGridViewSubscriptions.Size = new System.Drawing.Size(1371, 327);
             this.dataGridViewSubscriptions.TabIndex = 0;
-            this.dataGridViewSubscriptions.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.de);
+            this.dataGridViewSubscriptions.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewSubscriptions_CellClick);
             this.dataGridViewSubscriptions.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.dataGridViewSubscriptions_EditingControlShowing);
             // 
             // SubscriptionId
@@ -1230,7 +1230,7 @@ namespace QuariRel
             this.btnSpecialOrders.TabIndex = 8;
             this.btnSpecialOrders.Text = "Special Orders";
             this.btnSpecialOrders.UseVisualStyleBackColor = false;
-            this.btnSpecialOrders.Click += new System.EventHandler(this.di);
+            this.btnSpecialOrders.Click += new System.EventHandler(this.btnAddSpecialOrder_Click);
             // 
             // btnSendInvoice
             // 
@@ -1243,7 +1243,7 @@ namespace QuariRel
             this.btnSendInvoice.Text = "Send Invoice";
             this.btnSendInvoice.UseVisualStyleBackColor = false;
             this.btnSendInvoice.Visible = false;
-            this.btnSendInvoice.Click += new System.EventHandler(this.eh);
+            this.btnSendInvoice.Click += new System.EventHandler(this.lblSendEmail_Click);
             // 
             // btnPostSpcOrders
             // 
@@ -1255,7 +1255,7 @@ namespace QuariRel
             this.btnPostSpcOrders.TabIndex = 9;
             this.btnPostSpcOrders.Text = "Post Spc Orders";
             this.btnPostSpcOrders.UseVisualStyleBackColor = false;
-            this.btnPostSpcOrders.Click += new System.EventHandler(this.ea);
+            this.btnPostSpcOrders.Click += new System.EventHandler(this.btnCreateOrder_Click);
             // 
             // btnImport
             // 
@@ -1271,7 +1271,7 @@ namespace QuariRel
             this.btnImport.TabIndex = 68;
             this.btnImport.Text = "Import / Export";
             this.btnImport.UseVisualStyleBackColor = false;
-            this.btnImport.MouseDown += new System.Windows.Forms.MouseEventHandler(this.ee);
+            this.btnImport.MouseDown += new System.Windows.Forms.MouseEventHandler(this.dataGridViewQuotesForHistory_MouseClick);
             // 
             // btnBatchSubEntry
             // 
@@ -1295,7 +1295,7 @@ namespace QuariRel
             this.btnFindCustomer.TabIndex = 4;
             this.btnFindCustomer.Text = "Customer Management";
             this.btnFindCustomer.UseVisualStyleBackColor = false;
-            this.btnFindCustomer.Click += new System.EventHandler(this.dx);
+            this.btnFindCustomer.Click += new System.EventHandler(this.btnFindCustomer_Click);
             // 
             // btnSyncData
             // 
@@ -1308,7 +1308,7 @@ namespace QuariRel
             this.btnSyncData.Text = "Sync";
             this.btnSyncData.UseVisualStyleBackColor = false;
             this.btnSyncData.Visible = false;
-            this.btnSyncData.Click += new System.EventHandler(this.dw);
+            this.btnSyncData.Click += new System.EventHandler(this.btnLoad_Click);
             // 
             // btnAddSeries
             // 
@@ -1332,7 +1332,7 @@ namespace QuariRel
             this.btnDeleteSeries.TabIndex = 12;
             this.btnDeleteSeries.Text = "Delete Series";
             this.btnDeleteSeries.UseVisualStyleBackColor = false;
-            this.btnDeleteSeries.Click += new System.EventHandler(this.dk);
+            this.btnDeleteSeries.Click += new System.EventHandler(this.btnDeleteSelected_Click);
             // 
             // cbCustomerList
             // 
@@ -1343,7 +1343,7 @@ namespace QuariRel
             this.cbCustomerList.Name = "cbCustomerList";
             this.cbCustomerList.Size = new System.Drawing.Size(131, 21);
             this.cbCustomerList.TabIndex = 53;
-            this.cbCustomerList.SelectedIndexChanged += new System.EventHandler(this.dh);
+            this.cbCustomerList.SelectedIndexChanged += new System.EventHandler(this.cbCustomerList_SelectedIndexChanged);
             // 
             // btnDeleteAllSeries
             // 
@@ -1355,7 +1355,7 @@ namespace QuariRel
             this.btnDeleteAllSeries.TabIndex = 13;
             this.btnDeleteAllSeries.Text = "Delete All Series";
             this.btnDeleteAllSeries.UseVisualStyleBackColor = false;
-            this.btnDeleteAllSeries.Click += new System.EventHandler(this.dl);
+            this.btnDeleteAllSeries.Click += new System.EventHandler(this.btnDeleteAll_Click);
             // 
             // btnPrintSubList
             // 
@@ -1367,7 +1367,7 @@ namespace QuariRel
             this.btnPrintSubList.TabIndex = 14;
             this.btnPrintSubList.Text = "Print Sub List";
             this.btnPrintSubList.UseVisualStyleBackColor = false;
-            this.btnPrintSubList.Click += new System.EventHandler(this.dm);
+            this.btnPrintSubList.Click += new System.EventHandler(this.btnPrint_Click);
             // 
             // btnVarientManagement
             // 
@@ -1379,7 +1379,7 @@ namespace QuariRel
             this.btnVarientManagement.TabIndex = 52;
             this.btnVarientManagement.Text = "Variant Management";
             this.btnVarientManagement.UseVisualStyleBackColor = false;
-            this.btnVarientManagement.Click += new System.EventHandler(this.df);
+            this.btnVarientManagement.Click += new System.EventHandler(this.btnVariantManagement_Click);
             // 
             // btnEmailSubList
             // 
@@ -1391,7 +1391,7 @@ namespace QuariRel
             this.btnEmailSubList.TabIndex = 15;
             this.btnEmailSubList.Text = "Email Sub List";
             this.btnEmailSubList.UseVisualStyleBackColor = false;
-            this.btnEmailSubList.Click += new System.EventHandler(this.dp);
+            this.btnEmailSubList.Click += new System.EventHandler(this.btnEmail_Click);
             // 
             // btnSelectAllSubs
             // 
@@ -1403,7 +1403,7 @@ namespace QuariRel
             this.btnSelectAllSubs.TabIndex = 16;
             this.btnSelectAllSubs.Text = "Select All Subs";
             this.btnSelectAllSubs.UseVisualStyleBackColor = false;
-            this.btnSelectAllSubs.Click += new System.EventHandler(this.dq);
+            this.btnSelectAllSubs.Click += new System.EventHandler(this.btnSelectAll_Click);
             // 
             // btnExit
             // 
@@ -1416,7 +1416,7 @@ namespace QuariRel
             this.btnExit.Text = "Exit";
             this.btnExit.UseVisualStyleBackColor = false;
             this.btnExit.Visible = false;
-            this.btnExit.Click += new System.EventHandler(this.dj);
+            this.btnExit.Click += new System.EventHandler(this.btnClose_Click);
             // 
             // btnDeselectAllSubs
             // 
@@ -1428,7 +1428,7 @@ namespace QuariRel
             this.btnDeselectAllSubs.TabIndex = 17;
             this.btnDeselectAllSubs.Text = "De-select All Subs";
             this.btnDeselectAllSubs.UseVisualStyleBackColor = false;
-            this.btnDeselectAllSubs.Click += new System.EventHandler(this.dr);
+            this.btnDeselectAllSubs.Click += new System.EventHandler(this.btnDeSelectAll_Click);
             // 
             // btnSelectAllSOs
             // 
@@ -1440,7 +1440,7 @@ namespace QuariRel
             this.btnSelectAllSOs.TabIndex = 19;
             this.btnSelectAllSOs.Text = "Select All SOs";
             this.btnSelectAllSOs.UseVisualStyleBackColor = false;
-            this.btnSelectAllSOs.Click += new System.EventHandler(this.dt);
+            this.btnSelectAllSOs.Click += new System.EventHandler(this.btnSelectAllSpecialOrd_Click);
             // 
             // btnSave
             // 
@@ -1464,7 +1464,7 @@ namespace QuariRel
             this.btnDeselectAllSOs.TabIndex = 20;
             this.btnDeselectAllSOs.Text = "De-select All SOs";
             this.btnDeselectAllSOs.UseVisualStyleBackColor = false;
-            this.btnDeselectAllSOs.Click += new System.EventHandler(this.du);
+            this.btnDeselectAllSOs.Click += new System.EventHandler(this.btnDeSelectAllSpecialOrd_Click);
             // 
             // btnVoidSOs
             // 
@@ -1476,7 +1476,7 @@ namespace QuariRel
             this.btnVoidSOs.TabIndex = 21;
             this.btnVoidSOs.Text = "Void SOs";
             this.btnVoidSOs.UseVisualStyleBackColor = false;
-            this.btnVoidSOs.Click += new System.EventHandler(this.dv);
+            this.btnVoidSOs.Click += new System.EventHandler(this.btnRemoveSpecialOrd_Click);
             // 
             // btnVoidSubs
             // 
@@ -1488,11 +1488,11 @@ namespace QuariRel
             this.btnVoidSubs.TabIndex = 18;
             this.btnVoidSubs.Text = "Void Subs";
             this.btnVoidSubs.UseVisualStyleBackColor = false;
-            this.btnVoidSubs.Click += new System.EventHandler(this.ds);
+            this.btnVoidSubs.Click += new System.EventHandler(this.btnRemove_Click);
             // 
             // CustomerDashboardPrintDocument
             // 
-            this.CustomerDashboardPrintDocument.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this.dn);
+            this.CustomerDashboardPrintDocument.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this.CustomerDashboardPrintDocument_PrintPage);
             // 
             // CustomerDashboardPrintPreviewDialog
             // 
@@ -1521,8 +1521,8 @@ namespace QuariRel
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "Customer Dashboard";
-            this.Load += new System.EventHandler(this.cy);
-            this.LocationChanged += new System.EventHandler(this.ei);
+            this.Load += new System.EventHandler(this.frmCustomerDashboard_Load);
+            this.LocationChanged += new System.EventHandler(this.frmCustomerDashboard_LocationChanged);
             this.pnlCustInfo.ResumeLayout(false);
             this.pnlCustInfo.PerformLayout();
             this.pnlEmailType.ResumeLayout(false);

@@ -20,7 +20,7 @@ namespace QuariRel {
 	using ShoppingCarts;
 	using PosFront;
 	
-	public class frmQuariRel : System.Windows.Forms.Form {
+	public partial class frmQuariRel : System.Windows.Forms.Form {
 		/// <summary>
 		/// Parallel to storeNames: index i of each array describes the same store, and
 		/// CustomReceivingReport sizes both to one entry.

@@ -15,9 +15,7 @@ using System.Windows.Forms;
 using System.Net.Http;
 using CustomControls;
 using System.Linq;
-using ShoppingCarts.Services;
 using Newtonsoft.Json;
-using ShoppingCarts.DataBase;
 namespace QuariRel
 {
 	public partial class frmQuariRel : Form
@@ -28,7 +26,7 @@ namespace QuariRel
 		/// HelperMethods.getQueryColumnList then appends more entries for a table name and the
 		/// alias that table has in QueryTable.
 		/// </summary>
-		private void getQueryColumnList(string reportName)
+		internal void getQueryColumnList(string reportName)
 		{
 			// Every field except QueryTable is reset here. QueryTable is assigned only inside a
 			// matching branch, so a report name that matches no branch keeps the QueryTable from

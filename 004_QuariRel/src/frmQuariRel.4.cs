@@ -94,23 +94,23 @@ namespace QuariRel
 									// The customer is looked up by the email in the grid row. If
 									// the lookup returns no customer ID, a message is shown and
 									// the walk moves on to the next row.
-									RestHelperEntity.CustomerDetailsResponse customerData = Utils.GetCustomerDetailsByEmail(dgvMSBSSubscribeCustomer.Rows[rowIndex].Cells["ColumnMSBSSCEmailId"].Value.ToString());
+									Shared.RestHelperEntity.CustomerDetailsResponse customerData = Utils.sp(dgvMSBSSubscribeCustomer.Rows[rowIndex].Cells["ColumnMSBSSCEmailId"].Value.ToString());
 
 									if (!string.IsNullOrWhiteSpace(customerData.CustomerID))
 									{
 										// The shop subscription comes first, and the local save
 										// and issue list are written only when the shop reports
 										// success.
-										RestHelperEntity.WooCommerceSubscriptionResponse webSubscription = Utils.AddWebSubscription(((KeyValuePair<string, string>)cbxMSBSFindSeries.SelectedItem).Key, dgvMSBSSubscribeCustomer.Rows[rowIndex].Cells["ColumnMSBSSCEmailId"].Value.ToString(), Convert.ToInt32(RestHelperEntity.SubscriptionStatus.Subscription), Convert.ToInt32(RestHelperEntity.SubscriptionSource.WooPos));
+										Shared.RestHelperEntity.WooCommerceSubscriptionResponse webSubscription = Utils.subscriptionProduct(((KeyValuePair<string, string>)cbxMSBSFindSeries.SelectedItem).Key, dgvMSBSSubscribeCustomer.Rows[rowIndex].Cells["ColumnMSBSSCEmailId"].Value.ToString(), Convert.ToInt32(Shared.RestHelperEntity.SubscriptionStatus.Subscription), Convert.ToInt32(Shared.RestHelperEntity.SubscriptionSource.WooPos));
 										if (Convert.ToBoolean(webSubscription.success))
 										{
 											// Saves the subscription with the row's quantity and
 											// the customer's variant flags, post-subscription
 											// issues and store, along with fixed values for the
 											// other numeric arguments.
-											Utils.SaveSeriesSubscription(0, _IdDesc, false, ((KeyValuePair<string, string>)cbxMSBSFindSeries.SelectedItem).Key, descD, Convert.ToInt32(dgvMSBSSubscribeCustomer.Rows[rowIndex].Cells["ColumnMSBSSCQty"].Value.ToString()), 0, 0,
+											Utils.manageSeriesCodes(0, _IdDesc, false, ((KeyValuePair<string, string>)cbxMSBSFindSeries.SelectedItem).Key, descD, Convert.ToInt32(dgvMSBSSubscribeCustomer.Rows[rowIndex].Cells["ColumnMSBSSCQty"].Value.ToString()), 0, 0,
 													1, Convert.ToInt32(customerData.StdVarAll), Convert.ToInt32(customerData.CardVarAll), 0, Convert.ToInt32(customerData.PostSubIssues), Convert.ToInt32(customerData.CustomerID), Convert.ToInt32(CustomerInfo.TransactionType.Subscription), Convert.ToInt32(customerData.StoreID), 0);
-											List<RestHelperEntity.SubscriptionItems> subscriptionItems = new List<RestHelperEntity.SubscriptionItems>();
+											List<Shared.RestHelperEntity.SubscriptionItems> subscriptionItems = new List<Shared.RestHelperEntity.SubscriptionItems>();
 											// Reads the customer's subscription issues for their
 											// store; each row is filtered below before it is added
 											// to the list that gets written.
@@ -224,7 +224,7 @@ namespace QuariRel
 															// A blank price becomes "0" and any other price is
 															// rounded to two places, so 3.456 becomes "3.46"; a
 															// blank Qty becomes 0.
-															RestHelperEntity.SubscriptionItems fsSubcriptionItem = new RestHelperEntity.SubscriptionItems
+															Shared.RestHelperEntity.SubscriptionItems fsSubcriptionItem = new Shared.RestHelperEntity.SubscriptionItems
 															{
 																Id = sqlCtrl.sqlReader["Id"].ToString(),
 																_Id = sqlCtrl.sqlReader["_Id"].ToString(),
@@ -247,7 +247,7 @@ namespace QuariRel
 											}
 											// Writes all kept issues at once for this customer and
 											// store under the "Subscription" label.
-											Utils.WriteSubscriptionItems(subscriptionItems, Convert.ToInt32(customerData.CustomerID), Convert.ToInt32(customerData.StoreID), true, customerData.StdVarAll, customerData.CardVarAll, false, 0, 0, customerData.PostSubIssues, "Subscription", false);
+											Utils.AddMultipleSubscriptionItems(subscriptionItems, Convert.ToInt32(customerData.CustomerID), Convert.ToInt32(customerData.StoreID), true, customerData.StdVarAll, customerData.CardVarAll, false, 0, 0, customerData.PostSubIssues, "Subscription", false);
 										}
 										else
 										{
@@ -302,7 +302,7 @@ namespace QuariRel
 
 		private void btnMSBSsearch_Click(object e, EventArgs m)
 		{
-			SearchSubscribedCustomers();
+			loadMSBSAvailableCustomer();
 		}
 
 		private void txtMSBSsearch_KeyDown(object e, KeyEventArgs m)
@@ -349,7 +349,7 @@ namespace QuariRel
 				lblCSSeriesText.Text = string.Empty;
 				lblCSDescriptionValue.Text = string.Empty;
 			}
-			CheckSeriesInformation(cbCSFindSeries.SelectedValue == null || cbCSFindSeries.SelectedValue == (object)"0" ? string.Empty : cbCSFindSeries.SelectedValue.ToString());
+			LoadCycleSheet(cbCSFindSeries.SelectedValue == null || cbCSFindSeries.SelectedValue == (object)"0" ? string.Empty : cbCSFindSeries.SelectedValue.ToString());
 		}
 	}
 }

@@ -27,7 +27,7 @@ namespace QuariRel
         /// </summary>
         private void loadCycleSheetSeriesCodeList()
         {
-            Utils.BeginBusy();
+            Utils.ShowLoader();
             try
             {
                 // DataSource must be set to null before Items.Clear, because Items cannot be
@@ -74,7 +74,7 @@ namespace QuariRel
             {
                 HelperMethods.addActionLog($"frmQuariRel loadCycleSheetSeriesCodeList error {ex.Message}");
             }
-            Utils.EndBusy();
+            Utils.HideLoader();
         }
         /// <summary>
         /// Only a committed user choice reaches this handler, not the programmatic SelectedIndex
@@ -106,10 +106,10 @@ namespace QuariRel
                 lblCSDescriptionValue.Text = string.Empty;
                 // With the placeholder chosen, the sheet is loaded with an empty series code, and
                 // the search text is copied to the label unchanged.
-                LoadCycleSheetComics(string.Empty);
+                LoadCycleSheet(string.Empty);
                 return;
             }
-            LoadCycleSheetComics(lblCSSeriesText.Text);
+            LoadCycleSheet(lblCSSeriesText.Text);
         }
 
         private void ClearText()
@@ -151,7 +151,7 @@ namespace QuariRel
 
         /// <summary>
         /// Keeps only the Diamond Comics, Lunar Distribution and Penguin Random House entries from
-        /// Utils.FOCFileType. Every other key is first gathered into a comma-joined string, then
+        /// Utils.LoadVendorList. Every other key is first gathered into a comma-joined string, then
         /// split and removed from the dictionary.
         /// </summary>
         private void LoadCycleSheetFileTyeList()
@@ -161,7 +161,7 @@ namespace QuariRel
             cbFOCFileType.DataSource = null;
             cbFOCFileType.Items.Clear();
 
-            row = Utils.FOCFileType();
+            row = Utils.LoadVendorList();
             string id = string.Empty;
 
             foreach (KeyValuePair<string, string> item in row)

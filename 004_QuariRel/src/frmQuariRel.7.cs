@@ -94,7 +94,7 @@ namespace QuariRel
                 // Puts the button caption back to its add wording after either an add or an
                 // update.
                 btnUsrDefSerGrpAddGroup.Text = "Add New Group";
-                UsrDefSerGrpRefreshGrid();
+                LoadExistingUsrDfnSerGrp();
                 CustomMessageBox.Show(msg, "Success", MessageBoxButtons.OK);
             }
             catch (Exception ex)
@@ -116,7 +116,7 @@ namespace QuariRel
                 CustomMessageBox.Show("Please select group from List", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            Utils.td();
+            Utils.ShowLoader();
 
             // The using disposes the dialog once the modal ShowDialog returns. Nothing from it is
             // read back, and the group list is not refreshed here.

@@ -152,53 +152,53 @@ namespace QuariRel
                 // The search text is cleared before the two calls below run for the Series
                 // Maintenance tab.
                 txtFindSearch.Text = string.Empty;
-                ju();
-                jt();
+                LoadCategoryList();
+                LoadMaintainSeriesGridView();
                 return;
             }
             if (tabComic.SelectedTab.Text == "Authorized Returns    ")
             {
-                kb();
+                BindAuthorizedReturnGridView();
                 return;
             }
             if (tabComic.SelectedTab.Text == "Maintain Subscription By Series    ")
             {
-                kh();
-                ki();
-                kj();
+                LoadMSBSSeriesCodeList();
+                loadMSBSAvailableCustomer();
+                loadMSBSSubscribedCustomer();
                 return;
             }
             if (tabComic.SelectedTab.Text == "Cycle Sheet    ")
             {
-                kz();
+                loadCycleSheetSeriesCodeList();
                 return;
             }
             if (tabComic.SelectedTab.Text == "Final Order CutOff    ")
             {
-                lh();
+                LoadCycleSheetFileTyeList();
                 return;
             }
             if (tabComic.SelectedTab.Text == "Receiving Entry - Weekly Invoice    ")
             {
-                ml();
+                BindReconcileEntryDistributor();
                 return;
             }
             if (tabComic.SelectedTab.Text == "User Defined Series Group    ")
             {
-                lx();
+                LoadExistingUsrDfnSerGrp();
                 return;
             }
             if (tabComic.SelectedTab.Text == "Reconcile Invoice    ")
             {
                 // Reconcile Invoice is the only tab whose branch also calls a named loader after
                 // its first call.
-                mj();
+                BindReconcileInvoice();
                 LoadReconcileDefaultData();
                 return;
             }
             if (tabComic.SelectedTab.Text == "Pull Reports    ")
             {
-                nc();
+                reportOptionToolStripMenuItem_Click();
             }
         }
 
@@ -209,7 +209,7 @@ namespace QuariRel
         /// </summary>
         private void LoadSubscriptions()
         {
-            Utils.td();
+            Utils.ShowLoader();
             // The old selection is read before the list is cleared, because clearing removes the
             // item that holds the rowguid.
             string selectedRowguid = "";
@@ -290,7 +290,7 @@ namespace QuariRel
             {
                 ltvSubsription.SelectedItem.EnsureVisible();
             }
-            Utils.te();
+            Utils.HideLoader();
         }
 
         /// <summary>

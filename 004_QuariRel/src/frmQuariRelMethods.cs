@@ -230,11 +230,6 @@ namespace QuariRel
 
         }
 
-        private void ltvSeries_SelectedIndexChanged(object sender, EventArgs e)
-        {
-
-        }
-
         private void multiImportToolStripMenuItem_Click(object sender, EventArgs e)
         {
 
@@ -387,7 +382,7 @@ namespace QuariRel
                     // Column 0 holds the group Code, which the selection handler later passes as
                     // @GroupCode. Column 1 holds the description.
                     mrItm.Text = SQL.sqlReader["Code"].ToString();
-                    mrItm.SubItems.Add(Utils.si(SQL.sqlReader["Description"].ToString()));
+                    mrItm.SubItems.Add(Utils.HtmlToText(SQL.sqlReader["Description"].ToString()));
                     ltvUserDefinedSeriesGroup.Items.Add(mrItm);
                 }
                 SQL.Close();
@@ -421,7 +416,7 @@ namespace QuariRel
                         // In this list the description goes in column 0 and the series code in
                         // column 1, the reverse of the group list's layout.
                         lstItem.Text = SQL.sqlReader["Description"].ToString();
-                        lstItem.SubItems.Add(Utils.si(SQL.sqlReader["SeriesCode"].ToString()));
+                        lstItem.SubItems.Add(Utils.HtmlToText(SQL.sqlReader["SeriesCode"].ToString()));
                         ltvUsrDefSeriesInGroup.Items.Add(lstItem);
                     }
                     SQL.Close();
