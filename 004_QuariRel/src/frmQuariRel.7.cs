@@ -283,7 +283,7 @@ namespace QuariRel
                         // ResetReconcileInvoiceGridUI then styles by position. Sku stays in the
                         // table, so it travels with each row, but it is hidden from view.
                         dgvReconcileInvoice.DataSource = dwCopy;
-                        dgvReconcileInvoice.Columns["Sku"].Visible = false;
+                        dgvReconcileInvoice.Columns["sku"].Visible = false;
                         // Removes the blank new-entry row, so the row loops in Accept All and Deny
                         // All see only loaded lines.
                         dgvReconcileInvoice.AllowUserToAddRows = false;

@@ -384,7 +384,7 @@ namespace QuariRel
                 // Binding replaces any earlier data source; the Sku value stays in the table, but
                 // its column is hidden from the user.
                 dgvReconcileInvoice.DataSource = dataTable;
-                dgvReconcileInvoice.Columns["Sku"].Visible = false;
+                dgvReconcileInvoice.Columns["sku"].Visible = false;
 
                 // Adding rows is switched off once the grid is bound, so no blank new row follows
                 // the imported ones and grid indices keep matching list indices.

@@ -1,9 +1,10 @@
 /*
  * The comic module's (004) screens under Xvfb, against the SQL Server stand-in that tests/run.sh
  * starts (port in SQLSERVER_PORT) holding the module's own schema (its Upgrade and CreateSP
- * scripts) and one series group: every form opens with its controls and without a message box,
- * every resource a designer reads is in the assembly, the comic screen loads a tab chosen by its
- * caption, and the received-items popup lists and totals the posted lines.
+ * scripts), one series group and four vendors: every form opens with its controls and without a
+ * message box, every resource a designer reads is in the assembly, the comic screen loads each tab
+ * chosen by its caption, a Pull Reports preview shows the chosen report with its query, and the
+ * received-items popup lists and totals the posted lines.
  */
 using System;
 using System.Collections.Generic;
@@ -45,6 +46,10 @@ namespace Tests.QuariRel
                 sql.AddParam(0, "@Code", SqlDbType.Int);
                 sql.AddParam("Pull List Group", "@Description", SqlDbType.NVarChar);
                 sql.RunProc("db_AddUpdateUserDefinedSeriesGroup");
+                sql.Parameters.Clear();
+                sql.AddParam("[{\"_id\":\"v1\",\"name\":\"Diamond Comics\"},{\"_id\":\"v2\",\"name\":\"Lunar Distribution\"},"
+                    + "{\"_id\":\"v3\",\"name\":\"Penguin Random House\"},{\"_id\":\"v4\",\"name\":\"Local Printer\"}]", "@json", SqlDbType.NVarChar);
+                sql.RunProc("db_AddUpdateVendor");
             }
         }
     }
@@ -53,6 +58,22 @@ namespace Tests.QuariRel
     public class FormsTests
     {
         private static Control Find(Form form, string name) => form.Controls.Find(name, true).SingleOrDefault();
+
+        /// <summary>A message box means a load failed: its caption is noted and it is closed, so the test goes on.</summary>
+        private static System.Windows.Forms.Timer CloseMessageBoxes(List<string> shown)
+        {
+            var guard = new System.Windows.Forms.Timer { Interval = 200 };
+            guard.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.GetType().Assembly == typeof(Form).Assembly).ToList())
+                {
+                    shown.Add(box.Text);
+                    box.Close();
+                }
+            };
+            guard.Start();
+            return guard;
+        }
 
         [Fact]
         public void EveryFormOpensWithItsControlsAndNoMessage()
@@ -84,18 +105,8 @@ namespace Tests.QuariRel
                 (() => new frmVariantMaintancePopupConfirmation(), new[] { "btnYes", "btnNo" }),
             };
             var shown = new List<string>();
-            using (var guard = new System.Windows.Forms.Timer { Interval = 200 })
+            using (CloseMessageBoxes(shown))
             {
-                // A message box here means a load failed; it is closed so the test goes on.
-                guard.Tick += (s, e) =>
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.GetType().Assembly == typeof(Form).Assembly).ToList())
-                    {
-                        shown.Add(box.Text);
-                        box.Close();
-                    }
-                };
-                guard.Start();
                 foreach (var (make, controls) in forms)
                 {
                     Form form = make();
@@ -141,18 +152,56 @@ namespace Tests.QuariRel
         }
 
         [Fact]
-        public void ComicScreenLoadsTheSeriesGroupTabByItsCaption()
+        public void ComicScreenLoadsEachTabByItsCaption()
         {
+            var shown = new List<string>();
             using (var comic = new frmQuariRel())
+            using (CloseMessageBoxes(shown))
             {
                 comic.Show();
                 var tabs = (TabControl)Find(comic, "tabComic");
-                tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(p => p.Text == "User Defined Series Group    ");
-                Application.DoEvents();
+                // Pull Reports opens the report options, which the next test drives.
+                foreach (TabPage tab in tabs.TabPages.Cast<TabPage>().Where(p => p.Text != "Pull Reports    "))
+                {
+                    tabs.SelectedTab = tab;
+                    Application.DoEvents();
+                    Assert.True(shown.Count == 0, tab.Text + " showed a message: " + string.Join(", ", shown));
+                }
                 var groups = (ListView)Find(comic, "ltvUserDefinedSeriesGroup");
                 Assert.Contains(groups.Items.Cast<ListViewItem>(), i => i.SubItems[1].Text == "Pull List Group");
                 Assert.Equal(groups.Items.Count + " Records", Find(comic, "lblUsrDefSerGrpCount").Text);
+                Assert.Equal(new[] { "Diamond Comics", "Lunar Distribution", "Penguin Random House" },
+                    ((ComboBox)Find(comic, "cbFOCFileType")).Items.Cast<KeyValuePair<string, string>>().Select(v => v.Value).OrderBy(v => v));
             }
+        }
+
+        [Fact]
+        public void PullReportPreviewShowsTheReportWithTheQueryOfTheChosenReport()
+        {
+            string shownReport = null;
+            using (var comic = new frmQuariRel())
+            using (var options = new frmOrdersPullReports())
+            using (var guard = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                comic.Show();
+                options.Show();
+                ((ComboBox)Find(options, "cmbReport")).SelectedItem = "Receiving";
+                guard.Tick += (s, e) =>
+                {
+                    foreach (Form report in Application.OpenForms.OfType<frmCrystalReport>().ToList())
+                    {
+                        shownReport = report.Text + "|" + string.Join("|", report.Controls.Find("tabReports", true)[0].Controls.Cast<TabPage>()
+                            .Select(p => p.Text + ":" + string.Concat(p.Controls[0].Controls.OfType<TextBox>().Select(t => t.Text))));
+                        report.Close();
+                    }
+                };
+                guard.Start();
+                ((Button)Find(options, "btnPreview")).PerformClick();
+            }
+            Assert.NotNull(shownReport);
+            Assert.StartsWith("Receiving|", shownReport);
+            Assert.Contains("@Query = (iorr.posted = 1)", shownReport);
+            Assert.Contains("@QueryToDisplay = Posted Only", shownReport);
         }
 
         [Fact]
