@@ -531,7 +531,7 @@ namespace QuariRel
             // ID. LoadSubscriptions and the preselection string both depend on that order.
             CustomControls.TaggedText customer = new CustomControls.TaggedText(customerName, customerId, customerStoreId);
             cbxCustomerName.Items.Add(customer);
-            cbxCustomerName.SelectedIndex = customerId;
+            cbxCustomerName.SelectedIndex = 0;
         }
     }
 }
