@@ -140,6 +140,8 @@ static class Program
                 sub["status"] = ((int)req["status"]).ToString();
                 sub["source"] = (int)req["source"];
                 sub["flag"] = "0";
+                // The web store's own posts also carry the web order of the subscription.
+                if (req["order_id"] != null) sub["order_id"] = ((int)req["order_id"]).ToString();
                 return Result(true, "Subscription saved.");
             case "api/Items":
                 return new JsonObject { ["items"] = data["fastbound"].DeepClone() };
