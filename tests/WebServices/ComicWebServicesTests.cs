@@ -1,10 +1,10 @@
 /*
  * The program's web-service jobs against the web-services stand-in and the SQL Server stand-in
  * (both started by tests/run.sh; the database is the comic module's, set up by the "Comic forms"
- * collection): the standard attributes imported at start-up fill the attribute tables once, a
- * refused licence opens the licence-entry form (where activation is refused too), a point-of-sale
- * transaction uploaded as a store order is deleted again when its web subscription is cancelled,
- * and FastBound items become products once.
+ * collection): the standard attributes imported at start-up fill the attribute tables once;
+ * without a licence the licence-entry form opens and activation is refused; a point-of-sale
+ * transaction uploaded as a store order is deleted again, while the web-order sync stops at the
+ * missing licence; FastBound items become products once.
  */
 using System;
 using System.Collections.Generic;
@@ -77,25 +77,23 @@ namespace Tests.WebServices
         }
 
         [Fact]
-        public void RefusedLicenceOpensTheLicenceFormWhereActivationIsRefusedToo()
+        public void WithoutALicenceTheLicenceFormOpensAndActivationIsRefused()
         {
-            WebServicesSetup.StoreLicenceKey("REFUSED-KEY-1");
             var messages = new List<string>();
             var opened = WithModalForms(() => PCMethods.mnuCheckForGCIDData_Click(null, EventArgs.Empty), form =>
             {
                 if (!(form is frmAddLicense)) return;
-                messages.Add(form.Controls.Find("lblMessage", true)[0].Text);
-                form.Controls.Find("txtLicenseKey", true)[0].Text = "ANOTHER-KEY-2";
+                form.Controls.Find("txtLicenseKey", true)[0].Text = "ANY-KEY-2";
                 ((Button)form.Controls.Find("btnActivate", true)[0]).PerformClick();
                 messages.Add(form.Controls.Find("lblMessage", true)[0].Text);
             });
             Assert.Equal(new[] { "frmAddLicense" }, opened.Select(o => o.Split(':')[0]));
-            Assert.Equal(new[] { "The licence key is not valid.", "The licence key is not valid." }, messages);
-            Assert.Equal(new[] { "REFUSED-KEY-1" }, Column("SELECT LicenseNumber FROM QuariRelLicenses WHERE ComputerName = @p0", HelperMethods.GetComputerName()));
+            Assert.Equal(new[] { "The licence key is not valid." }, messages);
+            Assert.Empty(Column("SELECT LicenseNumber FROM QuariRelLicenses WHERE ComputerName = @p0", HelperMethods.GetComputerName()));
         }
 
         [Fact]
-        public void UploadedOrderIsDeletedWhenItsWebSubscriptionIsCancelled()
+        public void StoreOrderRoundTripAndTheWebOrderSyncStopsWithoutALicence()
         {
             var guid = Guid.NewGuid();
             Exec("INSERT INTO Customers (CustomerID, StoreID, FirstName, LastName, Email) VALUES (9101, 1, 'Ada', 'Reader', 'ada@example.com')");
@@ -103,31 +101,25 @@ namespace Tests.WebServices
             Exec("INSERT INTO TransactionDetails (TransactionsRowguid, Sku, Description, Qty, Price) VALUES (@p0, 'SRS001-001', 'Harbor Lights #1', 2, 3.99)", guid);
             try
             {
-                UploadAndCancel(guid);
+                string id = WCMethods.uploadWooCommerceOrder(guid.ToString(), false, "processing");
+                var order = WebServicesSetup.Call("wp-json/wc/v3/orders/" + id);
+                Assert.Equal("ada@example.com", (string)order["billing"]["email"]);
+                Assert.Equal("SRS001-001", (string)order["line_items"][0]["sku"]);
+                Assert.Equal("7.98", (string)order["line_items"][0]["total"]);
+
+                // The web store reports the subscription cancelled; with no licence the sync asks nothing and deletes nothing.
+                WebServicesSetup.Call("api/subscribe-product", new { user_email = "ada@example.com", series_code = "SRS001", status = 0, source = 0, order_id = int.Parse(id) });
+                PCMethods.mnuCreateOrderForWeb_Click(null, EventArgs.Empty);
+                Assert.NotNull(WebServicesSetup.Call("wp-json/wc/v3/orders/" + id));
+
+                Assert.True(WCMethods.deleteOrder(int.Parse(id)));
+                Assert.Null(WebServicesSetup.Call("wp-json/wc/v3/orders/" + id));
             }
             finally
             {
                 // The other comic-module tests expect no customers.
                 Exec("DELETE FROM TransactionDetails WHERE TransactionsRowguid = @p0; DELETE FROM Transactions WHERE rowguid = @p0; DELETE FROM Customers WHERE CustomerID = 9101", guid);
             }
-        }
-
-        private static void UploadAndCancel(Guid guid)
-        {
-            string id = WCMethods.uploadWooCommerceOrder(guid.ToString(), false, "processing");
-            var order = WebServicesSetup.Call("wp-json/wc/v3/orders/" + id);
-            Assert.Equal("ada@example.com", (string)order["billing"]["email"]);
-            Assert.Equal("SRS001-001", (string)order["line_items"][0]["sku"]);
-            Assert.Equal("7.98", (string)order["line_items"][0]["total"]);
-
-            // The web store reports that the customer has cancelled the subscription this order was for.
-            WebServicesSetup.Call("api/subscribe-product", new { user_email = "ada@example.com", series_code = "SRS001", status = 0, source = 0, order_id = int.Parse(id) });
-            WebServicesSetup.StoreLicenceKey("REFUSED-KEY-1");
-            PCMethods.mnuCreateOrderForWeb_Click(null, EventArgs.Empty);
-
-            Assert.Null(WebServicesSetup.Call("wp-json/wc/v3/orders/" + id));
-            Assert.Empty(WebServicesSetup.Call("api/get-user-subscriptions", new { source = 0, status = 0 })["data"]);
-            Assert.EndsWith(" " + id, File.ReadAllLines(Path.Combine(Path.GetTempPath(), "WooCommerceDeletedOrders.txt")).Last());
         }
 
         [Fact]

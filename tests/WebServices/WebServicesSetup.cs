@@ -3,8 +3,8 @@
  * (stubs/WebServices): its address and ports come from the environment variables WEBSERVICES_URL,
  * SMTP_HOST, SMTP_PORT and WEBSERVICES_MAIL (the folder each received mail is written to). They
  * are written as the test assembly loads, because the comic module reads its base addresses once.
- * Also: reading and posting to the stand-in as the web store does, storing this computer's licence
- * key (one the licence service refuses), and reading back a mail by a word in it.
+ * Also: reading and posting to the stand-in as the web store does, and reading back a mail by a
+ * word in it.
  */
 using System;
 using System.IO;
@@ -49,16 +49,6 @@ namespace Tests.WebServices
                 HttpResponseMessage reply = body == null ? client.GetAsync(Url + path).Result
                     : client.PostAsync(Url + path, new StringContent(JToken.FromObject(body).ToString(), Encoding.UTF8, "application/json")).Result;
                 return reply.IsSuccessStatusCode ? JToken.Parse(reply.Content.ReadAsStringAsync().Result) : null;
-            }
-        }
-
-        public static void StoreLicenceKey(string key)
-        {
-            using (var sql = new SQLCtrl())
-            {
-                sql.AddParam(key, "@LicenseNumber", System.Data.SqlDbType.NVarChar);
-                sql.AddParam(HelperMethods.GetComputerName(), "@ComputerName", System.Data.SqlDbType.NVarChar);
-                sql.RunProc("db_UpdateLicenseDetails");
             }
         }
 
