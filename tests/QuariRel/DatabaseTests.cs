@@ -131,6 +131,18 @@ namespace Tests.QuariRel
         }
 
         [Fact]
+        public void CatalogueFileFillsSeriesSkusAndCatalogueRowsOnceEach()
+        {
+            string file = "[{\"sku\":\"T7-CAT-1\",\"description\":\"Cat #1\",\"series_code\":\"T7CAT\",\"series_name\":\"Cat\",\"price\":3.99,\"item_no\":\"C1\",\"foc_date\":\"2024-10-20\"},"
+                + "{\"sku\":\"T7-CAT-2\",\"description\":\"Cat #2\",\"series_code\":\"T7CAT\",\"series_name\":\"Cat\",\"price\":3.99,\"item_no\":\"C2\"}]";
+            Call("db_AddUpdateGCIDData", "@json", file, "@Type", "comics");
+            Call("db_AddUpdateGCIDData", "@json", file, "@Type", "comics");
+            Assert.Equal("Cat", Assert.Single(Rows("SELECT SeriesContent FROM Series WHERE SeriesCode = 'T7CAT'"))["SeriesContent"]);
+            Assert.Equal(2, Rows("SELECT Sku FROM Skus WHERE Sku LIKE 'T7-CAT-%'").Count);
+            Assert.Equal("2024-10-20", Assert.Single(Rows("SELECT foc_date FROM GCID_Data WHERE item_no = 'C1'"))["foc_date"]);
+        }
+
+        [Fact]
         public void ReconcileLinesSavedAsJsonComeBackAsRowsAndASecondSaveReplacesThem()
         {
             Func<int, string> json = qty => JsonConvert.SerializeObject(new List<ReconCileGridEntity>

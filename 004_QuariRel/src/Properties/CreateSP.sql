@@ -911,3 +911,18 @@ GO
 CREATE PROCEDURE dbo.db_InsertLogs @time datetime = NULL, @isSuccess bit = 0, @Description nvarchar(max) = NULL, @requestedFrom nvarchar(200) = NULL AS
 INSERT INTO QuariRelLogs (LogTime, IsSuccess, Description, RequestedFrom) VALUES (ISNULL(@time, GETUTCDATE()), ISNULL(@isSuccess, 0), @Description, @requestedFrom)
 GO
+IF OBJECT_ID('dbo.db_AddUpdateGCIDData') IS NOT NULL DROP PROCEDURE dbo.db_AddUpdateGCIDData
+GO
+CREATE PROCEDURE dbo.db_AddUpdateGCIDData @json nvarchar(max), @Type nvarchar(100) = NULL, @FirstSetting nvarchar(100) = NULL, @SecondSetting nvarchar(100) = NULL,
+  @ThirdSetting nvarchar(100) = NULL, @FourthSetting nvarchar(100) = NULL AS
+INSERT INTO Series (Id, SeriesCode, SeriesContent) SELECT DISTINCT j.series_code, j.series_code, j.series_name
+FROM OPENJSON(@json) WITH (series_code nvarchar(50) '$.series_code', series_name nvarchar(500) '$.series_name') j
+WHERE ISNULL(j.series_code, '') <> '' AND NOT EXISTS (SELECT 1 FROM Series s WHERE s.SeriesCode = j.series_code)
+INSERT INTO Skus (Sku, Description, CurrentPrice) SELECT j.sku, j.description, ISNULL(j.price, 0)
+FROM OPENJSON(@json) WITH (sku nvarchar(100) '$.sku', description nvarchar(500) '$.description', price decimal(19,4) '$.price') j
+WHERE NOT EXISTS (SELECT 1 FROM Skus k WHERE k.Sku = j.sku)
+DELETE FROM GCID_Data WHERE gcid_sku IN (SELECT j.sku FROM OPENJSON(@json) WITH (sku nvarchar(100) '$.sku') j)
+INSERT INTO GCID_Data (gcid_sku, item_no, item_code, series_code, foc_date, ship_date) SELECT j.sku, j.item_no, j.item_code, j.series_code, j.foc_date, j.ship_date
+FROM OPENJSON(@json) WITH (sku nvarchar(100) '$.sku', item_no nvarchar(100) '$.item_no', item_code nvarchar(100) '$.item_code', series_code nvarchar(50) '$.series_code',
+  foc_date nvarchar(50) '$.foc_date', ship_date nvarchar(50) '$.ship_date') j
+GO
