@@ -245,8 +245,9 @@ namespace QuariRel
                 {
                     // Each row is copied to the available list and then removed from this one. An
                     // error in the loop is logged and shown, leaving the rows already moved where
-                    // they are.
-                    foreach (ListViewItem lvi in ltvSeriesInGroup.Items)
+                    // they are. The loop walks a copy, as Mono's live item list skips the row after
+                    // each one removed.
+                    foreach (ListViewItem lvi in new System.Collections.ArrayList(ltvSeriesInGroup.Items))
                     {
                         ListViewItem item = new ListViewItem();
                         item.Text = lvi.SubItems[0].Text;
@@ -298,10 +299,11 @@ namespace QuariRel
         private void btnGSMForwardAll_Click(object sender, EventArgs e)
         {
             // Copies the description and code of every available row into the group list and
-            // removes each from the available list; an empty list only shows a message.
+            // removes each from the available list (walking a copy, as in the move back); an
+            // empty list only shows a message.
             if (ltvAvailSeries.Items.Count > 0)
             {
-                foreach (ListViewItem lvi in ltvAvailSeries.Items)
+                foreach (ListViewItem lvi in new System.Collections.ArrayList(ltvAvailSeries.Items))
                 {
                     ListViewItem item = new ListViewItem();
                     item.Text = lvi.SubItems[0].Text;

@@ -137,25 +137,28 @@ namespace QuariRel
         }
 
         /// <summary>
-        /// Only the bound grid cells change. The _ReconCileGridEntity list that saving and posting
-        /// serialize is not touched by this loop.
+        /// Ticks the Accept column (the last of the bound columns) and the matching entry of the
+        /// _ReconCileGridEntity list, which saving serializes; grid rows and list entries share
+        /// their index.
         /// </summary>
         private void btnReinvoiceAcceptAll_Click(object sender, EventArgs e)
         {
             foreach (DataGridViewRow row in dgvReconcileInvoice.Rows)
             {
-                row.Cells[10].Value = true;
+                row.Cells[14].Value = true;
+                _ReconCileGridEntity[row.Index].Accept = true;
             }
         }
 
         /// <summary>
-        /// As with Accept All, this writes grid cells only and leaves the entity list as loaded.
+        /// As with Accept All, but clearing the Accept column and the list entries.
         /// </summary>
         private void btnReinvoiceDenyAll_Click(object sender, EventArgs e)
         {
             foreach (DataGridViewRow row in dgvReconcileInvoice.Rows)
             {
-                row.Cells[10].Value = false;
+                row.Cells[14].Value = false;
+                _ReconCileGridEntity[row.Index].Accept = false;
             }
         }
         #region Database Operations

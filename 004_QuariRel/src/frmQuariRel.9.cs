@@ -236,9 +236,25 @@ namespace QuariRel
 								dutyAmount = dutyTotal * (systemPrice / totalExtPrice);
 								miscAmount = MiscTotal * (systemPrice / totalExtPrice);
 							}
+							// The row's own order line, matched by PO name and item number as the import
+							// matched it (InventoryOrderID is the order's id, not the line's); its Sku
+							// keys the short, damaged and over update below.
+							int orderDetailID = 0;
+							using (SQLCtrl lineSql = new SQLCtrl(false, false, 10))
+							{
+								lineSql.AddParam(dgvRecEntryWeeklyInv.Rows[r].Cells["ColumnREWIPONumber"].Value, "@name", SqlDbType.NVarChar);
+								lineSql.AddParam(dgvRecEntryWeeklyInv.Rows[r].Cells["ColumnREWIItemNo"].Value, "@ProductNumber", SqlDbType.NVarChar);
+								lineSql.ReaderQuery("select iod.InventoryOrderDetailID, iod.Sku from inventoryorders i inner join inventoryorderdetails iod on iod.InventoryOrderID = i.InventoryOrderID " +
+									"AND iod.InventoryOrderStoreID = i.StoreID inner join Skus sk on iod.Sku = sk.Sku where i.inventoryordername = @name AND sk.ProductNumber = @ProductNumber");
+								if (lineSql.sqlReader.Read())
+								{
+									orderDetailID = HelperMethods.ConvertToInt(lineSql.sqlReader["InventoryOrderDetailID"]);
+									dgvRecEntryWeeklyInv.Rows[r].Tag = lineSql.sqlReader["Sku"].ToString();
+								}
+							}
 							insertSql += "\ninsert TEMP_ReceiveInventoryOrderItem ([Location],InventoryOrderDetailID,StoreID,Qty,ShippingAmount,DutyAmount,MiscAmount) values (";
 							insertSql = insertSql + "'" + string.Empty.Replace("'", "''") + "',";
-							insertSql = insertSql + InventoryOrderID.ToString() + ",";
+							insertSql = insertSql + orderDetailID.ToString() + ",";
 							insertSql = insertSql + storeID.ToString() + ",";
 							// Values are formatted as en-US strings with thousands separators
 							// removed, so SQL reads them as plain decimal literals: 1,234.50
@@ -267,23 +283,18 @@ namespace QuariRel
 						while (sql.sqlReader.Read())
 							SharedMethods.updateInventoryThread(sql.sqlReader["Sku"].ToString());
 
-						// For each grid row, every distinct SKU line in the set is overwritten
-						// with that row's short, damaged and over values. A separate SQLCtrl runs
-						// each update while sql's reader is still being read.
+						// Each grid row's short, damaged and over values go onto the set's line
+						// for the row's Sku (kept in its Tag above). The update runs on sql, inside
+						// the transaction, as another connection does not see its uncommitted lines.
 						for (int r = 0; r < dgvRecEntryWeeklyInv.Rows.Count; r++)
 						{
-							sql.ReaderQuery("select distinct SKU from InventoryOrderReceiving WITH(NOLOCK) WHERE InventoryOrderReceivingSetID=@InventoryOrderReceivingSetID");
-							while (sql.sqlReader.Read())
-							{
-								SQLCtrl updateSql = new SQLCtrl(false, false, 10);
-								updateSql.Parameters.Clear();
-								updateSql.AddParam(sql.sqlReader["SKU"].ToString(), "@SKU", SqlDbType.Int);
-								updateSql.AddParam(receivingSetID, "@InventoryOrderReceivingSetID", SqlDbType.Int);
-								updateSql.ExecuteNonQuery("update InventoryOrderReceiving set QtyShort =N'" + HelperMethods.ConvertToDecimal(dgvRecEntryWeeklyInv.Rows[r].Cells["ColumnREWIQtyShort"].Value).ToString() +
-									"',QtyDamaged =N'" + HelperMethods.ConvertToDecimal(dgvRecEntryWeeklyInv.Rows[r].Cells["ColumnREWIDamaged"].Value).ToString() +
-									"',QtyOver =N'" + HelperMethods.ConvertToDecimal(dgvRecEntryWeeklyInv.Rows[r].Cells["ColumnREWIOverShip"].Value).ToString() +
-									"' where InventoryOrderReceivingSetID=@InventoryOrderReceivingSetID AND Sku = @SKU");
-							}
+							sql.Parameters.Clear();
+							sql.AddParam(dgvRecEntryWeeklyInv.Rows[r].Tag, "@SKU", SqlDbType.NVarChar);
+							sql.AddParam(receivingSetID, "@InventoryOrderReceivingSetID", SqlDbType.Int);
+							sql.ExecuteNonQuery("update InventoryOrderReceiving set QtyShort =N'" + HelperMethods.ConvertToDecimal(dgvRecEntryWeeklyInv.Rows[r].Cells["ColumnREWIQtyShort"].Value).ToString() +
+								"',QtyDamaged =N'" + HelperMethods.ConvertToDecimal(dgvRecEntryWeeklyInv.Rows[r].Cells["ColumnREWIDamaged"].Value).ToString() +
+								"',QtyOver =N'" + HelperMethods.ConvertToDecimal(dgvRecEntryWeeklyInv.Rows[r].Cells["ColumnREWIOverShip"].Value).ToString() +
+								"' where InventoryOrderReceivingSetID=@InventoryOrderReceivingSetID AND Sku = @SKU");
 						}
 
 						// receivingSets gains one "storeID-setID;" entry per store; for example,
@@ -417,15 +428,15 @@ namespace QuariRel
 		}
 
 		/// <summary>
-		/// After an edit, the column whose Name matches one of the labels below is summed over all
-		/// rows into its total box. Convert.ToInt32 counts a null cell as 0.
+		/// After an edit, the column whose header text matches one of the labels below is summed
+		/// over all rows into its total box. Convert.ToInt32 counts a null cell as 0.
 		/// </summary>
 		private void dgvRecEntryWeeklyInv_CellEndEdit(object sender, DataGridViewCellEventArgs e)
 		{
 			if (e.RowIndex > -1)
 			{
 
-				if (dgvRecEntryWeeklyInv.Columns[e.ColumnIndex].Name == "Qty")
+				if (dgvRecEntryWeeklyInv.Columns[e.ColumnIndex].HeaderText == "Qty")
 				{
 					// Example: Qty cells of 2, 3 and an empty cell give a total of 5.
 					int qtyTotal = 0;
@@ -435,7 +446,7 @@ namespace QuariRel
 					}
 					txtREWIQty.Text = qtyTotal.ToString();
 				}
-				else if (dgvRecEntryWeeklyInv.Columns[e.ColumnIndex].Name == "Sub Rem")
+				else if (dgvRecEntryWeeklyInv.Columns[e.ColumnIndex].HeaderText == "Sub Rem")
 				{
 					int qtyTotal = 0;
 					foreach (DataGridViewRow row in dgvRecEntryWeeklyInv.Rows)
@@ -444,7 +455,7 @@ namespace QuariRel
 					}
 					txtREWISubRem.Text = qtyTotal.ToString();
 				}
-				else if (dgvRecEntryWeeklyInv.Columns[e.ColumnIndex].Name == "Spec Rem")
+				else if (dgvRecEntryWeeklyInv.Columns[e.ColumnIndex].HeaderText == "Spec Rem")
 				{
 					int qtyTotal = 0;
 					foreach (DataGridViewRow row in dgvRecEntryWeeklyInv.Rows)
@@ -453,7 +464,7 @@ namespace QuariRel
 					}
 					txtREWISpecRem.Text = qtyTotal.ToString();
 				}
-				else if (dgvRecEntryWeeklyInv.Columns[e.ColumnIndex].Name == "Qty Rec")
+				else if (dgvRecEntryWeeklyInv.Columns[e.ColumnIndex].HeaderText == "Qty Rec")
 				{
 					int qtyTotal = 0;
 					foreach (DataGridViewRow row in dgvRecEntryWeeklyInv.Rows)
@@ -462,7 +473,7 @@ namespace QuariRel
 					}
 					txtREWIQtyRec.Text = qtyTotal.ToString();
 				}
-				else if (dgvRecEntryWeeklyInv.Columns[e.ColumnIndex].Name == "Qty Short")
+				else if (dgvRecEntryWeeklyInv.Columns[e.ColumnIndex].HeaderText == "Qty Short")
 				{
 					int qtyTotal = 0;
 					foreach (DataGridViewRow row in dgvRecEntryWeeklyInv.Rows)
@@ -471,7 +482,7 @@ namespace QuariRel
 					}
 					txtREWIQtyShort.Text = qtyTotal.ToString();
 				}
-				else if (dgvRecEntryWeeklyInv.Columns[e.ColumnIndex].Name == "Damaged")
+				else if (dgvRecEntryWeeklyInv.Columns[e.ColumnIndex].HeaderText == "Damaged")
 				{
 					int qtyTotal = 0;
 					foreach (DataGridViewRow row in dgvRecEntryWeeklyInv.Rows)
@@ -480,7 +491,7 @@ namespace QuariRel
 					}
 					txtREWIDamaged.Text = qtyTotal.ToString();
 				}
-				else if (dgvRecEntryWeeklyInv.Columns[e.ColumnIndex].Name == "Over Ship")
+				else if (dgvRecEntryWeeklyInv.Columns[e.ColumnIndex].HeaderText == "Over Ship")
 				{
 					int qtyTotal = 0;
 					foreach (DataGridViewRow row in dgvRecEntryWeeklyInv.Rows)
