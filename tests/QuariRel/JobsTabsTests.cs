@@ -9,7 +9,6 @@
  */
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -32,12 +31,10 @@ namespace Tests.QuariRel
         public void Dispose() => Thread.CurrentThread.CurrentCulture = culture;
 
         private static Control Find(Control form, string name) => form.Controls.Find(name, true).Single();
-
         private static string Text(Control form, string name) => Find(form, name).Text;
-
         private static void Click(Control form, string name) => ((Button)Find(form, name)).PerformClick();
 
-        /// <summary>Runs SQL with name/value parameters and returns its rows as "a|b|c" lines.</summary>
+        /// <summary>Runs SQL with name/value parameters; its rows come back as "a|b|c" lines.</summary>
         private static List<string> Sql(string text, params object[] p)
         {
             using (var sql = new SQLCtrl(false, false))
@@ -47,7 +44,6 @@ namespace Tests.QuariRel
                 var rows = new List<string>();
                 while (sql.sqlReader.Read())
                     rows.Add(string.Join("|", Enumerable.Range(0, sql.sqlReader.FieldCount).Select(c => Convert.ToString(sql.sqlReader[c]))));
-                sql.Close();
                 return rows;
             }
         }
@@ -61,7 +57,7 @@ namespace Tests.QuariRel
         private static string CsvFile(params string[] lines)
         {
             string path = Path.Combine(Path.GetTempPath(), "jobstabs-" + Guid.NewGuid().ToString("N") + ".csv");
-            System.IO.File.WriteAllLines(path, lines);
+            File.WriteAllLines(path, lines);
             return path;
         }
 
@@ -71,11 +67,10 @@ namespace Tests.QuariRel
             comic.Show();
             var tabs = (TabControl)Find(comic, "tabComic");
             tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(p => p.Text.StartsWith(caption));
-            Application.DoEvents();
             return comic;
         }
 
-        /// <summary>The grid's cell gets a value and the grid fires CellEndEdit, as after typing.</summary>
+        /// <summary>The cell gets a value and the grid fires CellEndEdit, as after typing.</summary>
         private static void Edit(DataGridView grid, int row, string column, object value)
         {
             grid.Rows[row].Cells[column].Value = value;
@@ -85,15 +80,15 @@ namespace Tests.QuariRel
 
         /// <summary>
         /// One timer types Path into a file dialog and notes and closes message boxes; the other hands
-        /// each modal form of the module to OnForm and closes it (the first still runs meanwhile).
+        /// each modal form of the module to OnForm and closes it (the first runs meanwhile).
         /// </summary>
         private sealed class Dialogs : IDisposable
         {
             public readonly List<string> Messages = new List<string>();
             public string Path;
             public Action<Form> OnForm;
-            private readonly System.Windows.Forms.Timer boxes = new System.Windows.Forms.Timer { Interval = 150 };
-            private readonly System.Windows.Forms.Timer forms = new System.Windows.Forms.Timer { Interval = 150 };
+            private readonly System.Windows.Forms.Timer boxes = new System.Windows.Forms.Timer { Interval = 150, Enabled = true };
+            private readonly System.Windows.Forms.Timer forms = new System.Windows.Forms.Timer { Interval = 150, Enabled = true };
 
             public Dialogs()
             {
@@ -113,26 +108,13 @@ namespace Tests.QuariRel
                         box.Close();
                     }
                 };
-                forms.Tick += (s, e) =>
-                {
-                    foreach (Form form in Modal(typeof(frmQuariRel)))
-                    {
-                        OnForm?.Invoke(form);
-                        form.Close();
-                    }
-                };
-                boxes.Start();
-                forms.Start();
+                forms.Tick += (s, e) => Modal(typeof(frmQuariRel)).ForEach(f => { OnForm?.Invoke(f); f.Close(); });
             }
 
             private static List<Form> Modal(Type from) =>
                 Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && f.GetType().Assembly == from.Assembly).ToList();
 
-            public void Dispose()
-            {
-                boxes.Dispose();
-                forms.Dispose();
-            }
+            public void Dispose() { boxes.Dispose(); forms.Dispose(); }
         }
 
         [Fact]
@@ -158,7 +140,7 @@ namespace Tests.QuariRel
                 Assert.Equal(new[] { "Data Exported Successfully !!!" }, d.Messages);
             }
             Assert.Equal(new[] { "Item,Description,FOC Due Date,Product Release Date,Qty,New,Retail,",
-                "JT6001,Hero #1,2024-01-10,2024-02-07,4,0,3.99,", "JT6002,Hero #2,2024-01-17,2024-02-14,2,0,2.5," }, System.IO.File.ReadAllLines(file + ".out"));
+                "JT6001,Hero #1,2024-01-10,2024-02-07,4,0,3.99,", "JT6002,Hero #2,2024-01-17,2024-02-14,2,0,2.5," }, File.ReadAllLines(file + ".out"));
         }
 
         [Fact]
@@ -286,7 +268,7 @@ namespace Tests.QuariRel
                 ((ComboBox)Find(options, "cmbReport")).SelectedItem = "Customers By Item";
                 Click(options, "btnExport");
             }
-            string[] lines = System.IO.File.ReadAllLines(file);
+            string[] lines = File.ReadAllLines(file);
             Assert.Equal("Report: CustomerListingByItem", lines[0]);
             Assert.Contains("@storeID = 1", lines);
             Assert.Contains("@NoItemList = 0", lines);
