@@ -65,8 +65,8 @@ namespace CustomControls
             }
         }
 
-        /// <summary>The first selected item, or null.</summary>
-        public ListViewItem SelectedItem => SelectedItems.Count > 0 ? SelectedItems[0] : null;
+        /// <summary>The first selected item, or null; the total line is no row to act on, so it gives null.</summary>
+        public ListViewItem SelectedItem => SelectedItems.Count > 0 && SelectedItems[0].Name != TotalLineName ? SelectedItems[0] : null;
 
         public void ColumnSorterOff()
         {

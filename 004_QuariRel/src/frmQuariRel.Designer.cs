@@ -332,7 +332,8 @@ namespace QuariRel
             this.cbxCustomerName.Name = "cbxCustomerName";
             this.cbxCustomerName.Size = new System.Drawing.Size(220, 21);
             this.cbxCustomerName.TabIndex = 6;
-            this.cbxCustomerName.MouseClick += new System.Windows.Forms.MouseEventHandler(this.cbxCustomerName_MouseClick);
+            // MouseDown: Mono raises no MouseClick on a drop-down list.
+            this.cbxCustomerName.MouseDown += new System.Windows.Forms.MouseEventHandler(this.cbxCustomerName_MouseClick);
             // 
             // btnSearchSubscriptions
             // 
@@ -1538,6 +1539,7 @@ namespace QuariRel
             this.Name = "frmQuariRel";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Comic Module";
+            this.Load += new System.EventHandler(this.frmQuariRel_Load);
             this.tabComic.ResumeLayout(false);
             this.tpSubscriptions.ResumeLayout(false);
             this.tpSubscriptions.PerformLayout();

@@ -1,5 +1,6 @@
 /*
- * Runs the comic screen's list views: choosing a series loads its issues, and a subscription
+ * Runs the comic screen's list views: the form's Load lists the series, choosing a series loads
+ * its issues, and a subscription
  * search fills the subscription list. Selecting a subscription loads the transactions linked to
  * it, and the Item Details and View Transaction buttons act on the selected or only transaction
  * row. Each transaction row's Tag holds a string array, and element 4 is the transaction rowguid
@@ -291,6 +292,25 @@ namespace QuariRel
                 ltvSubsription.SelectedItem.EnsureVisible();
             }
             Utils.HideLoader();
+        }
+
+        /// <summary>
+        /// Lists every series, code and description, so that one can be picked to see its issues.
+        /// </summary>
+        private void frmQuariRel_Load(object sender, EventArgs e)
+        {
+            using (CustomControls.SQLCtrl sql = new CustomControls.SQLCtrl(CustomControls.DBConnections.DB_IP, CustomControls.DBConnections.DB_USER, CustomControls.DBConnections.DB_PASS, CustomControls.DBConnections.DB_NAME, false, decimal.One))
+            {
+                sql.AddParam(string.Empty, "@SearchFor", SqlDbType.NVarChar);
+                sql.AddParam(null, "@IsActive", SqlDbType.Bit);
+                sql.AddParam(string.Empty, "@SearchForCategory", SqlDbType.NVarChar);
+                sql.RunProc("db_GetSeriesCodeList");
+                while (sql.sqlReader.Read())
+                {
+                    ltvSeries.Items.Add(new ListViewItem(new[] { sql.sqlReader["SeriesCode"].ToString(), sql.sqlReader["Description"].ToString() }));
+                }
+                sql.Close();
+            }
         }
 
         /// <summary>
