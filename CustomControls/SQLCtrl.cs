@@ -182,11 +182,10 @@ namespace CustomControls
             _conn.Close();
         }
 
+        /// <summary>Closes the connection only: callers use one instance again after its using block.</summary>
         public void Dispose()
         {
             Close();
-            _cmd.Dispose();
-            _conn.Dispose();
         }
 
         private void Prepare(string text, CommandType type)

@@ -432,8 +432,9 @@ namespace QuariRel
                 // The "Please Wait" window is shown while this form closes. It is closed again
                 // just before the order form opens modally.
                 frmRunning.show("Order Data", "Preparing Data.  Please Wait . . . ");
+                // Closed, not disposed here: Mono ends the next ShowDialog at once when the form
+                // running it was disposed; the dashboard's using block disposes this form.
                 CustomerInfo.closeFormByName("frmBatchSubEntry");
-                this.Dispose();
 
                 using (frmCreateSubscriptionOrder orderForm = new frmCreateSubscriptionOrder())
                 {

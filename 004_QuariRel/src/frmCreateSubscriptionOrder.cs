@@ -749,7 +749,7 @@ namespace QuariRel
         }
 
         /// <summary>
-        /// Picking anything other than "Create New Order" stores the current row's Cells[1] value
+        /// Picking anything other than "Create New Order" stores the current row's Sku (Cells[6])
         /// through SetSeriesId and the chosen order name through SetorderId, then opens
         /// frmCreateNewOrder as a modal dialog. Both CustomerInfo values are set before that dialog
         /// is constructed. Picking "Create New Order" does nothing here and leaves the row as a new
@@ -764,7 +764,7 @@ namespace QuariRel
             {
                 if (cb.SelectedItem.ToString() != "Create New Order")
                 {
-                    CustomerInfo.SetSeriesId(this.dgvAvlBefFocDate.Rows[this.dgvAvlBefFocDate.CurrentCell.RowIndex].Cells[1].Value.ToString());
+                    CustomerInfo.SetSeriesId(this.dgvAvlBefFocDate.Rows[this.dgvAvlBefFocDate.CurrentCell.RowIndex].Cells[6].Value.ToString());
                     CustomerInfo.SetorderId(cb.SelectedItem.ToString());
                     using (frmCreateNewOrder frm = new frmCreateNewOrder())
                     {

@@ -19,8 +19,10 @@ namespace QuariRel
         private void btnYes_Click(object sender, EventArgs e)
         {
             frmCreateSubscriptionOrder orderScreen = Application.OpenForms.OfType<frmCreateSubscriptionOrder>().LastOrDefault();
+            // Run once this dialog is gone: Mono does not end the screen's own ShowDialog when
+            // CreateOrder closes it while this dialog is still open.
             if (orderScreen != null)
-                orderScreen.CreateOrder();
+                orderScreen.BeginInvoke((Action)orderScreen.CreateOrder);
             DialogResult = DialogResult.Yes;
             Close();
         }

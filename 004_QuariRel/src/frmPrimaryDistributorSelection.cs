@@ -35,9 +35,9 @@ namespace QuariRel
             ComboCellForVendors.DisplayMember = "Value";  // The value records will show in UI Combobox Lbl\Name
             ComboCellForVendors.ValueMember = "Key";  //The key records will be selected(Selected Item) when the Loop(Recursion)
             ComboCellForVendors.DataSource = vendorsData;
-            // Rows are anonymous Key/Value objects ordered by Value, so publishers appear
-            // alphabetically by name.
-            this.dgvPrimaryDistributorSelection.DataSource = publishersData.OrderBy(x => x.Value).Select(t => new { Key = t.Key, Value = t.Value }).ToList();
+            // Rows are anonymous objects named after the columns' DataPropertyName, ordered by
+            // name, so publishers appear alphabetically.
+            this.dgvPrimaryDistributorSelection.DataSource = publishersData.OrderBy(x => x.Value).Select(t => new { clmManufacturerId = t.Key, clmManufacturerPublisher = t.Value }).ToList();
         }
 
         private void btnSave_Click(object sender, EventArgs e)
@@ -58,7 +58,8 @@ namespace QuariRel
                         {
                             tmpConnection.Parameters.Clear();
                             tmpConnection.AddParam(row.Cells["clmManufacturerId"].Value, "@SeasonId", System.Data.SqlDbType.Int);
-                            tmpConnection.AddParam(row.Cells["clmPreferredDistributor"].Value, "@VendorId", System.Data.SqlDbType.Int);
+                            // The cell holds the vendor's key (.NET) or, under Mono, its shown name; both give the key.
+                            tmpConnection.AddParam(((System.Collections.IList)clmPreferredDistributor.DataSource).Cast<CommonComboBoxClass>().First(v => Equals(v.Key, row.Cells["clmPreferredDistributor"].Value) || Equals(v.Value, row.Cells["clmPreferredDistributor"].Value)).Key, "@VendorId", System.Data.SqlDbType.Int);
                             tmpConnection.RunProc("db_UpdatePrimaryDistributor");
                             tmpConnection.Close();
                         }

@@ -142,7 +142,7 @@ namespace QuariRel
                 SQLGetSeriesLatestDate.RunProc("db_GetCustomerBySeriesCode");
                 while (SQLGetSeriesLatestDate.sqlReader.Read())
                 {
-                    dataGridViewSubscribedCustomer.Rows.Add(1,
+                    dataGridViewSubscribedCustomer.Rows.Add(
                         Convert.ToInt32(SQLGetSeriesLatestDate.sqlReader["CustomerID"]),
                         SQLGetSeriesLatestDate.sqlReader["LastName"].ToString()
                         + ", "
@@ -183,7 +183,7 @@ namespace QuariRel
             if (selectedRowCount > 0)
             {
                 // Copies the values from CurrentRow by column name into the subscribed grid.
-                dataGridViewSubscribedCustomer.Rows.Add(1,
+                dataGridViewSubscribedCustomer.Rows.Add(
                     dataGridViewAvailableCustomer.CurrentRow.Cells["ColumnVRBIAccount"].Value,
                     dataGridViewAvailableCustomer.CurrentRow.Cells["ColumnVRBICustomer"].Value,
                     dataGridViewAvailableCustomer.CurrentRow.Cells["ColumnVRBIAddress"].Value,

@@ -416,7 +416,7 @@ GO
 /* The issues of each series the customer has under @StatusType; @IsOrder = 0 leaves out issues already on one of the customer's orders. */
 CREATE PROCEDURE dbo.db_GetSubscriptionBySeriesCodeByCustomer @CustomerID int, @CustomerStoreID int = NULL, @StatusType int, @IsOrder int = NULL AS
 SELECT c.rowguid AS Id, ISNULL(c._id, '') AS _Id, s.Description, c.SeriesCode, s.Sku AS sku, s.Price1 AS price, c.Qty, g.foc_date, g.ship_date,
-  ISNULL(g.variant_type, 'Main') AS variantType, ISNULL((SELECT SUM(i.QtyOnHand) FROM Inventory i WHERE i.Sku = s.Sku), 0) AS QtyOnhand
+  ISNULL(g.variantType, 'Main') AS variantType, ISNULL((SELECT SUM(i.QtyOnHand) FROM Inventory i WHERE i.Sku = s.Sku), 0) AS QtyOnhand
 FROM CustomerSeriesCode c INNER JOIN GCID_Data g ON g.series_code = c.SeriesCode INNER JOIN Skus s ON s.Sku = g.gcid_sku
 WHERE c.CustomerID = @CustomerID AND c.StatusTypeId = @StatusType
   AND (@IsOrder IS NULL OR @IsOrder <> 0 OR NOT EXISTS (SELECT 1 FROM TransactionDetails td INNER JOIN Transactions t ON t.rowguid = td.TransactionsRowguid
@@ -441,14 +441,14 @@ IF OBJECT_ID('dbo.db_getSkuBySeriesCode') IS NOT NULL DROP PROCEDURE dbo.db_getS
 GO
 CREATE PROCEDURE dbo.db_getSkuBySeriesCode @SeriesCode nvarchar(50) AS
 SELECT s.Sku, s.Description, s.AvgCost, s.CurrentPrice, s.Price1, s.Taxable1, s.Taxable2, s.Taxable3, g.foc_date, g.ship_date AS shipdate,
-  ISNULL(g.variant_type, 'Main') AS variantType, g.variantIssueNumber
+  ISNULL(g.variantType, 'Main') AS variantType, g.variantIssueNumber
 FROM GCID_Data g INNER JOIN Skus s ON s.Sku = g.gcid_sku WHERE g.series_code = @SeriesCode ORDER BY s.Sku
 GO
 IF OBJECT_ID('dbo.db_GetSubscriptionProductsBySeries') IS NOT NULL DROP PROCEDURE dbo.db_GetSubscriptionProductsBySeries
 GO
 CREATE PROCEDURE dbo.db_GetSubscriptionProductsBySeries @rowguid uniqueidentifier = NULL, @CustomerID int, @CustomerStoreID int = NULL, @StatusType int, @SeriesCode nvarchar(50) AS
 SELECT td.rowguid, s.GCID AS _id, g.series_code AS SeriesCode, g.foc_date, g.ship_date, g.variantVariantNumber AS VariantNumber, g.variantIssueNumber,
-  ISNULL(g.variant_type, 'Main') AS variantType, td.Sku, td.Description, td.Qty, td.Price AS price
+  ISNULL(g.variantType, 'Main') AS variantType, td.Sku, td.Description, td.Qty, td.Price AS price
 FROM TransactionDetails td INNER JOIN Transactions t ON t.rowguid = td.TransactionsRowguid INNER JOIN GCID_Data g ON g.gcid_sku = td.Sku LEFT JOIN Skus s ON s.Sku = td.Sku
 WHERE t.CustomerID = @CustomerID AND t.TransactionTypeID = @StatusType AND g.series_code = @SeriesCode AND (@rowguid IS NULL OR td.rowguid = @rowguid)
 ORDER BY td.Sku
@@ -458,13 +458,13 @@ GO
 /* Special order and subscription lines with their variant data; 0 (or '0') in a filter means all. */
 CREATE PROCEDURE dbo.db_GetVariantdData @CustomerId int = 0, @SeriesCode nvarchar(50) = '0', @VariantType nvarchar(50) = '0', @OrderType int = 0, @ShowQtyType nvarchar(10) = '0' AS
 SELECT td.rowguid, g.series_code AS SeriesCode, ISNULL(c.MainCvr, 1) AS MainCvr, ISNULL(c.StdVar, 0) AS StdVar, ISNULL(c.CardVar, 0) AS CardVar,
-  ISNULL(c.PostSubIssue, 0) AS PostSubIssue, g.variantVariantNumber AS VariantNumber, ISNULL(g.variant_type, 'Main') AS variantType,
+  ISNULL(c.PostSubIssue, 0) AS PostSubIssue, g.variantVariantNumber AS VariantNumber, ISNULL(g.variantType, 'Main') AS variantType,
   dbo.GetCustomerName(t.CustomerID, t.CustomerStoreID) AS CustomerName, t.CustomerID, t.CustomerStoreID AS StoreID, td.Sku, td.Description, g.variantIssueNumber,
   CAST(td.Qty AS int) AS Qty
 FROM TransactionDetails td INNER JOIN Transactions t ON t.rowguid = td.TransactionsRowguid INNER JOIN GCID_Data g ON g.gcid_sku = td.Sku
   LEFT JOIN CustomerSeriesCode c ON c.CustomerID = t.CustomerID AND c.SeriesCode = g.series_code AND c.StatusTypeId = t.TransactionTypeID
 WHERE t.TransactionTypeID IN (203, 210) AND (ISNULL(@OrderType, 0) = 0 OR t.TransactionTypeID = @OrderType) AND (ISNULL(@CustomerId, 0) = 0 OR t.CustomerID = @CustomerId)
-  AND (ISNULL(@SeriesCode, '0') = '0' OR g.series_code = @SeriesCode) AND (ISNULL(@VariantType, '0') = '0' OR LOWER(g.variant_type) = LOWER(@VariantType))
+  AND (ISNULL(@SeriesCode, '0') = '0' OR g.series_code = @SeriesCode) AND (ISNULL(@VariantType, '0') = '0' OR LOWER(g.variantType) = LOWER(@VariantType))
   AND (ISNULL(@ShowQtyType, '0') = '0' OR td.Qty > 0)
 ORDER BY g.series_code, td.Sku
 GO

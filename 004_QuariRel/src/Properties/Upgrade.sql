@@ -130,7 +130,7 @@ IF OBJECT_ID('dbo.WebSkuByStores') IS NULL CREATE TABLE dbo.WebSkuByStores (Sku 
 IF OBJECT_ID('dbo.WebSkuUploadList') IS NULL CREATE TABLE dbo.WebSkuUploadList (Sku nvarchar(100) NOT NULL, UploadType nvarchar(20) NOT NULL, DateAdded datetime NOT NULL DEFAULT (GETUTCDATE()))
 IF OBJECT_ID('dbo.DocumentImages') IS NULL CREATE TABLE dbo.DocumentImages (FileName nvarchar(200) NOT NULL, Description nvarchar(200) NULL, Image varbinary(max) NULL)
 IF OBJECT_ID('dbo.GCID_Data') IS NULL CREATE TABLE dbo.GCID_Data (gcid_sku nvarchar(100) NOT NULL, item_no nvarchar(100) NULL, item_code nvarchar(100) NULL,
-  series_code nvarchar(50) NULL, foc_date nvarchar(50) NULL, ship_date nvarchar(50) NULL, variant_type nvarchar(50) NULL, variantVariantNumber nvarchar(50) NULL,
+  series_code nvarchar(50) NULL, foc_date nvarchar(50) NULL, ship_date nvarchar(50) NULL, variantType nvarchar(50) NULL, variantVariantNumber nvarchar(50) NULL,
   variantIssueNumber nvarchar(50) NULL, variantPrintNumber nvarchar(50) NULL, variant_sequence nvarchar(50) NULL)
 IF OBJECT_ID('dbo.Series') IS NULL CREATE TABLE dbo.Series (Id nvarchar(50) NOT NULL PRIMARY KEY, SeriesCode nvarchar(50) NOT NULL, SeriesContent nvarchar(500) NULL,
   Publisher nvarchar(200) NULL, categoryName nvarchar(200) NULL, Frequency nvarchar(50) NULL, status bit NOT NULL DEFAULT 1, Override bit NOT NULL DEFAULT 0,
