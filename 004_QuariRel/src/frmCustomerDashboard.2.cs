@@ -178,7 +178,9 @@ namespace QuariRel
                 }
 
                 // Reloads all three grids from the database, so rows removed locally are now shown
-                // as the database holds them.
+                // as the database holds them. The deletions are done, so their queue is emptied as
+                // loadCustomerData does; otherwise the next Save deletes a series added again since.
+                CustomerInfo.SetCustomerDelSubsIDs(string.Empty);
                 displaySubscriptions();
                 loadSubscriptionsPostings();
                 loadSpecialOrderPostings();

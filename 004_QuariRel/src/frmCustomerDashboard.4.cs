@@ -446,7 +446,7 @@ namespace QuariRel
             var ctrlNum = StoreId + "-" + CustomerInfo.CustomerAcctNo;
             var link = CustomControls.HelperMethods.getPaymentLink(ctrlNum, true);
             string linkText = string.Empty;
-            var sEmail = linkText;
+            var sEmail = CustomerInfo.CustomerEmail;
             if (!string.IsNullOrWhiteSpace(link))
             {
                 string mailto = sEmail.Trim().ToLowerInvariant();

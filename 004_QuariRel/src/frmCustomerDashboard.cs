@@ -221,6 +221,8 @@ namespace QuariRel
             // Convert.ToInt32 rounds to 1853 by 1004.
             this.MinimumSize = new Size(Convert.ToInt32(0.965 * workingRectangle.Width), Convert.ToInt32(0.965 * workingRectangle.Height));
             this.MaximumSize = new Size(Convert.ToInt32(0.965 * workingRectangle.Width), Convert.ToInt32(0.965 * workingRectangle.Height));
+            // Mono does not shrink a form to a new MaximumSize (nor size an AutoSize form to it).
+            this.Size = this.MaximumSize;
 
             // With the size fixed, AutoScroll lets staff reach content larger than the form by
             // scrolling.
