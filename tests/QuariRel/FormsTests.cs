@@ -31,6 +31,16 @@ namespace Tests.QuariRel
 
     public class ComicDatabase
     {
+        /// <summary>Runs SQL with name/value parameter pairs.</summary>
+        public static void Sql(string text, params object[] p)
+        {
+            using (var sql = new SQLCtrl(false, false))
+            {
+                for (int i = 0; i < p.Length; i += 2) sql.AddParam(p[i + 1], (string)p[i]);
+                sql.ExecuteNonQuery(text);
+            }
+        }
+
         public ComicDatabase()
         {
             string server = "127.0.0.1," + (Environment.GetEnvironmentVariable("SQLSERVER_PORT")

@@ -17,6 +17,7 @@ using System.Windows.Forms;
 using CustomControls;
 using QuariRel;
 using Xunit;
+using static Tests.QuariRel.ComicDatabase;
 
 namespace Tests.QuariRel
 {
@@ -34,15 +35,6 @@ namespace Tests.QuariRel
             + " DELETE FROM CustomerSettings WHERE CustomerID IN (9101, 9102) DELETE FROM Customers WHERE CustomerID IN (9101, 9102)"
             + " DELETE FROM GCID_Data WHERE series_code = 'JCA' DELETE FROM Skus WHERE Sku LIKE 'JC_-%' DELETE FROM Series WHERE SeriesCode IN ('JCA', 'JCB')"
             + " DELETE FROM AuthorizedReturns WHERE PONumber = 'PO-JC'");
-
-        private static void Sql(string text, params object[] p)
-        {
-            using (var sql = new SQLCtrl(false, false))
-            {
-                for (int i = 0; i < p.Length; i += 2) sql.AddParam(p[i + 1], (string)p[i]);
-                sql.ExecuteNonQuery(text);
-            }
-        }
 
         /// <summary>Each row of the query as its values joined by spaces (dates without a time as yyyy-MM-dd).</summary>
         private static List<string> Column(string query)

@@ -20,6 +20,7 @@ using Newtonsoft.Json.Linq;
 using QuariRel;
 using Tests.WebServices;
 using Xunit;
+using static Tests.QuariRel.ComicDatabase;
 
 namespace Tests.QuariRel
 {
@@ -43,15 +44,6 @@ namespace Tests.QuariRel
             DELETE FROM GCID_Data WHERE series_code IN ('DJA', 'DJB')
             DELETE FROM Skus WHERE Sku LIKE 'DJ_-%'
             DELETE FROM Series WHERE SeriesCode IN ('DJA', 'DJB')");
-
-        private static void Sql(string text, params object[] p)
-        {
-            using (var sql = new SQLCtrl(false, false))
-            {
-                for (int i = 0; i < p.Length; i += 2) sql.AddParam(p[i + 1], (string)p[i]);
-                sql.ExecuteNonQuery(text);
-            }
-        }
 
         private static List<string> Column(string query)
         {

@@ -16,6 +16,7 @@ using CustomControls;
 using QuariRel;
 using Tests.WebServices;
 using Xunit;
+using static Tests.QuariRel.ComicDatabase;
 
 namespace Tests.QuariRel
 {
@@ -37,11 +38,6 @@ namespace Tests.QuariRel
             DELETE FROM Skus WHERE Sku LIKE 'JO_-%'
             DELETE FROM Series WHERE SeriesCode LIKE 'JO_'
             DELETE FROM Seasons WHERE Season LIKE 'Jo %'");
-
-        private static void Sql(string text)
-        {
-            using (var sql = new SQLCtrl(false, false)) sql.ExecuteNonQuery(text);
-        }
 
         private static List<string> Column(string query)
         {
