@@ -358,7 +358,7 @@ namespace CwsStandIn
                     long baseAmount = Value(p["baseTransactionAmount"]);
                     long extra = (long)Math.Round(baseAmount * SurchargePercent / 100, MidpointRounding.AwayFromZero);
                     string cc = Str(p["baseTransactionAmount"] as JObject, "currencyCode") ?? "USD";
-                    return new JObject { ["extraChargeLookupOutcome"] = new JObject { ["operationResult"] = new JObject { ["code"] = Ok },
+                    return new JObject { ["extraChargeLookupOutcome"] = new JObject { ["operationResult"] = new JObject { ["code"] = "ECLNone" },
                         ["extraChargeLookupType"] = "CREDIT_SURCHARGE", ["extraChargeType"] = "CREDIT_SURCHARGE", ["allowExtraCharge"] = true,
                         ["extraChargePercent"] = SurchargePercent, ["baseAmount"] = Money(baseAmount, cc), ["extraChargeAmount"] = Money(extra, cc),
                         ["totalAmount"] = Money(baseAmount + extra, cc) } };

@@ -95,6 +95,7 @@ namespace Tests.CWSWrapper
                 Assert.Equal(500, refund.amount.value);
 
                 var extra = c.CalculateExtraCharge(new CalculateExtraChargeArgs { paymentGatewayId = pg, baseTransactionAmount = new Money(CurrencyCode.USD, 1000) }, null).extraChargeLookupOutcome;
+                Assert.True(extra.operationResult.isSuccess);
                 Assert.Equal(30, extra.extraChargeAmount.value);
                 Assert.Equal(1030, extra.totalAmount.value);
 
