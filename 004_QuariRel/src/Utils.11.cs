@@ -121,8 +121,8 @@ namespace QuariRel
         /// <summary>
         /// Puts the ticked issues on the customer's order for each series: the open order tagged
         /// with the series code for subscriptions (opened when the customer has none), a new order
-        /// for special orders (callFrom "SpecialOrders"). Each issue becomes one line with its
-        /// quantity and the callFrom status. The subscription settings (covers, variants, issue
+        /// for special orders (callFrom "SpecialOrders"). Each issue not yet on the order becomes one
+        /// line with its quantity and the callFrom status. The subscription settings (covers, variants, issue
         /// range, posting) come with the call: the callers registered the series with them and
         /// picked the issues by them. Errors are logged, and shown unless silent is set (the timer
         /// and import paths).
@@ -140,7 +140,7 @@ namespace QuariRel
                         transactionGUID = CreateSubcriptionOrder(typeId, series.Key, customerId, customerStoreId).TransactionID;
                     if (string.IsNullOrWhiteSpace(transactionGUID))
                         continue;
-                    foreach (SubscriptionItems item in series)
+                    foreach (SubscriptionItems item in series.Where(i => !OrderHasSku(transactionGUID, i.Sku)))
                         addSerializationTransactionLine(transactionGUID, item.Sku, string.Empty, Stores.StoreID, item.Qty, callFrom);
                 }
             }
@@ -149,6 +149,20 @@ namespace QuariRel
                 HelperMethods.addActionLog("Utils AddMultipleSubscriptionItems Error: " + ex.Message);
                 if (!silent)
                     CustomMessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+            }
+        }
+
+        /// <summary>Whether the order already has a line for the Sku: a repeated sync or save adds no issue twice.</summary>
+        private static bool OrderHasSku(string transactionGUID, string sku)
+        {
+            using (SQLCtrl sql = new SQLCtrl(false, false, 9999))
+            {
+                sql.AddParam(new Guid(transactionGUID), "@TransactionGUID", SqlDbType.UniqueIdentifier);
+                sql.AddParam(sku, "@Sku", SqlDbType.NVarChar);
+                sql.ReaderQuery("SELECT 1 FROM TransactionDetails WITH (NOLOCK) WHERE TransactionsRowguid = @TransactionGUID AND Sku = @Sku");
+                bool found = sql.sqlReader.Read();
+                sql.Close();
+                return found;
             }
         }
 

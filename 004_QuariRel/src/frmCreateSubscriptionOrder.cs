@@ -781,7 +781,7 @@ namespace QuariRel
         private void dgvBefArrivalDate_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
             int iColumn = this.dgvBefArrivalDate.CurrentCell.ColumnIndex;
-            if (iColumn == 7) //Desired Column
+            if (iColumn == 10) //Desired Column
             {
                 bool isValid = e.Control is ComboBox;
                 if (isValid)
@@ -808,7 +808,7 @@ namespace QuariRel
             {
                 if (cb.SelectedItem.ToString() != "Create New Order")
                 {
-                    CustomerInfo.SetSeriesId(this.dgvAvlBefFocDate.Rows[this.dgvAvlBefFocDate.CurrentCell.RowIndex].Cells[0].Value.ToString());
+                    CustomerInfo.SetSeriesId(this.dgvBefArrivalDate.Rows[this.dgvBefArrivalDate.CurrentCell.RowIndex].Cells[6].Value.ToString());
                     CustomerInfo.SetorderId(cb.SelectedItem.ToString());
                     using (frmCreateNewOrder frm = new frmCreateNewOrder())
                     {
@@ -826,7 +826,7 @@ namespace QuariRel
         private void dgvAvlInStock_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
             int iColumn = this.dgvAvlInStock.CurrentCell.ColumnIndex;
-            if (iColumn == 7) //Desired Column
+            if (iColumn == 10) //Desired Column
             {
                 bool isValid = e.Control is ComboBox;
                 if (isValid)
@@ -852,7 +852,7 @@ namespace QuariRel
             {
                 if (cb.SelectedItem.ToString() != "Create New Order")
                 {
-                    CustomerInfo.SetSeriesId(this.dgvAvlBefFocDate.Rows[this.dgvAvlBefFocDate.CurrentCell.RowIndex].Cells[0].Value.ToString());
+                    CustomerInfo.SetSeriesId(this.dgvAvlInStock.Rows[this.dgvAvlInStock.CurrentCell.RowIndex].Cells[6].Value.ToString());
                     CustomerInfo.SetorderId(cb.SelectedItem.ToString());
                     using (frmCreateNewOrder frm = new frmCreateNewOrder())
                     {

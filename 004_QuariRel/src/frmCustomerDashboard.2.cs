@@ -387,8 +387,10 @@ namespace QuariRel
             using (frmPopupAddSpecialOrders frm = new frmPopupAddSpecialOrders())
             {
                 Utils.HideLoader();
-                // Fixed at 250x200 before the popup is positioned.
+                // Sized before the popup is positioned; its minimum size governs.
                 frm.Size = new System.Drawing.Size(250, 200);
+                // Mono does not hold a form at its MinimumSize when its Size is set.
+                frm.Size = frm.MinimumSize;
                 CustomControls.HelperMethods.re_locate(frm, 5, 94);
                 frm.ShowDialog();
             }

@@ -262,7 +262,7 @@ namespace QuariRel
         {
             TaggedText tagged = new TaggedText(Name, CustomerId, SalePersonId);
             cbCustomerList.SelectedItem = tagged;
-            for (int MyCount = 0; MyCount < cbCustomerList.Items.Count - 1; MyCount++)
+            for (int MyCount = 0; MyCount < cbCustomerList.Items.Count; MyCount++)
             {
                 if ( (CustomControls.HelperMethods.ConvertToInt(((TaggedText)cbCustomerList.Items[MyCount]).Tag) ==
                 CustomControls.HelperMethods.ConvertToInt(CustomerId)) )

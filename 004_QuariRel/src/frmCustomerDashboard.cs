@@ -369,6 +369,8 @@ namespace QuariRel
                     frmRunning.close();
 
                     addSeries.Size = new Size(250, 200);
+                    // Mono does not hold a form at its MinimumSize when its Size is set.
+                    addSeries.Size = addSeries.MinimumSize;
 
                     // ShowDialog with a null owner blocks here until the popup closes, and the
                     // using block then disposes the popup.

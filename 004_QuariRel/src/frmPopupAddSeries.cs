@@ -22,6 +22,9 @@ namespace QuariRel
         public frmPopupAddSeries()
         {
             InitializeComponent();
+            // .NET scales the minimum and maximum size with the form's font and Mono does not, so
+            // under Mono's larger font they would cut the buttons off: both are the scaled size.
+            MinimumSize = MaximumSize = Size;
             txtSearchFor.Text = string.Empty;
             // loadCategoryList must run first. With no selected item, the cast of
             // CbxSMCategory.SelectedItem to KeyValuePair throws, and the bind logs the error and

@@ -338,7 +338,7 @@ namespace QuariRel
 			// to CheckSeriesInformation.
 			if (cbCSFindSeries.SelectedValue != null && cbCSFindSeries.SelectedValue != (object)"0")
 			{
-				lblCSSeriesText.Text = txtCSFindSeries.Text;
+				lblCSSeriesText.Text = ((KeyValuePair<string, string>)cbCSFindSeries.SelectedItem).Key.Trim();
 				// The description is the item's text with the series code and " - " removed; for
 				// example, "ABC - Title" with the code "ABC" gives "Title".
 				lblCSDescriptionValue.Text = ((KeyValuePair<string, string>)cbCSFindSeries.SelectedItem).Value.Replace(lblCSSeriesText.Text, string.Empty).Replace(" - ", string.Empty);

@@ -320,12 +320,11 @@ namespace Tests.QuariRel
             using (var comic = new frmQuariRel())
             {
                 comic.Show();
+                // The tab opens with the search box empty: the picked series gives the code and description.
                 ShowTab(comic, "Cycle Sheet    ");
-                Get<TextBox>(comic, "txtCSFindSeries").Text = "JCA";
-                Click(comic, "btnCSFindSeriesSearch");
                 var series = Get<ComboBox>(comic, "cbCSFindSeries");
                 series.SelectedIndex = series.Items.Cast<KeyValuePair<string, string>>().ToList().FindIndex(i => i.Key == "JCA");
-                Assert.Equal("Jc Tales", Get<Label>(comic, "lblCSDescriptionValue").Text);
+                Assert.Equal(new[] { "JCA", "Jc Tales" }, new[] { "lblCSSeriesText", "lblCSDescriptionValue" }.Select(n => Get<Label>(comic, n).Text));
                 Assert.Equal(10, Get<Panel>(comic, "pnlMain").Controls.OfType<Panel>().Count());
                 Assert.Equal(new[] { "JCA-1", "3", "2", "100 %" }, new[] { "lblItemNumberValue0", "lblSubQtyValue0", "lblRackSalesValue0", "lblTotalSalesPercentValue0" }
                     .Select(n => Get<Label>(comic, n).Text));

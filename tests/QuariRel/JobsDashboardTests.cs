@@ -1,10 +1,12 @@
 /*
  * The Customer Dashboard's jobs, run through frmCustomerDashboard as the host's menu opens it
- * (Reload, then shown) against the SQL Server and web-services/mail stand-ins: save flags, covers,
- * queued series deletions and voided postings (a second save repeats no deletion); delete all;
- * add a series through the popup; print preview of the list; e-mail the list; post the
- * subscription postings as an order (a used order name is refused); import a subscriber list
- * (unknown members logged, the others subscribed); e-mail the customer's AR payment link.
+ * (Reload, then shown) against the SQL Server and web-services/mail stand-ins: pick a customer (the
+ * combo's last one too), save flags, covers, queued series deletions and voided postings (a second
+ * save repeats no deletion); delete all; add a series through its popup (the popups' buttons on
+ * their windows); print preview of the list; e-mail the list; post the subscription postings as an
+ * order (an item whose product number is not its Sku; a used order name is refused); import a
+ * subscriber list twice (unknown members logged, the others subscribed, no issue ordered twice);
+ * e-mail the customer's AR payment link.
  * Modal windows are answered by a timer. Test data (customer 9301, series DJA/DJB) is removed
  * before and after each test.
  */
@@ -131,6 +133,12 @@ namespace Tests.QuariRel
             using (var dash = Open())
             using (Answer(seen))
             {
+                // The customer picker reaches the combo's last customer too.
+                var list = Get<ComboBox>(dash, "cbCustomerList");
+                var last = list.Items.Cast<TaggedText>().Last();
+                Call(dash, "FindCustomerSelected", last.Tag, 0, last.Text);
+                Assert.Same(last, list.SelectedItem);
+                Call(dash, "FindCustomerSelected", 9301, 0, "Dashtest, Dee");
                 Get<CheckBox>(dash, "chkBag").Checked = true;
                 var rows = dash.dataGridViewSubscriptions.Rows.Cast<DataGridViewRow>();
                 rows.Single(r => (string)r.Cells["SubColumnSeriesCode"].Value == "DJA").Cells["SubColumnStdVar"].Value = true;
@@ -166,15 +174,23 @@ namespace Tests.QuariRel
         }
 
         [Fact]
-        public void AddSeriesSubscribesOnTheWebSavesTheSeriesAndRefreshesTheList()
+        public void AddSeriesSavesTheSeriesAndTheAddPopupsShowTheirButtons()
         {
             Seed();
             Sql("DELETE FROM CustomerSeriesCode WHERE SeriesCode = 'DJB'");
             var seen = new List<string>();
+            var onWindow = new List<bool>();
             using (var dash = Open())
             using (Answer(seen, window =>
             {
+                if (window is frmPopupAddSpecialOrders special)
+                {
+                    onWindow.Add(special.ClientRectangle.Contains(Get<Button>(special, "btnAdd").Bounds));
+                    special.Close();
+                    return true;
+                }
                 if (!(window is frmPopupAddSeries popup)) return false;
+                onWindow.Add(popup.ClientRectangle.Contains(Get<Button>(popup, "btnSelect").Bounds));
                 var grid = Get<DataGridView>(popup, "dataGridViewAddSeries");
                 grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["ASColumnSeriesCode"].Value == "DJB").Cells["ASColumnSeriesCode"];
                 Click(popup, "btnSelect");
@@ -183,7 +199,9 @@ namespace Tests.QuariRel
             }))
             {
                 Click(dash, "btnAddSeries");
-                Assert.Equal(new[] { "Add Sereis Search", "Series Added" }, seen);
+                Click(dash, "btnSpecialOrders");
+                Assert.Equal(new[] { true, true }, onWindow);
+                Assert.Equal(new[] { "Add Sereis Search", "Series Added", "Add Special Order" }, seen);
                 Assert.Equal(new[] { "DJA", "DJB" }, Codes(dash).OrderBy(c => c));
                 Assert.Equal(new[] { "djb" }, Column("SELECT _id FROM CustomerSeriesCode WHERE CustomerID = 9301 AND SeriesCode = 'DJB'"));
                 var web = WebServicesSetup.Call("api/get-user-subscriptions", new { source = 1 })["data"];
@@ -239,6 +257,9 @@ namespace Tests.QuariRel
             Sql("IF NOT EXISTS (SELECT 1 FROM PatternNumbers WHERE Type = 'PO') INSERT INTO PatternNumbers (Type, Prefix, NextNumber, MaxNumber) VALUES ('PO', 'PO', 1, 9999999)");
             string[] pattern = Column("SELECT Prefix + '|' + CAST(NextNumber AS nvarchar(10)) FROM PatternNumbers WHERE Type = 'PO'").Single().Split('|');
             Sql("UPDATE PatternNumbers SET Prefix = 'PO-DJ', NextNumber = 1 WHERE Type = 'PO' INSERT INTO InventoryOrders (StoreID, InventoryOrderName) VALUES (1, 'PO-DJ1')");
+            // A second posting of an item whose product number is not its Sku.
+            Sql(@"UPDATE Skus SET ProductNumber = 'JAN-DJB1' WHERE Sku = 'DJB-1'
+                INSERT INTO TransactionDetails (TransactionsRowguid, Sku, Description, Qty, ItemStatus) VALUES ('93010000-0000-0000-0000-000000000001', 'DJB-1', 'Dj Beta #1', 3, 'Subscription')");
             var seen = new List<string>();
             try
             {
@@ -254,7 +275,7 @@ namespace Tests.QuariRel
             {
                 Sql("UPDATE PatternNumbers SET Prefix = @p, NextNumber = @n WHERE Type = 'PO'", "@p", pattern[0], "@n", int.Parse(pattern[1]));
             }
-            Assert.Equal(new[] { "PO-DJ2|2" }, Column("SELECT o.InventoryOrderName + '|' + CAST(CAST(d.QtyOrdered AS int) AS nvarchar(10)) FROM InventoryOrders o INNER JOIN InventoryOrderDetails d ON d.InventoryOrderID = o.InventoryOrderID WHERE d.Sku = 'DJA-1' AND o.LastUpdateTime IS NOT NULL"));
+            Assert.Equal(new[] { "PO-DJ2|DJA-1|2", "PO-DJ2|DJB-1|3" }, Column("SELECT o.InventoryOrderName + '|' + d.Sku + '|' + CAST(CAST(d.QtyOrdered AS int) AS nvarchar(10)) FROM InventoryOrders o INNER JOIN InventoryOrderDetails d ON d.InventoryOrderID = o.InventoryOrderID WHERE d.Sku LIKE 'DJ_-%' AND o.LastUpdateTime IS NOT NULL ORDER BY d.Sku"));
         }
 
         [Fact]
@@ -287,7 +308,11 @@ namespace Tests.QuariRel
                     else return false;
                     return true;
                 }))
+                {
                     Call(dash, "importSubscriberList", new MenuItem("Import Subscriber List"), EventArgs.Empty);
+                    // A second import of the same list puts no issue on the customer's order twice.
+                    Call(dash, "importSubscriberList", new MenuItem("Import Subscriber List"), EventArgs.Empty);
+                }
             }
             finally
             {
@@ -296,8 +321,7 @@ namespace Tests.QuariRel
             }
             Assert.Equal("Continue?", seen[seen.Count - 2]);
             Assert.Equal("Done", seen.Last());
-            string log = Directory.GetFiles(dir, "*TEMP_DefaultSubscriber*.txt").Single();
-            Assert.Equal(new[] { "Line:2 User does not exist: No Body nobody@example.test" }, File.ReadAllLines(log));
+            Assert.All(Directory.GetFiles(dir, "*TEMP_DefaultSubscriber*.txt"), log => Assert.Equal(new[] { "Line:2 User does not exist: No Body nobody@example.test" }, File.ReadAllLines(log)));
             Assert.Equal(new[] { "DJA", "DJB" }, Column("SELECT SeriesCode FROM CustomerSeriesCode WHERE CustomerID = 9301 ORDER BY SeriesCode"));
             Assert.Equal(new[] { "DJB-1" }, Column("SELECT d.Sku FROM TransactionDetails d INNER JOIN Transactions t ON t.rowguid = d.TransactionsRowguid WHERE t.CustomerID = 9301 AND d.Sku LIKE 'DJB%'"));
             Directory.Delete(dir, true);

@@ -1,11 +1,11 @@
 /*
  * The comic module's order jobs through its own forms, opened as their callers open them, against
  * the SQL Server and web-services stand-ins: batch subscription entry from the Customer Dashboard
- * on to the subscription order screen (date grids, order view, post), a user defined group in the
- * batch, variant management (customer filter, quantity edit in the maintenance popup, add by item)
- * and the primary distributor of a publisher from the host's menu. A timer drives the modal windows
- * one step each. Test data (customers 9401/9402, series JO*, publishers "Jo *") is removed before
- * and after each test.
+ * on to the subscription order screen (date grids, each grid's order view, post), a user defined
+ * group in the batch, variant management (customer filter, quantity edit in the maintenance popup,
+ * add by item) and the primary distributor of a publisher from the host's menu. A timer drives the
+ * modal windows one step each. Test data (customers 9401/9402, series JO*, publishers "Jo *") is
+ * removed before and after each test.
  */
 using System;
 using System.Collections.Generic;
@@ -148,32 +148,37 @@ namespace Tests.QuariRel
                 INSERT INTO GCID_Data (gcid_sku, series_code, foc_date, ship_date) VALUES ('JOA-1', 'JOA', '2099-01-10T00:00:00', '2099-02-10T00:00:00'),
                   ('JOA-2', 'JOA', '2000-01-10T00:00:00', '2099-02-10T00:00:00'), ('JOA-3', 'JOA', '2000-01-10T00:00:00', '2000-02-10T00:00:00')
                 INSERT INTO Inventory (Sku, StoreID, QtyOnHand) VALUES ('JOA-1', 1, 4), ('JOA-3', 1, 2)");
-            string grids = null, orders = null, view = null;
-            string[] listed = BatchEntry("JOA", On<frmCreateSubscriptionOrder>(screen =>
+            string grids = null;
+            var orders = new List<string>();
+            var views = new List<string>();
+            // In each date grid the first row's order combo lists the series' open order; picking it
+            // opens the order view of that row's issue. The editor is handed to the grid's handler, as
+            // Mono's grid begins no edit here.
+            Func<bool>[] Pick(string name) => new[] {
+                () => !Application.OpenForms.OfType<frmCreateNewOrder>().Any() && On<frmCreateSubscriptionOrder>(screen =>
                 {
-                    grids = string.Join("|", new[] { "dgvAvlBefFocDate", "dgvBefArrivalDate", "dgvAvlInStock" }
+                    grids = grids ?? string.Join("|", new[] { "dgvAvlBefFocDate", "dgvBefArrivalDate", "dgvAvlInStock" }
                         .Select(g => string.Join(",", Get<DataGridView>(screen, g).Rows.Cast<DataGridViewRow>().Select(r => r.Cells[6].Value))));
-                    // The first row's order combo lists the series' open order. Picking it opens the
-                    // order view; the pick is handed to the editor's handler, as Mono's grid begins no edit here.
-                    var foc = Get<DataGridView>(screen, "dgvAvlBefFocDate");
-                    foc.CurrentCell = foc.Rows[0].Cells[10];
+                    var grid = Get<DataGridView>(screen, name);
+                    grid.CurrentCell = grid.Rows[0].Cells[10];
                     var combo = new ComboBox();
-                    combo.Items.AddRange(((BindingSource)((DataGridViewComboBoxCell)foc.CurrentCell).DataSource).Cast<object>().ToArray());
-                    orders = string.Join(",", combo.Items.Cast<object>());
+                    combo.Items.AddRange(((BindingSource)((DataGridViewComboBoxCell)grid.CurrentCell).DataSource).Cast<object>().ToArray());
+                    orders.Add(string.Join(",", combo.Items.Cast<object>()));
+                    Call(screen, name + "_EditingControlShowing", grid, new DataGridViewEditingControlShowingEventArgs(combo, grid.DefaultCellStyle));
                     combo.SelectedIndex = 1;
-                    Call(screen, "cb_SelectedIndexChanged", combo, EventArgs.Empty);
-                }),
+                })(),
                 On<frmCreateNewOrder>(orderView =>
                 {
-                    view = Get<TextBox>(orderView, "txtCNOPoNumber").Text + " " + Get<TextBox>(orderView, "txtCNOAvailable").Text;
+                    views.Add(Get<TextBox>(orderView, "txtCNOPoNumber").Text + " " + Get<TextBox>(orderView, "txtCNOAvailable").Text);
                     orderView.Close();
-                }),
+                }) };
+            string[] listed = BatchEntry("JOA", Pick("dgvAvlBefFocDate").Concat(Pick("dgvBefArrivalDate")).Concat(Pick("dgvAvlInStock")).Concat(new[] {
                 () => !Application.OpenForms.OfType<frmCreateNewOrder>().Any() && On<frmCreateSubscriptionOrder>(screen => Press(screen, "btnCSOPost"))(),
-                On<frmCreateSubscriptionOrderConfirm>(confirm => Press(confirm, "btnYes")));
+                On<frmCreateSubscriptionOrderConfirm>(confirm => Press(confirm, "btnYes")) }).ToArray());
             Assert.Contains("JOA", listed);
             Assert.Equal("JOA-1|JOA-2|JOA-3", grids);
-            Assert.Equal("Create New Order," + Column("SELECT TransactionNumber FROM Transactions WHERE CustomerID = 9401").Single(), orders);
-            Assert.Equal("JOA-1 4", view);
+            Assert.Equal(Enumerable.Repeat("Create New Order," + Column("SELECT TransactionNumber FROM Transactions WHERE CustomerID = 9401").Single(), 3), orders);
+            Assert.Equal(new[] { "JOA-1 4", "JOA-2 0", "JOA-3 2" }, views);
             Assert.Equal(new[] { "joa" }, Column("SELECT _id FROM CustomerSeriesCode WHERE CustomerID = 9401 AND SeriesCode = 'JOA' AND StatusTypeId = 210"));
             Assert.True(WebHas("JOA"));
             Assert.Equal(new[] { "JOA-1", "JOA-2", "JOA-3" }, Column(@"SELECT d.Sku FROM TransactionDetails d INNER JOIN Transactions t ON t.rowguid = d.TransactionsRowguid

@@ -503,12 +503,12 @@ EXEC sp_executesql @sql
 GO
 IF OBJECT_ID('dbo.db_GetOrdersByTransactionType') IS NOT NULL DROP PROCEDURE dbo.db_GetOrdersByTransactionType
 GO
-/* The customer's order lines (orders of @StatusType and subscriptions); @Query adds conditions on t, o1 (ordered) and o2 (received). */
+/* The customer's order lines (orders of @StatusType and subscriptions), each with its item (Productnumber: the line's Sku, which the dashboard posts as the order's Sku); @Query adds conditions on t, o1 (ordered) and o2 (received). */
 CREATE PROCEDURE dbo.db_GetOrdersByTransactionType @CustomerID int, @storeid int, @StartDate datetime, @EndDate datetime, @StatusType int,
   @Query nvarchar(max) = NULL, @TimeZone decimal(9,2) = NULL AS
 DECLARE @sql nvarchar(max)
-SET @sql = N'SELECT td.rowguid AS Rowguid, td.ItemStatus, td.Qty, t.TransactionNumber, s.ProductNumber AS Productnumber, td.Description, td.Sku, t.Finalized
-FROM TransactionDetails td INNER JOIN Transactions t ON t.rowguid = td.TransactionsRowguid LEFT JOIN Skus s ON s.Sku = td.Sku
+SET @sql = N'SELECT td.rowguid AS Rowguid, td.ItemStatus, td.Qty, t.TransactionNumber, td.Sku AS Productnumber, td.Description, td.Sku, t.Finalized
+FROM TransactionDetails td INNER JOIN Transactions t ON t.rowguid = td.TransactionsRowguid
   LEFT JOIN InventoryOrderDetails iod ON td.rowguid = iod.TransactionDetailsRowguid
   LEFT JOIN InventoryOrders o1 ON iod.InventoryOrderID = o1.InventoryOrderID AND iod.InventoryOrderStoreID = o1.StoreID
   LEFT JOIN InventoryOrderReceiving ior ON td.rowguid = ior.TransactionDetailsRowguid
