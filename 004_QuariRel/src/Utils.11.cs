@@ -121,10 +121,10 @@ namespace QuariRel
         /// <summary>
         /// Puts the ticked issues on the customer's order for each series: the open order tagged
         /// with the series code for subscriptions (opened when the customer has none), a new order
-        /// for special orders (callFrom "SpecialOrders"). Each issue not yet on the order becomes one
-        /// line with its quantity and the callFrom status. The subscription settings (covers, variants, issue
-        /// range, posting) come with the call: the callers registered the series with them and
-        /// picked the issues by them. Errors are logged, and shown unless silent is set (the timer
+        /// for special orders (callFrom "SpecialOrders"). Each issue not yet on the order becomes
+        /// one line with its quantity and the callFrom status. The subscription settings (covers,
+        /// variants, issue range, posting) come with the call: the callers registered the series
+        /// with them and picked the issues by them. Errors are logged, and shown unless silent is set (the timer
         /// and import paths).
         /// </summary>
         public static void AddMultipleSubscriptionItems(List<SubscriptionItems> items, int customerId, int customerStoreId, bool mainCvr, bool stdVar, bool cardVar, bool editVar, int startIssue, int endIssue, bool postSubIssues, string callFrom, bool silent)
@@ -159,8 +159,8 @@ namespace QuariRel
             {
                 sql.AddParam(new Guid(transactionGUID), "@TransactionGUID", SqlDbType.UniqueIdentifier);
                 sql.AddParam(sku, "@Sku", SqlDbType.NVarChar);
-                sql.ReaderQuery("SELECT 1 FROM TransactionDetails WITH (NOLOCK) WHERE TransactionsRowguid = @TransactionGUID AND Sku = @Sku");
-                bool found = sql.sqlReader.Read();
+                sql.ReaderQuery("SELECT dbo.isTransactionIncludeSku(@TransactionGUID, @Sku)");
+                bool found = sql.sqlReader.Read() && Convert.ToInt32(sql.sqlReader[0]) == 1;
                 sql.Close();
                 return found;
             }
