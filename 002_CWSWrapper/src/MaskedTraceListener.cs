@@ -19,7 +19,7 @@ namespace CWSWrapper
         /// makes the key match ignore case. Because the quotes wrap the key, it must match whole,
         /// so "pinCode" is left alone.
         /// </summary>
-        private readonly string pattern = "(\"(?i)(userId|pin|merchantId|partnerAppId|vendorId|vendorAppName|vendorAppVersion|email|LastName|firstName|maskedPan|ksn|pin|arc|atc|csn|CardNumber|SecurityCode|Address|ZipCode|authcode)\")(\\s*:\\s*)(\".*?\")";
+        private readonly string pattern = "(\"(?i)(userId|pin|merchantId|partnerAppId|vendorId|vendorAppName|vendorAppVersion|email|LastName|firstName|maskedPan|ksn|pin|arc|atc|csn|CardNumber|SecurityCode|Address|ZipCode|authcode|\\w*password|\\w*username)\")(\\s*:\\s*)(\".*?\")";
         private readonly string digits = "(\"(?i)(ExpirationDate)\")(\\s*:\\s*)(\\d)+";
 
         public MaskedTraceListener(string fname)
