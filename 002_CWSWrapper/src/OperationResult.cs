@@ -16,7 +16,7 @@ namespace CWSWrapper
             {
                 // isSuccess is true only when the code compares equal to ECLNone. Any other code
                 // counts as failure.
-                if (error.CompareTo("ECLNone") == 0)
+                if ("ECLNone".CompareTo(error) == 0)
                 {
                     return true;
                 }
