@@ -34,8 +34,9 @@ namespace CWSWrapper {
                 return null;
             }
             set {    
-                // Each write replaces the dictionary with a fresh one. The value must not be null,
-                // since its members are read straight away.
+                // Each write replaces the dictionary with a fresh one. A null value clears the
+                // preset.
+                if (value == null) { selection1 = null; return; }
                 selection1 = new Dictionary<string, string>();
                 selection1["type"] = value.type;
                 selection1["value"] = value.value;
@@ -57,6 +58,7 @@ namespace CWSWrapper {
                 return null;
             }
             set {
+                if (value == null) { selection2 = null; return; }
                 selection2 = new Dictionary<string, string>();
                 selection2["type"] = value.type;
                 selection2["value"] = value.value;
@@ -78,6 +80,7 @@ namespace CWSWrapper {
                 return null;
             } 
             set {
+                if (value == null) { selection3 = null; return; }
                 selection3 = new Dictionary<string, string>();
                 selection3["type"] = value.type;
                 selection3["value"] = value.value;
