@@ -58,14 +58,18 @@ namespace CWSWrapper
                 response.data.cardReadersSearch.StatusDetails = response.statusDetails;
             }
 
+            ReaderSearchResults results = response.data != null
+                ? response.data.cardReadersSearch
+                : new ReaderSearchResults { StatusDetails = response.statusDetails };
+
             // Reader search...
             if (m_ReaderSearchQueue != null)
             {
-                m_ReaderSearchQueue.Add(response.data.cardReadersSearch);
+                m_ReaderSearchQueue.Add(results);
             }
             else
             {
-                OnReaderSearchComplete(response.data.cardReadersSearch);
+                OnReaderSearchComplete(results);
                 OnReaderSearchComplete = null;
             }
 
