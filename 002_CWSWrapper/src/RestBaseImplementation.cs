@@ -9,6 +9,7 @@ using System;
 using System.Runtime.Serialization.Json;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Text;
 
 
 namespace CWSWrapper
@@ -99,8 +100,8 @@ namespace CWSWrapper
 
         private bool _Complete()
         {
-            // If BuildResultsAndFinish throws, the exception is logged and this default of true is
-            // returned.
+            // If BuildResultsAndFinish throws, the exception is logged and a failed response is
+            // delivered instead; if that throws too, polling stops.
             bool ret = true;
 
             try
@@ -111,6 +112,15 @@ namespace CWSWrapper
             {
                 Logger.Error("_Complete exception", e);
                 Logger.Info(e.ToString());
+                try
+                {
+                    ret = RestException(e);
+                }
+                catch (Exception failed)
+                {
+                    Logger.Error("_Complete exception", failed);
+                    ret = false;
+                }
             }
 
             return ret;
@@ -129,11 +139,32 @@ namespace CWSWrapper
         {
             // The failed response is delivered at once through BuildResultsAndFinish, so a blocked
             // Process call receives a result instead of waiting.
-            string failed = string.Format(FAILED_JSON, e.ToString());
+            string failed = string.Format(FAILED_JSON, EscapeJsonString(e.ToString()));
             CreateFailedResponse(failed);
 
             // Do not proceed...
             return BuildResultsAndFinish();
+        }
+
+        private static string EscapeJsonString(string s)
+        {
+            StringBuilder sb = new StringBuilder(s.Length);
+            foreach (char c in s)
+            {
+                if (c == '"' || c == '\\')
+                {
+                    sb.Append('\\').Append(c);
+                }
+                else if (c < ' ')
+                {
+                    sb.AppendFormat("\\u{0:x4}", (int)c);
+                }
+                else
+                {
+                    sb.Append(c);
+                }
+            }
+            return sb.ToString();
         }
 
         protected abstract void CreateResponse(string jsonResponseFromCws);
