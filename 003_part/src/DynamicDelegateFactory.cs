@@ -86,7 +86,7 @@ internal sealed class DynamicDelegateFactory
         else
         {
             int i; System.Text.StringBuilder sb; sb = new StringBuilder();
-            sb.Append(ret.FullName);
+            sb.Append((ret) == null ? "" : ret.FullName);
             sb.Append("@");
             t = constructor_params;
             for (i = 0; i < t.Length; i++)
