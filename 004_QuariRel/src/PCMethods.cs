@@ -39,6 +39,7 @@ namespace QuariRel
             }
             catch (Exception ex)
             {
+                Utils.HideLoader();
                 // Only ex.Message is logged, with no stack trace, and the user is then shown the
                 // same text.
                 HelperMethods.addActionLog("PCMethods mainEntrance Error: " + ex.Message);
