@@ -47,22 +47,29 @@ namespace QuariRel
             byte[] cred = Encoding.ASCII.GetBytes("<consumer-key>:<consumer-secret>");
             System.Net.Http.Headers.AuthenticationHeaderValue authHeader = new System.Net.Http.Headers.AuthenticationHeaderValue("Basic", Convert.ToBase64String(cred));
             httpClient.DefaultRequestHeaders.Authorization = authHeader;
-            // Only the exact string "Get" sends a GET; every other value posts httpContent.
-            if (callType == "Get")
-                httpResponse = await httpClient.GetAsync(uri);
-            else
-                httpResponse = await httpClient.PostAsync(uri, httpContent);
-
-            if (httpResponse.IsSuccessStatusCode)
+            try
             {
-                result = await httpResponse.Content.ReadAsStringAsync();
-                if (result != null)
-                    return result;
-            }
+                // Only the exact string "Get" sends a GET; every other value posts httpContent.
+                if (callType == "Get")
+                    httpResponse = await httpClient.GetAsync(uri);
+                else
+                    httpResponse = await httpClient.PostAsync(uri, httpContent);
 
-            // This is reached when the status code is not a success.
-            httpClient.Dispose();
-            return null;
+                if (httpResponse.IsSuccessStatusCode)
+                {
+                    result = await httpResponse.Content.ReadAsStringAsync();
+                    if (result != null)
+                        return result;
+                }
+
+                // This is reached when the status code is not a success.
+                return null;
+            }
+            finally
+            {
+                httpResponse.Dispose();
+                httpClient.Dispose();
+            }
         }
     }
 }
