@@ -238,6 +238,7 @@ namespace QuariRel
             }
             // A new SQLCtrl is needed because, when Qty is above one and the SKU has no serial
             // rows, the using block above has already disposed the first one.
+            if (Qty <= 1) mySqlCtl.Dispose();
             mySqlCtl = new SQLCtrl(DBConnections.DB_IP, DBConnections.DB_USER, DBConnections.DB_PASS, DBConnections.DB_NAME, false, 120);
             using (SQLCtrl mySqlCtl1 = mySqlCtl)
             {
@@ -448,7 +449,7 @@ namespace QuariRel
                     {
                         foreach (var CommonListResponse in CommonCallResposne.data)
                         {
-                            rcategory = CommonCallResposne.data;
+                            rcategory.Add(CommonListResponse);
                         }
                     }
                     else break;
