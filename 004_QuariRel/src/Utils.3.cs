@@ -487,6 +487,7 @@ namespace QuariRel
                             }
                             catch
                             {
+                                throw;
                             }
                         }
                     }
