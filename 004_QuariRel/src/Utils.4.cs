@@ -166,7 +166,7 @@ namespace QuariRel
                     // GetAttribute matches transactions whose SubscriptionSeriesCode attribute
                     // equals the series code. Only the first row is read, and NOLOCK lets the
                     // query see rows that are not yet committed.
-                    getCscOrder.ReaderQuery("SELECT t.rowguid, t.TransactionNumber FROM CustomerSeriesCode  CSC WITH (NOLOCK)\r\n                                INNER JOIN Transactions T WITH(NOLOCK) ON csc.SeriesCode = DBO.GetAttribute('Transactions', t.rowguid, 'SubscriptionSeriesCode')\r\n                                WHERE csc.SeriesCode = @SeriesCode and csc.CustomerID = @CustomerID");
+                    getCscOrder.ReaderQuery("SELECT t.rowguid, t.TransactionNumber FROM CustomerSeriesCode  CSC WITH (NOLOCK)\r\n                                INNER JOIN Transactions T WITH(NOLOCK) ON csc.SeriesCode = DBO.GetAttribute('Transactions', t.rowguid, 'SubscriptionSeriesCode')\r\n                                WHERE csc.SeriesCode = @SeriesCode and csc.CustomerID = @CustomerID and t.CustomerID = csc.CustomerID");
 
                     if (getCscOrder.sqlReader.Read())
                     {
@@ -244,6 +244,10 @@ namespace QuariRel
                         sql.AddParam(HelperMethods.ConvertToInt(totalItems), "@TotalItems", SqlDbType.Int);
 
                         bool isInserted = sql.RunProc("InsertTransaction");
+                        if (!isInserted)
+                        {
+                            throw new Exception("The transaction could not be inserted.");
+                        }
 
                         foreach (SkuDetails sd in listSku)
                         {
@@ -277,6 +281,10 @@ namespace QuariRel
                 sql.Rollback();
                 HelperMethods.addActionLog("Utils CreateOrderForWeb Error: " + ex.Message);
                 CustomMessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+            }
+            finally
+            {
+                sql.Dispose();
             }
 
             return transactionGUID;
