@@ -385,9 +385,11 @@ namespace QuariRel
             }
             catch (Exception ex)
             {
-                // The exception is swallowed, the transaction is not committed, and whatever a_ret
-                // held when the error occurred, often an empty string, is returned.
+                // The exception is logged, the transaction is not committed, and an empty string
+                // is returned.
                 string myerror = ex.Message;
+                a_ret = "";
+                CustomControls.HelperMethods.addActionLog("Utils createVariationSKu Error: " + myerror);
             }
 
             return a_ret;
