@@ -251,13 +251,13 @@ namespace QuariRel
             try
             {
                 // Copies the link to the clipboard so it stays there after the app exits, retrying
-                // 3 times 300 ms apart. A failure is shown, but the method goes on to read the
-                // clipboard.
+                // 3 times 300 ms apart. A failure is shown and the method ends without sending.
                 Clipboard.SetDataObject(url + storeGUID, true, 3, 300);
             }
             catch (Exception ex)
             {
                 CustomMessageBox.Show("Failed to copy data to clipboard!\n" + ex.Message, "Clipboard Error", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                return;
             }
 
             // Declares a IDataObject.
@@ -448,7 +448,7 @@ namespace QuariRel
                                 if (sql.sqlReader["ARDailyPattern"].ToString() == "Every")
                                 {
                                     // The list was reset to null above, so this check passes here.
-                                    // It adds day-of-week schedules for Sunday through Friday.
+                                    // It adds day-of-week schedules for Sunday through Saturday.
                                     if (_AllSchedules == null)
                                     {
                                         _AllSchedules = new List<Schedule>();
@@ -461,20 +461,24 @@ namespace QuariRel
                                         Schedule friday = new Schedule(DayOfWeek.Friday);
                                         Schedule saturday = new Schedule(DayOfWeek.Saturday);
 
-                                        _AllSchedules.AddRange(new[] { sunday, monday, tuesday, wednesday, thursday, friday });
+                                        _AllSchedules.AddRange(new[] { sunday, monday, tuesday, wednesday, thursday, friday, saturday });
                                     }
                                 }
                                 else if (sql.sqlReader["ARDailyPattern"].ToString() == "Every Weekday")
                                 {
-                                    // "Every Weekday" fills the list with a single Sunday
-                                    // schedule.
+                                    // "Every Weekday" fills the list with Monday through Friday
+                                    // schedules.
                                     if (_AllSchedules == null)
                                     {
                                         _AllSchedules = new List<Schedule>();
 
-                                        Schedule sunday = new Schedule(DayOfWeek.Sunday);
+                                        Schedule monday = new Schedule(DayOfWeek.Monday);
+                                        Schedule tuesday = new Schedule(DayOfWeek.Tuesday);
+                                        Schedule wednesday = new Schedule(DayOfWeek.Wednesday);
+                                        Schedule thursday = new Schedule(DayOfWeek.Thursday);
+                                        Schedule friday = new Schedule(DayOfWeek.Friday);
 
-                                        _AllSchedules.AddRange(new[] { sunday });
+                                        _AllSchedules.AddRange(new[] { monday, tuesday, wednesday, thursday, friday });
                                     }
                                 }
 
@@ -527,13 +531,14 @@ namespace QuariRel
         /// </summary>
         public static DateTime? GetNextSchedule(DateTime from)
         {
-            // Sorting ascending by MonthDay minus from.Day puts the most negative difference
-            // first. With from on the 20th and days 1, 15 and 29, the differences are -19, -5 and
-            // 9, so day 1 is chosen. With no monthly entries, the DefaultIfEmpty fallback is also
+            // Days on or after from.Day sort first, nearest first, then past days in ascending
+            // order. With from on the 20th and days 1, 15 and 29, the differences are -19, -5 and
+            // 9, so day 29 is chosen. With no monthly entries, the DefaultIfEmpty fallback is also
             // empty, so the result is null.
             var monthlyPattern = AllSchedules
                 .Where(c => c.MonthDay > 0)
-                .OrderBy(c => c.MonthDay - from.Day)
+                .OrderBy(c => c.MonthDay - from.Day < 0)
+                .ThenBy(c => c.MonthDay - from.Day)
                 .DefaultIfEmpty(AllSchedules.Where(c => c.MonthDay > 0).OrderByDescending(c => c.MonthDay).FirstOrDefault())
                 .FirstOrDefault();
 
@@ -556,11 +561,10 @@ namespace QuariRel
                 int diff = monthlyPattern.MonthDay - from.Day;
 
                 {
-                    // A negative difference moves one month forward and then back by that many
-                    // days, e.g. the 20th with day 1 becomes the 20th of the next month minus 19
-                    // days, the 1st.
+                    // A negative difference moves to the first of the next month and then forward
+                    // to the month day, e.g. the 20th with day 1 becomes the 1st of the next month.
                     if (diff < 0)
-                        monthlyDate = from.AddMonths(1).AddDays(diff);
+                        monthlyDate = from.AddDays(1 - from.Day).AddMonths(1).AddDays(monthlyPattern.MonthDay - 1);
                     else
                         monthlyDate = from.AddDays(diff);
                 }
@@ -593,7 +597,8 @@ namespace QuariRel
         {
             bool isexist = false;
         
-                SQLCtrl sql = new SQLCtrl();
+                using (SQLCtrl sql = new SQLCtrl())
+                {
                 sql.AddParam(sku ?? string.Empty, "@sku");
                 sql.ReaderQuery("SELECT Sku from Skus WHERE Sku = @sku;");
                 while (sql.sqlReader.Read())
@@ -604,6 +609,7 @@ namespace QuariRel
                     }
                 }
                 sql.Close();
+                }
           
             return isexist;
         }
