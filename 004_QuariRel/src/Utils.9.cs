@@ -155,7 +155,7 @@ namespace QuariRel
                                     _sqlCtrl.AddParam(attributeOption.Option, "@OptionValue", SqlDbType.NVarChar);
                                     _sqlCtrl.AddParam(attributeOption.Alias, "@OptionAlias", SqlDbType.NVarChar);
                                     // The type id is looked up by name; if no row matches, the
-                                    // variable keeps its initial 0 and that value is used. An
+                                    // variable keeps its initial 0 and the option is skipped. An
                                     // option counts as present only when type, value and alias all
                                     // match, so the same value with a new alias adds a row.
                                     // DisplayOrder is that type's highest order plus one: orders
@@ -165,7 +165,7 @@ namespace QuariRel
 	                                                    SELECT @AttributeTypeID = ISNULL(AttributeTypeID,0) FROM AttributeTypes WITH (NOLOCK)
 	                                                    WHERE [Table] = 'Skus' AND [Name] = @AttributeTypes;
 
-	                                                    IF NOT EXISTS (SELECT * FROM [dbo].[AttributeOptionValues] WITH (NOLOCK)
+	                                                    IF @AttributeTypeID <> 0 AND NOT EXISTS (SELECT * FROM [dbo].[AttributeOptionValues] WITH (NOLOCK)
 			                                                    WHERE [AttributeTypeID] = @AttributeTypeID AND [OptionValue] = @OptionValue AND [OptionAlias] = @OptionAlias )
 	                                                    BEGIN
 		                                                    INSERT INTO [dbo].[AttributeOptionValues]
@@ -285,7 +285,7 @@ namespace QuariRel
 	                                                                WHERE [Table] = 'Skus'
 		                                                                AND [Name] = @AttributeType;
     
-	                                                                IF NOT EXISTS (
+	                                                                IF @AttributeTypeID <> 0 AND NOT EXISTS (
 		                                                                SELECT *
 			                                                                FROM [dbo].[AttributeGroupAttributes] WITH (NOLOCK)
 			                                                                WHERE [AttributeGroupID] = @AttributeGroupID
