@@ -3,7 +3,7 @@
  * a JSON request and reads the item list that comes back. Items marked new are synced straight
  * away, and the rest are held and synced after them. Once every type is done, it shows a notifier,
  * pushes the database to the cloud and exits the application. Any exception is logged twice, and a
- * deadlock message reruns the whole import with the same arguments.
+ * deadlock message reruns the import once for the types not yet finished.
  */
 using System;
 using System.Collections.Generic;
@@ -69,10 +69,13 @@ namespace QuariRel
 
         private static List<Schedule> _AllSchedules;
 
+        private static bool _retryingAfterDeadlock;
+
         #region RESTful Web API to get Data from QuariRel 23/10/2021
         public static void SyncDataIntoDbFromAPI(Boolean doOverriding, string firstSetting, string secondSetting, string thirdSetting, string fourthSetting, string id)
         {
 
+            int doneCount = 0;
             try
             {
                 // A blank id requests nothing, skips the cloud push and restart, and still shows
@@ -158,6 +161,7 @@ namespace QuariRel
                                 }
                             }
                         }
+                        doneCount++;
                     }
                 }
 
@@ -188,12 +192,20 @@ namespace QuariRel
                 LogAPIData(System.DateTime.Now, false, (ex as Exception).Message, "Main try catch block");
 
                 #region skip deadline error 28/04/2022
-                // On a deadlock the method calls itself again with identical arguments, so every
-                // type is fetched again from the start. The return keeps the error box from
-                // showing for the failed attempt.
-                if (ex.Message.Contains("was deadlocked on lock resources with another process"))
+                // On a deadlock the method calls itself once more for the types not yet finished.
+                // The return keeps the error box from showing for the failed attempt.
+                if (ex.Message.Contains("was deadlocked on lock resources with another process") && !_retryingAfterDeadlock)
                 {
-                    SyncDataIntoDbFromAPI(doOverriding, firstSetting, secondSetting, thirdSetting, fourthSetting, id);
+                    string retryIds = (doneCount > 0 && doneCount < id.Split(',').Length) ? string.Join(",", id.Split(',').Skip(doneCount)) : id;
+                    _retryingAfterDeadlock = true;
+                    try
+                    {
+                        SyncDataIntoDbFromAPI(doOverriding, firstSetting, secondSetting, thirdSetting, fourthSetting, retryIds);
+                    }
+                    finally
+                    {
+                        _retryingAfterDeadlock = false;
+                    }
                     return;
                 }
                 #endregion
