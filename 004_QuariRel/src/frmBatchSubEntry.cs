@@ -300,7 +300,11 @@ namespace QuariRel
         private void btnPOPrint_Click(object sender, EventArgs e)
         {
             int height = dgvBSESubscribeSeries.Height;
-            dgvBSESubscribeSeries.Height = dgvBSESubscribeSeries.RowCount * dgvBSESubscribeSeries.RowTemplate.Height * 2;
+            dgvBSESubscribeSeries.Height = Math.Max(dgvBSESubscribeSeries.RowCount, 1) * dgvBSESubscribeSeries.RowTemplate.Height * 2;
+            if (bmp != null)
+            {
+                bmp.Dispose();
+            }
             bmp = new Bitmap(dgvBSESubscribeSeries.Width, dgvBSESubscribeSeries.Height);
             dgvBSESubscribeSeries.DrawToBitmap(bmp, new Rectangle(0, 0, dgvBSESubscribeSeries.Width, dgvBSESubscribeSeries.Height));
             dgvBSESubscribeSeries.Height = height;
@@ -525,6 +529,11 @@ namespace QuariRel
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && (bmp != null))
+            {
+                bmp.Dispose();
+                bmp = null;
             }
             base.Dispose(disposing);
         }
