@@ -32,7 +32,7 @@ namespace QuariRel
             dtpCNO.Format = DateTimePickerFormat.Custom;
             // Overrides the designer's Short date format so that the time of the order's timestamp
             // is also visible.
-            dtpCNO.CustomFormat = "MM/dd/yyyy hh:mm:ss";
+            dtpCNO.CustomFormat = "MM/dd/yyyy hh:mm:ss tt";
         }
         #endregion
 
