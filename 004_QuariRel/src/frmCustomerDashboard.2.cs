@@ -265,7 +265,7 @@ namespace QuariRel
         {
             // Only clicks in the edit-variant column open the popup. The row's flag cells are read
             // as text, so they must hold "True" or "False".
-            if (e.ColumnIndex == dataGridViewSubscriptions.Columns["SubColumnEditVar"].Index)
+            if (e.RowIndex >= 0 && e.ColumnIndex == dataGridViewSubscriptions.Columns["SubColumnEditVar"].Index)
             {
                 using (frmVariantMaintancePopup frm = new frmVariantMaintancePopup())
                 {
@@ -460,6 +460,10 @@ namespace QuariRel
             dataGridViewSubscriptions.RowTemplate.Height * 2;
             // Stored in a field because the PrintPage handler draws this same bitmap. It must be
             // set before the preview opens.
+            if (bmp != null)
+            {
+                bmp.Dispose();
+            }
             bmp = new Bitmap(this.dataGridViewSubscriptions.Width,
             this.dataGridViewSubscriptions.Height);
             dataGridViewSubscriptions.DrawToBitmap(bmp,
