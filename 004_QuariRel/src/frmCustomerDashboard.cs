@@ -599,18 +599,22 @@ namespace QuariRel
             string query = "";
             this.dataGridViewSpecialOrdPosting.Rows.Clear();
 
-            // Each checked box appends its own " and (...)" condition to the @Query text, in the
-            // order On Order, In Box, Sold. With On Order and Sold both checked, the text holds
-            // both conditions, one with Finalized=0 and one with Finalized=1. The All box adds
+            // Each checked box adds its own condition, in the order On Order, In Box, Sold. The
+            // checked conditions are joined with "or" inside one " and (...)" group appended to
+            // the @Query text, so a row matching any checked box is kept. The All box adds
             // nothing.
+            string filter = "";
             if (chkSpclOrdPostOnOrder.Checked)
-                query += " and (o1.InventoryOrderName is not null and t.Finalized=0) ";
+                filter += " or (o1.InventoryOrderName is not null and t.Finalized=0) ";
 
             if (chkSpclOrdPostInBox.Checked)
-                query += " and (o2.InventoryOrderName is not null and t.Finalized=0) ";
+                filter += " or (o2.InventoryOrderName is not null and t.Finalized=0) ";
 
             if (chkSpclOrdPostSold.Checked)
-                query += " and (t.Finalized=1 AND t.RefRowguid!=t.Rowguid) ";
+                filter += " or (t.Finalized=1 AND t.RefRowguid!=t.Rowguid) ";
+
+            if (filter != "")
+                query += " and (" + filter.Substring(4) + ") ";
 
 
             using (SQLCtrl sql = new SQLCtrl(DBConnections.DB_IP, DBConnections.DB_USER, DBConnections.DB_PASS, DBConnections.DB_NAME, false, 9999))
