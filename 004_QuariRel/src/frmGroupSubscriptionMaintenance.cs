@@ -66,11 +66,17 @@ namespace QuariRel
             this.cbxGSMSeriesGroup.ValueMember = "Key";
 
             // Index 0 is the default; a passed group is matched by exact display text, so it is
-            // compared against descriptions, not codes, and FindStringExact gives -1 when nothing
-            // matches.
+            // compared against descriptions first, then against them as the group list shows them
+            // (Utils.HtmlToText), and the default is kept when neither matches.
             int selIndex = 0;
             if (!string.IsNullOrWhiteSpace(group))
+            {
                 selIndex = this.cbxGSMSeriesGroup.FindStringExact(group);
+                if (selIndex < 0)
+                    selIndex = new List<string>(dictOnRackCount.Values).FindIndex(d => Utils.HtmlToText(d) == group);
+                if (selIndex < 0)
+                    selIndex = 0;
+            }
 
             // When the index changes, SelectedValueChanged fires and its handler reloads both
             // lists for that group.
@@ -208,8 +214,13 @@ namespace QuariRel
         private void btnGSMJumpTo_Click(object sender, EventArgs e)
         {
             // Only the available list is rebuilt from the database with the current search text,
-            // so any rows moved into it by hand are replaced.
+            // so any rows moved into it by hand are replaced. Rows already in the group list are
+            // then taken out of it.
             loadAvailableSeries();
+            foreach (ListViewItem inGroup in ltvSeriesInGroup.Items)
+                for (int i = ltvAvailSeries.Items.Count - 1; i >= 0; i--)
+                    if (ltvAvailSeries.Items[i].SubItems[1].Text == inGroup.SubItems[1].Text)
+                        ltvAvailSeries.Items.RemoveAt(i);
         }
 
         private void btnGSMCancel_Click(object sender, EventArgs e)
