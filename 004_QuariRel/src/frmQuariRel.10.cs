@@ -290,7 +290,7 @@ namespace QuariRel {
 				d2 = HelperMethods.EndOfTheDay(dtpEnd.Value);
 			}
 			// Subtract half a second from an end time of 23:59:59 so that tenders of the next day are not included
-			if (d2.Minute == 59) {
+			if (d2.Hour == 23 && d2.Minute == 59) {
 				if (d2.Second == 59) {
 					d2 = d2.AddMilliseconds(-500);
 				}
