@@ -183,8 +183,8 @@ namespace QuariRel
 				QueryColumnList.Add(new string[] {"Email Subscriber", "cust.EmailList" , "B",""});
 				QueryColumnList.Add(new string[] {"SMS Subscriber", "cust.SMSList" , "B",""});
 				QueryColumnList.Add(new string[] {"Notes", "convert(varchar, cust.notes)" , "C",""});
-				QueryColumnList.Add(new string[] {"Total AR Amount", "c.AR" , "N",""});
-				QueryColumnList.Add(new string[] {"Total Revenue", "c.TotalRevenue" , "N",""});
+				QueryColumnList.Add(new string[] {"Total AR Amount", "cust.AR" , "N",""});
+				QueryColumnList.Add(new string[] {"Total Revenue", "cust.TotalRevenue" , "N",""});
 				// The window runs from six months before the current UTC time up to now. isnull
 				// turns a NULL result from TotalRevenueByCustomer into 0.
 				QueryColumnList.Add(new string[] {"Total Revenue Past 6 months", "isnull(DBO.TotalRevenueByCustomer(cust.CustomerID, cust.StoreID, dateadd(month,-6,getutcdate()),getutcdate()),0)" , "N",""});
