@@ -1,6 +1,6 @@
 /*
  * Supplies a checkbox grid column whose cells paint the fixed text "Stripped Cover" beside the
- * standard checkbox. The column hands out a new custom cell as its template, so every cell it
+ * standard checkbox. The column keeps a custom cell as its template, so every cell it
  * creates draws both the box and the label.
  */
 using System.ComponentModel;
@@ -24,15 +24,20 @@ namespace QuariRel
 
         public class DataGridViewCheckBoxWithTextColumn : System.Windows.Forms.DataGridViewCheckBoxColumn
         {
+            public DataGridViewCheckBoxWithTextColumn()
+            {
+                base.CellTemplate = new DataGridViewCheckBoxWithTextCell();
+            }
+
             /// <summary>
-            /// Each read builds a fresh labelled cell, so every cell the column creates paints the
+            /// Returns the column's labelled template cell, so every cell the column creates paints the
             /// label.
             /// </summary>
             public override System.Windows.Forms.DataGridViewCell CellTemplate
             {
                 get
                 {
-                    return new DataGridViewCheckBoxWithTextCell();
+                    return base.CellTemplate;
                 }
             }
         }
