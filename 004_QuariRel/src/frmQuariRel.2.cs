@@ -290,8 +290,8 @@ namespace QuariRel
             {
                 dgvAR.Rows.Clear();
                 OpenFileDialog ofd = new OpenFileDialog();
-                // Excel files can be chosen, but every file is read as plain text lines.
-                ofd.Filter = "CSV files (*.csv)|*.csv|Excel Files|*.xls;*.xlsx";
+                // Every file is read as plain text lines.
+                ofd.Filter = "CSV files (*.csv)|*.csv";
                 ofd.Multiselect = false;
 
                 if (ofd.ShowDialog() == DialogResult.OK)
@@ -328,8 +328,12 @@ namespace QuariRel
                     {
                         HelperMethods.addActionLog("frmQuariRel btnARImport_Click error " + ex.Message);
                         CustomMessageBox.Show("Error is " + ex.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
-                        // After the error is shown it is rethrown, so the outer catch logs it a
-                        // second time and the grid keeps the rows added so far.
+                        // After the error is shown the grid is emptied and Save and Commit are
+                        // turned off; the error is rethrown, so the outer catch logs it a second
+                        // time.
+                        dgvAR.AllowUserToAddRows = false;
+                        dgvAR.Rows.Clear();
+                        btnARSave.Enabled = btnARCommit.Enabled = false;
                         throw;
                     }
                 }
@@ -466,7 +470,7 @@ namespace QuariRel
                                 {
                                     // A cell with no value throws here, and the catch below
                                     // reports the error without writing the file.
-                                    outputCsv[i] += dgvAR.Rows[i - 1].Cells[j].Value.ToString() + ",";
+                                    outputCsv[i] += CsvField(dgvAR.Rows[i - 1].Cells[j].Value.ToString()) + ",";
                                 }
                             }
 
@@ -487,6 +491,13 @@ namespace QuariRel
             }
         }
 
+
+        private static string CsvField(string value)
+        {
+            if (value.IndexOfAny(new[] { ',', '"', '\r', '\n' }) >= 0)
+                return "\"" + value.Replace("\"", "\"\"") + "\"";
+            return value;
+        }
 
         #endregion
 
