@@ -103,9 +103,10 @@ namespace QuariRel
             }
             catch (Exception ex)
             {
-                // Failures are only logged. The grid keeps whatever rows were added before the
-                // exception.
+                // Failures are logged and shown to the user. The grid keeps whatever rows were
+                // added before the exception.
                 HelperMethods.addActionLog("frmQuariRel loadMSBSAvailableCustomer error " + ex.Message);
+                CustomMessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             Utils.HideLoader();
         }
@@ -170,8 +171,8 @@ namespace QuariRel
         {
             // Both grids are rebuilt for the newly chosen series, which discards any moves that
             // have not been saved.
-            loadMSBSAvailableCustomer();
             loadMSBSSubscribedCustomer();
+            loadMSBSAvailableCustomer();
         }
 
 
@@ -187,13 +188,16 @@ namespace QuariRel
 
             if (checkselectedrowcount > 0)
             {
-                // Copies the current row's cells into the subscribed grid, putting 1 in the first
+                // Copies each selected row's cells into the subscribed grid, putting 1 in the first
                 // column just as the subscribed loader does.
-                int rowIndex = dgvMSBSSubscribeCustomer.Rows.Add(1, dgvMSBSAvailableCustomer.CurrentRow.Cells["ColumnMSBSACAccount"].Value,
-                    dgvMSBSAvailableCustomer.CurrentRow.Cells["ColumnMSBSACCustomer"].Value,
-                    dgvMSBSAvailableCustomer.CurrentRow.Cells["ColumnMSBSACAddress"].Value,
-                    dgvMSBSAvailableCustomer.CurrentRow.Cells["ColumnMSBSACEmailId"].Value,
-                    dgvMSBSAvailableCustomer.CurrentRow.Cells["ColumnMSBSACPhone"].Value);
+                foreach (DataGridViewRow dr in dgvMSBSAvailableCustomer.SelectedRows)
+                {
+                    dgvMSBSSubscribeCustomer.Rows.Add(1, dr.Cells["ColumnMSBSACAccount"].Value,
+                        dr.Cells["ColumnMSBSACCustomer"].Value,
+                        dr.Cells["ColumnMSBSACAddress"].Value,
+                        dr.Cells["ColumnMSBSACEmailId"].Value,
+                        dr.Cells["ColumnMSBSACPhone"].Value);
+                }
 
                 //remove selected rows from available customers
                 int count = 0;
@@ -267,13 +271,16 @@ namespace QuariRel
 
             if (checkselectedrowcounts > 0)
             {
-                // Does the reverse of the forward move: it copies the current row's five customer
+                // Does the reverse of the forward move: it copies each selected row's five customer
                 // cells and leaves the leading subscribed-only column behind.
-                int rowIndex = dgvMSBSAvailableCustomer.Rows.Add(dgvMSBSSubscribeCustomer.CurrentRow.Cells["ColumnMSBSSCAccount"].Value,
-                    dgvMSBSSubscribeCustomer.CurrentRow.Cells["ColumnMSBSSCCustomer"].Value,
-                    dgvMSBSSubscribeCustomer.CurrentRow.Cells["ColumnMSBSSCAddress"].Value,
-                    dgvMSBSSubscribeCustomer.CurrentRow.Cells["ColumnMSBSSCEmailId"].Value,
-                    dgvMSBSSubscribeCustomer.CurrentRow.Cells["ColumnMSBSSCPhone"].Value);
+                foreach (DataGridViewRow dr in dgvMSBSSubscribeCustomer.SelectedRows)
+                {
+                    dgvMSBSAvailableCustomer.Rows.Add(dr.Cells["ColumnMSBSSCAccount"].Value,
+                        dr.Cells["ColumnMSBSSCCustomer"].Value,
+                        dr.Cells["ColumnMSBSSCAddress"].Value,
+                        dr.Cells["ColumnMSBSSCEmailId"].Value,
+                        dr.Cells["ColumnMSBSSCPhone"].Value);
+                }
 
                 //remove selected rows from subscribed customers
                 int count = 0;
@@ -294,6 +301,12 @@ namespace QuariRel
 
         private void btnMSBSPrint_Click(object sender, EventArgs e)
         {
+            if (dgvMSBSSubscribeCustomer.RowCount == 0)
+            {
+                CustomMessageBox.Show("No record exits.", "Info",
+                             MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
             int height = dgvMSBSSubscribeCustomer.Height;
             // Resizes the grid to twice the row template height per row so the bitmap covers every
             // row. For example, 10 rows with a 22 px template gives 440 px.
