@@ -219,7 +219,7 @@ namespace QuariRel
 														// is on hand. A missing date counts as not meeting
 														// its test, so an issue whose dates have both passed
 														// is kept only when QtyOnhand is above zero.
-														if ((focDate.HasValue && focDate.GetValueOrDefault() >= DateTime.Now.Date) || (shipDate.HasValue && DateTime.Now <= shipDate.GetValueOrDefault()) || Convert.ToInt32(sqlCtrl.sqlReader["QtyOnhand"]) > 0)
+														if ((focDate.HasValue && focDate.GetValueOrDefault() >= DateTime.Now.Date) || (shipDate.HasValue && DateTime.Now.Date <= shipDate.GetValueOrDefault()) || Convert.ToInt32(sqlCtrl.sqlReader["QtyOnhand"]) > 0)
 														{
 															// A blank price becomes "0" and any other price is
 															// rounded to two places, so 3.456 becomes "3.46"; a
@@ -320,8 +320,8 @@ namespace QuariRel
 
 		private void txtMSBSsearch_TextChanged(object e, EventArgs m)
 		{
-			// Clears both the jump-to box and the search box, then runs the search again.
-			txtMSBSJumpTo.Text = txtMSBSsearch.Text = string.Empty;
+			// Clears the jump-to box, then runs the search again.
+			txtMSBSJumpTo.Text = string.Empty;
 			btnMSBSsearch_Click(this, new EventArgs());
 		}
 
