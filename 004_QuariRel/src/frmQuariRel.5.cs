@@ -67,7 +67,7 @@ namespace QuariRel
 				// children are removed; any other control placed in pnlMain stays.
 				foreach (Panel panel in pnlMain.Controls.OfType<Panel>().ToList())
 				{
-					pnlMain.Controls.Remove(panel);
+					RemoveSheetPanel(panel);
 				}
 				// Restarts the sheet counter so the first sheet is drawn at the top offset and
 				// control names begin again at suffix 0.
@@ -1194,8 +1194,21 @@ namespace QuariRel
 				// labelCount is left unchanged until the next load resets it.
 				foreach (Control control in pnlMain.Controls.OfType<Panel>().ToList())
 				{
-					pnlMain.Controls.Remove(control);
+					RemoveSheetPanel(control);
 				}
+			}
+		}
+
+		// Removes a sheet panel from pnlMain and releases it, its child labels and any font
+		// given to those labels directly; inherited fonts are left alone.
+		private void RemoveSheetPanel(Control panel)
+		{
+			List<Font> fonts = panel.Controls.Cast<Control>().Select(c => c.Font).Where(f => !ReferenceEquals(f, panel.Font)).ToList();
+			pnlMain.Controls.Remove(panel);
+			panel.Dispose();
+			foreach (Font font in fonts)
+			{
+				font.Dispose();
 			}
 		}
 	}
