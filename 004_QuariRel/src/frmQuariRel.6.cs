@@ -196,7 +196,7 @@ namespace QuariRel
             // it empty.
             dataGridViewFOC.Rows.Clear();
             var ofd = new OpenFileDialog();
-            ofd.Filter = "CSV files (*.csv)|*.csv|Excel Files|*.xls;*.xlsx";
+            ofd.Filter = "CSV files (*.csv)|*.csv";
             ofd.Multiselect = false;
             if (ofd.ShowDialog() != DialogResult.OK) return;
 
@@ -225,7 +225,7 @@ namespace QuariRel
                     string[] sArr = input[i].Split(',');
                     // Each data line is split on commas and placed by header position. A data line
                     // with fewer fields than the header makes sArr[j] throw, which stops the
-                    // import, but rows already added stay in the grid.
+                    // import and empties the grid.
                     for (int j = 0; j < fields; ++j)
                     {
                         // Header names are matched by substring in this order. A header that
@@ -273,6 +273,10 @@ namespace QuariRel
             catch (Exception ex)
             {
                 HelperMethods.addActionLog($"frmQuariRel btnFOCSelectFile_Click error {ex.Message}");
+                dataGridViewFOC.AllowUserToAddRows = false;
+                dataGridViewFOC.Rows.Clear();
+                btnFOCCommit.Enabled = false;
+                CustomMessageBox.Show("Error :" + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
             }
         }
         private void btnFOCCommit_Click(object sender, EventArgs e)
@@ -296,7 +300,7 @@ namespace QuariRel
                 bool isDataExists = false;
                 using (SQLCtrl m = new SQLCtrl(DBConnections.DB_IP, DBConnections.DB_USER, DBConnections.DB_PASS, DBConnections.DB_NAME, false, 9999))
                 {
-                    m.AddParam(dataGridViewFOC.SelectedRows[0].Cells[0].Value.ToString(), "@productNumber", SqlDbType.NVarChar);
+                    m.AddParam(Convert.ToString(dataGridViewFOC.SelectedRows[0].Cells[0].Value), "@productNumber", SqlDbType.NVarChar);
                     // Lunar Distribution items are matched on item_code. Diamond Comics and
                     // Penguin Random House items are matched on item_no.
                     if (((KeyValuePair<string, string>)cbFOCFileType.SelectedItem).Value == "Diamond Comics")
@@ -329,7 +333,7 @@ namespace QuariRel
                         // The details form gets the item number and the distributor name, and
                         // ShowDialog blocks until the form is closed. The using block then
                         // disposes it.
-                        frm.LoadItemDetails(dataGridViewFOC.SelectedRows[0].Cells[0].Value.ToString(), ((KeyValuePair<string, string>)cbFOCFileType.SelectedItem).Value);
+                        frm.LoadItemDetails(Convert.ToString(dataGridViewFOC.SelectedRows[0].Cells[0].Value), ((KeyValuePair<string, string>)cbFOCFileType.SelectedItem).Value);
                         frm.ShowDialog(null);
                     }
                     return;
