@@ -50,6 +50,12 @@ namespace QuariRel
                 return;
             }
             string Path = dlg.FileName;
+            if (cmbRecEntryDistributores.SelectedItem == null)
+            {
+                CustomControls.CustomMessageBox.Show("Please select a correct file or distributor.", "Info", MessageBoxButtons.OK, MessageBoxIcon.Hand,
+                    MessageBoxDefaultButton.Button1);
+                return;
+            }
 
             // DataSource must be set to null before Rows.Clear, because Windows Forms refuses to
             // clear the Rows collection of a data-bound grid.
@@ -269,6 +275,8 @@ namespace QuariRel
                                     true,
                                     0);
                             }
+                            ctrl.Close();
+                            ctrl.Dispose();
                         }
                         else
                         {
@@ -317,10 +325,14 @@ namespace QuariRel
                                 "@ItemNumber", SqlDbType.NVarChar);
                             sqlCtrl.AddParam(CustomControls.Stores.StoreID, "@StoreID", SqlDbType.Int);
                             sqlCtrl.RunProc("db_GetItemDetailsByItemNumber");
+                            SkuOriginal = string.Empty;
+                            ReorderPointOldQty = 0;
+                            RestockLevelOldMinQty = 0;
+                            RestockLevelOldMaxQty = 0;
 
                             // If several rows come back, the last one wins. If no row comes back,
-                            // SkuOriginal and the three level values keep what the previous line
-                            // or import left in them. A level column whose text is not a whole
+                            // SkuOriginal stays empty and the three level values stay 0.
+                            // A level column whose text is not a whole
                             // number throws a FormatException.
                             while (sqlCtrl.sqlReader.Read())
                             {
@@ -384,10 +396,14 @@ namespace QuariRel
 
                     ReceviedEntryWeeklyInvSplitter = ReceviedEntryWeeklyInvSplitterNull[i].Split(new char[] { ',' });
 
-                    if (ReceviedEntryWeeklyInvSplitter.Length > 7)
+                    if (ReceviedEntryWeeklyInvSplitter.Length > 10)
                     {
-                        // Same per-line lookup by field 1 and store. A line with no match inherits
-                        // the values left from the previous lookup.
+                        // Same per-line lookup by field 1 and store. A line with no match gets an
+                        // empty Sku and zero level values.
+                        SkuOriginal = string.Empty;
+                        ReorderPointOldQty = 0;
+                        RestockLevelOldMinQty = 0;
+                        RestockLevelOldMaxQty = 0;
                         using (CustomControls.SQLCtrl sqlCtrl = new CustomControls.SQLCtrl(false, false, 3.00M))
                         {
                             sqlCtrl.Parameters.Clear();
@@ -411,8 +427,8 @@ namespace QuariRel
 
                         // In this layout the item number and PO number both come from field 10,
                         // the description from field 3, the quantity from field 9 and the price
-                        // from field 5. Field 5 must be whole-number text, because Convert.ToInt32
-                        // throws on text such as "12.99" and the exception escapes the handler.
+                        // from field 5. Field 5 must be numeric text such as "12.99", because
+                        // Convert.ToDecimal throws on other text and the exception escapes the handler.
                         QuariRel.Shared.RestHelperEntity.ReconCileGridEntity itm = new QuariRel.Shared.RestHelperEntity.ReconCileGridEntity
                         {
                             Sku = SkuOriginal,
@@ -420,10 +436,10 @@ namespace QuariRel
                             Description = ReceviedEntryWeeklyInvSplitter[3],
                             Qty = string.IsNullOrWhiteSpace(ReceviedEntryWeeklyInvSplitter[9]) ? 0 :
                                                 Convert.ToInt32(RemoveSpecial(ReceviedEntryWeeklyInvSplitter[9])),
-                            Cost = Math.Round(Convert.ToInt32(ReceviedEntryWeeklyInvSplitter[5]) * Convert.ToDecimal(0), 2).ToString(),
+                            Cost = Math.Round(Convert.ToDecimal(ReceviedEntryWeeklyInvSplitter[5]) * Convert.ToDecimal(0), 2).ToString(),
                             TotalCost = Math.Round((string.IsNullOrWhiteSpace(ReceviedEntryWeeklyInvSplitter[9]) ? 0 :
                                                 Convert.ToInt32(RemoveSpecial(ReceviedEntryWeeklyInvSplitter[9]))) *
-                                Convert.ToInt32(ReceviedEntryWeeklyInvSplitter[5]) * Convert.ToDecimal(0), 2).ToString(),
+                                Convert.ToDecimal(ReceviedEntryWeeklyInvSplitter[5]) * Convert.ToDecimal(0), 2).ToString(),
                             Price = ReceviedEntryWeeklyInvSplitter[5],
                             PONumber = ReceviedEntryWeeklyInvSplitter[10],
                             ReorderPointOldQty = ReorderPointOldQty,
@@ -444,7 +460,7 @@ namespace QuariRel
                     else
                     {
                         // Stops at the first line that passes the filter but has no more than
-                        // seven fields.
+                        // ten fields.
                         CustomControls.CustomMessageBox.Show("Please select a correct file or distributor.", "Info", MessageBoxButtons.OK, MessageBoxIcon.Hand,
                             MessageBoxDefaultButton.Button1);
 
@@ -512,8 +528,9 @@ namespace QuariRel
                             Math.Round(Convert.ToDouble(sqlCtrl.sqlReader["Qty"]), 0).ToString(),
                             Math.Round(Convert.ToDouble(sqlCtrl.sqlReader["Qty"]), 0).ToString(),
                             Math.Round(Convert.ToDouble(sqlCtrl.sqlReader["Qty"]), 0).ToString(),
-                            Math.Round(Convert.ToDouble(sqlCtrl.sqlReader["Qty"]), 0).ToString(),
-                            Math.Round(Convert.ToDouble(sqlCtrl.sqlReader["Qty"]), 0).ToString(),
+                            0,
+                            0,
+                            0,
                             "$ " + Math.Round(Convert.ToDouble(sqlCtrl.sqlReader["Price"]), 3).ToString(),
                             "$ " + Math.Round(Convert.ToDouble(sqlCtrl.sqlReader["Price"]), 3).ToString(),
                             "$ " + Math.Round(Convert.ToDouble(sqlCtrl.sqlReader["Price"]), 3).ToString(),
