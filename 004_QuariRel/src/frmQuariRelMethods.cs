@@ -93,6 +93,11 @@ namespace QuariRel
                             // are kept.
                             using (SQLCtrl SQL = new SQLCtrl(false, false, 3))
                             {
+                                ItemDesc = string.Empty;
+                                ReorderPointOldQty = 0;
+                                RestockLevelOldMinQty = 0;
+                                RestockLevelOldMaxQty = 0;
+                                SkuOriginal = string.Empty;
                                 SQL.Parameters.Clear();
                                 SQL.AddParam(RemoveSpecial(items[1]), "@ItemNumber", SqlDbType.NVarChar);
                                 SQL.AddParam(Stores.StoreID, "@StoreID", SqlDbType.Int);
@@ -289,7 +294,7 @@ namespace QuariRel
                                     // Null cells are written as empty fields, so every line keeps
                                     // the same number of commas as the header.
                                     if (dataGridViewIO.Rows[i - 1].Cells[j].Value != null)
-                                        outPutCsv[i] += dataGridViewIO.Rows[i - 1].Cells[j].Value.ToString() + ",";
+                                        outPutCsv[i] += CsvField(dataGridViewIO.Rows[i - 1].Cells[j].Value.ToString()) + ",";
                                     else
                                         outPutCsv[i] += "" + ",";
                                 }
