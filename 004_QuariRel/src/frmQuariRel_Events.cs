@@ -158,6 +158,11 @@ namespace QuariRel
                                     db.AddParam(RemoveSpecial(row[1]), "@ItemNumber", SqlDbType.NVarChar);
                                     db.AddParam(Stores.StoreID, "@StoreID", SqlDbType.Int);
                                     db.RunProc("db_GetItemDetailsByItemNumber");
+                                    _description = string.Empty;
+                                    _oldReorder = 0;
+                                    _oldRestockLevelMinQty = 0;
+                                    _oldRestockLevelMaxQty = 0;
+                                    SkuOriginal = string.Empty;
                                     while (db.sqlReader.Read())
                                     {
                                         _description = db.sqlReader["Description"].ToString();
@@ -219,7 +224,12 @@ namespace QuariRel
                                 using (SQLCtrl db = new SQLCtrl(false, false))
                                 {
                                     db.Parameters.Clear();
-                                    db.AddParam(RemoveSpecial(row[1]), "@ItemNumber", SqlDbType.NVarChar);
+                                    _description = string.Empty;
+                                    _oldReorder = 0;
+                                    _oldRestockLevelMinQty = 0;
+                                    _oldRestockLevelMaxQty = 0;
+                                    SkuOriginal = string.Empty;
+                                    db.AddParam(RemoveSpecial(row[0]), "@ItemNumber", SqlDbType.NVarChar);
                                     db.AddParam(Stores.StoreID, "@StoreID", SqlDbType.Int);
                                     db.RunProc("db_GetItemDetailsByItemNumber");
                                     while (db.sqlReader.Read())
@@ -274,7 +284,12 @@ namespace QuariRel
                                 using (SQLCtrl db = new SQLCtrl(false, false))
                                 {
                                     db.Parameters.Clear();
-                                    db.AddParam(RemoveSpecial(row[1]), "@ItemNumber", SqlDbType.NVarChar);
+                                    _description = string.Empty;
+                                    _oldReorder = 0;
+                                    _oldRestockLevelMinQty = 0;
+                                    _oldRestockLevelMaxQty = 0;
+                                    SkuOriginal = string.Empty;
+                                    db.AddParam(RemoveSpecial(row[10]), "@ItemNumber", SqlDbType.NVarChar);
                                     db.AddParam(Stores.StoreID, "@StoreID", SqlDbType.Int);
                                     db.RunProc("db_GetItemDetailsByItemNumber");
                                     while (db.sqlReader.Read())
@@ -297,8 +312,8 @@ namespace QuariRel
                                     ItemNumber = row[10],
                                     Description = row[3],
                                     Qty = string.IsNullOrWhiteSpace(row[9]) ? 0 : Convert.ToInt32(RemoveSpecial(row[9])),
-                                    Cost = Math.Round(Convert.ToInt32(row[5]) * Convert.ToDecimal(0), 2).ToString(),
-                                    TotalCost = Math.Round((string.IsNullOrWhiteSpace(row[9]) ? 0 : Convert.ToInt32(RemoveSpecial(row[9]))) * Convert.ToInt32(row[5]) * Convert.ToDecimal(0), 2).ToString(),
+                                    Cost = Math.Round(Convert.ToDecimal(RemoveSpecial(row[5])) * Convert.ToDecimal(0), 2).ToString(),
+                                    TotalCost = Math.Round((string.IsNullOrWhiteSpace(row[9]) ? 0 : Convert.ToInt32(RemoveSpecial(row[9]))) * Convert.ToDecimal(RemoveSpecial(row[5])) * Convert.ToDecimal(0), 2).ToString(),
                                     Price = row[5],
                                     PONumber = row[10],
                                     ReorderPointOldQty = _oldReorder,
@@ -502,7 +517,7 @@ namespace QuariRel
             {
                 // Only edits to the column named qty or cost, compared in lowercase, recompute the
                 // row.
-                if (dgvReconcileInvoice.Columns[e.ColumnIndex].Name.ToLower() == "qty" || dgvReconcileInvoice.Columns[e.ColumnIndex].Name.ToLower() == "cost")
+                if ((dgvReconcileInvoice.Columns[e.ColumnIndex].Name.ToLower() == "qty" || dgvReconcileInvoice.Columns[e.ColumnIndex].Name.ToLower() == "cost") && !string.IsNullOrWhiteSpace(Convert.ToString(dgvReconcileInvoice.Rows[e.RowIndex].Cells[2].Value)) && !string.IsNullOrWhiteSpace(Convert.ToString(dgvReconcileInvoice.Rows[e.RowIndex].Cells[3].Value)))
                 {
                     // Cell 5 becomes the quantity in cell 2 times the cost in cell 3, each rounded
                     // to two places; for example, qty "4" and cost "1.255" give 1.26 × 4 = 5.04.
