@@ -410,6 +410,7 @@ namespace QuariRel
         public void UpdateVariantSubscription()
         {
             var sqlControl2 = new SQLCtrl(false, false, 2);
+            var saveCompleted = false;
             // New items are gathered here and sent in one call per list after every row has been
             // examined, while quantity updates are written row by row inside the loop.
             var subItemList= new List<QuariRel.Shared.RestHelperEntity.SubscriptionItems>();
@@ -436,7 +437,8 @@ namespace QuariRel
                                 // first returned rowguid is read. The query repeats for each such
                                 // row, and a value found once stays in the static field until the
                                 // finally block clears it.
-                                var sqlControl3 = new SQLCtrl(false, false, 9999);
+                                using (var sqlControl3 = new SQLCtrl(false, false, 9999))
+                                {
                                 sqlControl3.Parameters.Clear();
                                 sqlControl3.AddParam(_SeriesCode, "@SeriesCode", SqlDbType.NVarChar);
                                 sqlControl3.AddParam(_customerId, "@CustomerID", SqlDbType.Int);
@@ -446,6 +448,7 @@ namespace QuariRel
                                     _TransactionRowId = sqlControl3.sqlReader["Rowguid"].ToString();
                                 }
                                 sqlControl3.Close();  
+                                }
                                 if(!string.IsNullOrWhiteSpace(_TransactionRowId))
                                 {
                                     // The customer already has a transaction for the series, so
@@ -504,7 +507,6 @@ namespace QuariRel
                                 // the grid's rowguid with the new positive quantity.
                                 if (!string.IsNullOrWhiteSpace(Convert.ToString(selectedRow.Cells["ColumnVMPVariantId"].Value)))
                                 {
-                                    using (sqlControl2)
                                     {
                                         sqlControl2.Parameters.Clear();
                                         sqlControl2.AddParam(selectedRow.Cells["ColumnVMPVariantId"].Value, "@rowGuid", SqlDbType.NVarChar);
@@ -521,7 +523,6 @@ namespace QuariRel
                             // quantity is skipped, since nothing exists to change.
                             if (!string.IsNullOrWhiteSpace(Convert.ToString(selectedRow.Cells["ColumnVMPVariantId"].Value)))
                             {
-                                using (sqlControl2)
                                 {
                                     sqlControl2.Parameters.Clear();
                                     sqlControl2.AddParam(selectedRow.Cells["ColumnVMPVariantId"].Value, "@rowGuid", SqlDbType.NVarChar);
@@ -542,6 +543,7 @@ namespace QuariRel
                 {
                     Utils.AddMultipleSubscriptionItems(specialOrdersList, Convert.ToInt32(_customerId), _CustomerStoreID, true, _StdVar, _CardVar, false, 0, 0, _PostSubIssues, "SpecialOrders", false);
                 }
+                saveCompleted = true;
             }
             catch(Exception ex) { HelperMethods.addActionLog("frmVariantMaintancePopup UpdateVariantSubscription Error: " + ex.Message);
                 CustomMessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
@@ -550,14 +552,18 @@ namespace QuariRel
             {
                 // Runs after both success and a caught error. It clears the transaction and series
                 // state, reloads the dashboard so its figures match the database, and shows the
-                // success notifier.
+                // success notifier only when the save completed without error.
+                sqlControl2.Dispose();
                 _TransactionRowId =string.Empty; 
                 _SeriesCode=string.Empty;
                 if (_frmCustomerDashboard != null)
                 {
                     _frmCustomerDashboard.loadCustomerData();
                 }
-                SharedMethods.showNotifier("Data updated successfully.");
+                if (saveCompleted)
+                {
+                    SharedMethods.showNotifier("Data updated successfully.");
+                }
             }
         }
         /// <summary>
