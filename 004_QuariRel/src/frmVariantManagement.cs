@@ -91,11 +91,11 @@ namespace QuariRel {
                             }
                         }
                     }
-                    // Keeps one entry per display text. If two customers both resolve to "Doe,
-                    // Jane", only one of them stays in the list and the other can't be picked
-                    // here. The same step is applied to every list below.
+                    // Keeps one entry per customer ID, so two customers who both resolve to "Doe,
+                    // Jane" both stay in the list. The lists below keep one entry per display
+                    // text.
                     var newDict = customer
-                    .GroupBy(kvp => kvp.Value)
+                    .GroupBy(kvp => kvp.Key)
                     .Select(g => g.First())
                     .ToDictionary(kvp => kvp.Key, kvp => kvp.Value);
 
@@ -237,9 +237,8 @@ namespace QuariRel {
                         while (sqlCtrl.sqlReader.Read()) {
 
                             // Marks the Auto column with "*" when Qty exceeds 1. A DBNull Qty
-                            // makes Convert.ToInt32 throw here, before the DBNull checks on the
-                            // next lines, and the catch ends the load.
-                            if (Convert.ToInt32(sqlCtrl.sqlReader["Qty"]) > 1)
+                            // leaves the Auto column empty.
+                            if (sqlCtrl.sqlReader["Qty"] != DBNull.Value && Convert.ToInt32(sqlCtrl.sqlReader["Qty"]) > 1)
                                 strAutoment = "*";
                             else
                                 strAutoment = string.Empty;
@@ -287,10 +286,11 @@ namespace QuariRel {
             int savedheight = dgvVariantMgtMainGrid.Height;
 
             // Stretches the grid to RowCount times the template row height so every row is drawn
-            // into the bitmap, not just the visible ones; for example, 30 rows at 22 pixels gives
-            // 660. With no rows the height is 0, and creating a Bitmap with zero height throws
-            // ArgumentException, which this handler doesn't catch.
-            dgvVariantMgtMainGrid.Height = dgvVariantMgtMainGrid.RowCount * dgvVariantMgtMainGrid.RowTemplate.Height;
+            // into the bitmap, not just the visible ones, plus the column header height; for
+            // example, 30 rows at 22 pixels gives 660 plus the header. With no rows only the
+            // header is drawn.
+            dgvVariantMgtMainGrid.Height = dgvVariantMgtMainGrid.ColumnHeadersHeight + dgvVariantMgtMainGrid.RowCount * dgvVariantMgtMainGrid.RowTemplate.Height;
+            if (bitmap != null) bitmap.Dispose();
             bitmap = new Bitmap(dgvVariantMgtMainGrid.Width, dgvVariantMgtMainGrid.Height);
             dgvVariantMgtMainGrid.DrawToBitmap(bitmap, new Rectangle(0, 0, dgvVariantMgtMainGrid.Width, dgvVariantMgtMainGrid.Height));
             // Puts back the on-screen height after drawing, so the form layout is unchanged.
