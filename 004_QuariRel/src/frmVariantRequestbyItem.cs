@@ -23,8 +23,7 @@ namespace QuariRel
         {
             InitializeComponent();
             // Must run before the two grid loads, because they cast cbFindSeries.SelectedItem. If
-            // no series comes back, the SelectedIndex = 0 step inside LoadSeriesCode throws and
-            // the form is never built.
+            // no series comes back, nothing is selected and both grids are left empty.
             LoadSeriesCode();
             LoadDataGridviewAvailableCustomer();
             LoadSubscribedCustomer();
@@ -81,9 +80,9 @@ namespace QuariRel
                 cbFindSeries.DisplayMember = "Value";
                 cbFindSeries.ValueMember = "Key";
 
-                // If the procedure returns no rows, the dictionary is empty and this throws
-                // ArgumentOutOfRangeException.
-                cbFindSeries.SelectedIndex = 0;
+                // If the procedure returns no rows, the dictionary is empty and nothing is selected.
+                if (cbFindSeries_options.Count > 0)
+                    cbFindSeries.SelectedIndex = 0;
             }
         }
         /// <summary>
@@ -93,6 +92,7 @@ namespace QuariRel
         private void LoadDataGridviewAvailableCustomer()
         {
             dataGridViewAvailableCustomer.Rows.Clear();
+            if (cbFindSeries.SelectedItem == null) return;
             SQLCtrl SQLGetSeriesLatestDate = new SQLCtrl(DBConnections.DB_IP, DBConnections.DB_USER,
                               DBConnections.DB_PASS, DBConnections.DB_NAME, false, 9999);
             try
@@ -133,6 +133,7 @@ namespace QuariRel
         private void LoadSubscribedCustomer()
         {
             dataGridViewSubscribedCustomer.Rows.Clear();
+            if (cbFindSeries.SelectedItem == null) return;
             SQLCtrl SQLGetSeriesLatestDate = new SQLCtrl(DBConnections.DB_IP, DBConnections.DB_USER,
                               DBConnections.DB_PASS, DBConnections.DB_NAME, false, 9999);
             try
