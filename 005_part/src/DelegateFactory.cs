@@ -177,7 +177,7 @@ internal sealed class DelegateFactory
 			else
 			{
 				StringBuilder stringBuilder = new StringBuilder();
-				stringBuilder.Append(type.FullName);
+				stringBuilder.Append((type == null) ? "" : type.FullName);
 				stringBuilder.Append("@");
 				int num = 0;
 				Type[] array = typeArray;
