@@ -338,8 +338,15 @@ internal sealed class DeflateHelper
 
         internal void ReadBytes(byte[] buffer, int offset, int count)
         {
-            int num = this._baseStream.Read(buffer, offset, count);
-            this.BitPosition += (long)(num << 3);
+            while (count > 0)
+            {
+                int num = this._baseStream.Read(buffer, offset, count);
+                if (num <= 0)
+                    throw new InvalidDataException("Unexpected end of compressed data.");
+                this.BitPosition += (long)(num << 3);
+                offset += num;
+                count -= num;
+            }
         }
     }
     #endregion
