@@ -162,7 +162,7 @@ internal sealed class DelegateEmitter
             return returnType == null ? "@" : returnType.FullName + "@";
         }
         StringBuilder key = new StringBuilder();
-        key.Append(returnType.FullName);
+        key.Append(returnType == null ? "" : returnType.FullName);
         key.Append("@");
         var types = parameterTypes;
         for (var index = 0; index < types.Length; index++)
