@@ -41,13 +41,17 @@ namespace CWSWrapper
 
         public override bool BuildResultsAndFinish()
         {
+            PrinterSearchResults results = response.data != null
+                ? response.data.printersSearch
+                : new PrinterSearchResults { StatusDetails = response.statusDetails };
+
             if (m_PrinterSearchQueue != null)
             {
-                m_PrinterSearchQueue.Add(response.data.printersSearch);
+                m_PrinterSearchQueue.Add(results);
             }
             else
             {
-                OnPrinterSearchComplete(response.data.printersSearch);
+                OnPrinterSearchComplete(results);
                 OnPrinterSearchComplete = null;
             }
 

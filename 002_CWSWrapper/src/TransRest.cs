@@ -75,6 +75,13 @@ namespace CWSWrapper
 
         public override bool /* ContinueProcessing */ BuildResultsAndFinish()
         {
+            if (response.data == null)
+            {
+                response.data = new CwsRestPaymentGatewayCommandResponseData<TransResults>();
+                response.data.paymentGatewayCommand = new TransResults();
+                response.data.paymentGatewayCommand.Completed = response.completed;
+                response.data.paymentGatewayCommand.StatusDetails = response.statusDetails;
+            }
             this.PostTransComplete(response.data.paymentGatewayCommand);
 
             return false;

@@ -54,6 +54,13 @@ namespace CWSWrapper
         }
         public override bool /* ContinueProcessing */ BuildResultsAndFinish()
         {
+            if (response.data == null)
+            {
+                response.data = new CwsRestPaymentGatewayCommandResponseData<TransactionSearchResults>();
+                response.data.paymentGatewayCommand = new TransactionSearchResults();
+                response.data.paymentGatewayCommand.Completed = response.completed;
+                response.data.paymentGatewayCommand.StatusDetails = response.statusDetails;
+            }
 
             // A non-null queue means Process is blocked waiting for this result; otherwise the
             // callback from ProcessAsync is used.

@@ -77,7 +77,8 @@ namespace CWSWrapper
             // note wrapper version is just made up on the fly and not sent back 
             // by actual CWSWrapper since cwrapper manages its own version.
 
-            response.data.wrapperVersion = m_Wrapper.GetProductVersion();
+            if (response.data != null)
+                response.data.wrapperVersion = m_Wrapper.GetProductVersion();
 
             // Delivery happens after the stamp, so both callback and blocking readers see
             // wrapperVersion set.
