@@ -456,7 +456,7 @@ namespace QuariRel
             int h1 = dataGridViewSubscriptions.Height;
             // Grows the grid so that all rows fit in the capture. For example, 10 rows of 22px
             // template height give 440px.
-            dataGridViewSubscriptions.Height = dataGridViewSubscriptions.RowCount *
+            dataGridViewSubscriptions.Height = Math.Max(dataGridViewSubscriptions.RowCount, 1) *
             dataGridViewSubscriptions.RowTemplate.Height * 2;
             // Stored in a field because the PrintPage handler draws this same bitmap. It must be
             // set before the preview opens.

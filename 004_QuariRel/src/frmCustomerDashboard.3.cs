@@ -474,7 +474,8 @@ namespace QuariRel
             // The grid is made tall enough to draw every row before capture. For example, 10 rows
             // with a 22-pixel template give a height of 440. The old height is put back before the
             // dialog opens.
-            dataGridViewSpecialOrdPosting.Height = dataGridViewSpecialOrdPosting.RowCount * dataGridViewSpecialOrdPosting.RowTemplate.Height * 2;
+            dataGridViewSpecialOrdPosting.Height = Math.Max(dataGridViewSpecialOrdPosting.RowCount, 1) * dataGridViewSpecialOrdPosting.RowTemplate.Height * 2;
+            if (bmp != null) bmp.Dispose();
             bmp = new Bitmap(this.dataGridViewSpecialOrdPosting.Width, this.dataGridViewSpecialOrdPosting.Height);
             this.dataGridViewSpecialOrdPosting.DrawToBitmap(bmp, new Rectangle(0, 0, this.dataGridViewSpecialOrdPosting.Width, this.dataGridViewSpecialOrdPosting.Height));
 
@@ -491,7 +492,8 @@ namespace QuariRel
         private new void ExportToPreview_dataGridViewSubPostrings_click(object sender, EventArgs e)
         {
             int curHight = dataGridViewSubPostrings.Height;
-            dataGridViewSubPostrings.Height = dataGridViewSubPostrings.RowCount * dataGridViewSubPostrings.RowTemplate.Height * 2;
+            dataGridViewSubPostrings.Height = Math.Max(dataGridViewSubPostrings.RowCount, 1) * dataGridViewSubPostrings.RowTemplate.Height * 2;
+            if (bmp != null) bmp.Dispose();
             bmp = new Bitmap(this.dataGridViewSubPostrings.Width, this.dataGridViewSubPostrings.Height);
             this.dataGridViewSubPostrings.DrawToBitmap(bmp, new Rectangle(0, 0, this.dataGridViewSubPostrings.Width, this.dataGridViewSubPostrings.Height));
 

@@ -314,6 +314,7 @@ namespace QuariRel
                 * (dgvMSBSSubscribeCustomer.RowTemplate.Height * 2);
 
             // The bitmap is drawn at the grid's current width and its temporary height.
+            if (bmp != null) bmp.Dispose();
             bmp = new Bitmap(this.dgvMSBSSubscribeCustomer.Width, this.dgvMSBSSubscribeCustomer.Height);
             dgvMSBSSubscribeCustomer.DrawToBitmap(bmp, new Rectangle(0, 0, this.dgvMSBSSubscribeCustomer.Width,
                                                                       this.dgvMSBSSubscribeCustomer.Height));
