@@ -389,7 +389,7 @@ namespace QuariRel
                                                                 // the current time. So a ship date parsed without a
                                                                 // time stops counting once that day begins. An issue
                                                                 // with both dates past and QtyOnhand 0 is dropped.
-                                                                if ((lFoDates.HasValue && lFoDates >= DateTime.Now.Date) || (lshipDates.HasValue && DateTime.Now <= lshipDates) || Convert.ToInt32(sqlCtrl.sqlReader["QtyOnhand"]) > 0)
+                                                                if ((lFoDates.HasValue && lFoDates >= DateTime.Now.Date) || (lshipDates.HasValue && DateTime.Now.Date <= lshipDates) || Convert.ToInt32(sqlCtrl.sqlReader["QtyOnhand"]) > 0)
                                                                 {
                                                                     // Price is rounded to two decimals, with a blank
                                                                     // price stored as "0". A blank Qty becomes 0. Each

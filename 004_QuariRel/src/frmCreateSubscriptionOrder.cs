@@ -353,7 +353,7 @@ namespace QuariRel
                                     );
                                 ckecSequencOrder(_availableBefDateRow++, a.sqlReader["_Id"].ToString(), "dgvAvlBefFocDate");
                             }
-                            else if (_shipDateVal.HasValue && System.DateTime.Now <= _shipDateVal)
+                            else if (_shipDateVal.HasValue && System.DateTime.Now.Date <= _shipDateVal)
                             {
                                 dgvBefArrivalDate.Rows.Add(
                                     a.sqlReader["Id"].ToString(),
@@ -410,7 +410,7 @@ namespace QuariRel
                                     );
                                 ckecSequencOrder(_availableBefDateRow++, a.sqlReader["_Id"].ToString(), "dgvAvlBefFocDate");
                             }
-                            else if (_shipDateVal.HasValue && System.DateTime.Now <= _shipDateVal)
+                            else if (_shipDateVal.HasValue && System.DateTime.Now.Date <= _shipDateVal)
                             {
                                 dgvBefArrivalDate.Rows.Add(
                                     a.sqlReader["Id"].ToString(),
@@ -470,7 +470,7 @@ namespace QuariRel
                                     );
                                 ckecSequencOrder(_availableBefDateRow++, a.sqlReader["_Id"].ToString(), "dgvAvlBefFocDate");
                             }
-                            else if (_shipDateVal.HasValue && System.DateTime.Now <= _shipDateVal)
+                            else if (_shipDateVal.HasValue && System.DateTime.Now.Date <= _shipDateVal)
                             {
                                 dgvBefArrivalDate.Rows.Add(
                                     a.sqlReader["Id"].ToString(),
@@ -530,7 +530,7 @@ namespace QuariRel
                                 );
                                 ckecSequencOrder(_availableBefDateRow++, a.sqlReader["_Id"].ToString(), "dgvAvlBefFocDate");
                             }
-                            else if (_shipDateVal.HasValue && System.DateTime.Now <= _shipDateVal)
+                            else if (_shipDateVal.HasValue && System.DateTime.Now.Date <= _shipDateVal)
                             {
                                 dgvBefArrivalDate.Rows.Add(
                                     a.sqlReader["Id"].ToString(),

@@ -367,7 +367,7 @@ namespace QuariRel
                                             // or later, a ship date not yet passed, or stock on
                                             // hand. For example, an issue whose FOC passed
                                             // yesterday but which ships tomorrow is still kept.
-                                            if ((focdate != null && focdate >= DateTime.Now.Date) || (shipdate != null && DateTime.Now <= shipdate) || (Convert.ToInt32(dtpoptable.sqlReader["QtyOnhand"]) > 0))
+                                            if ((focdate != null && focdate >= DateTime.Now.Date) || (shipdate != null && DateTime.Now.Date <= shipdate) || (Convert.ToInt32(dtpoptable.sqlReader["QtyOnhand"]) > 0))
                                             {
                                                 QuariRel.Shared.RestHelperEntity.SubscriptionItems os = new QuariRel.Shared.RestHelperEntity.SubscriptionItems();
                                                 os.Id = dtpoptable.sqlReader["Id"].ToString();
