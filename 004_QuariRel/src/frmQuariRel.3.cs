@@ -162,6 +162,7 @@ namespace QuariRel
             catch (Exception ex)
             {
                 HelperMethods.addActionLog("frmQuariRel loadMSBSSubscribedCustomer error " + ex.Message);
+                CustomMessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             Utils.HideLoader();
         }
