@@ -42,7 +42,7 @@ namespace QuariRel
             dlg.InitialDirectory = System.IO.Path.GetPathRoot(Application.ExecutablePath);
             dlg.Title = "Select the Reconcile Invoice File(Item#,Desc,Qty)";
             dlg.ShowReadOnly = false;
-            dlg.Filter = "Excel or CSV Files|*.xls;*.xlsx;*.csv;*.txt|All Files|*.*";
+            dlg.Filter = "CSV Files|*.csv;*.txt|All Files|*.*";
             // Cancelling returns before the grid is cleared, so the rows from the previous import
             // stay on screen.
             if (dlg.ShowDialog() != DialogResult.OK)

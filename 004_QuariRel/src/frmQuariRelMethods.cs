@@ -41,7 +41,7 @@ namespace QuariRel
             OPF_Dialog.InitialDirectory = Path.GetPathRoot(Application.ExecutablePath);
             OPF_Dialog.Title = "Select the Reconcile Invoice File(Item#,Desc,Qty)";
             OPF_Dialog.ShowReadOnly = false;
-            OPF_Dialog.Filter = "Excel or CSV Files|*.xls;*.xlsx;*.csv;*.txt|All Files|*.*";
+            OPF_Dialog.Filter = "CSV Files|*.csv;*.txt|All Files|*.*";
             if (OPF_Dialog.ShowDialog() == DialogResult.OK)
             {
                 string FilePath = OPF_Dialog.FileName;

@@ -104,7 +104,7 @@ namespace QuariRel
             openFileDialog.InitialDirectory = Path.GetPathRoot(System.Windows.Forms.Application.ExecutablePath).ToString();
             openFileDialog.Title = "Select the Reconcile Invoice File(Item#,Desc,Qty)";
             openFileDialog.ShowReadOnly = false;
-            openFileDialog.Filter = "Excel or CSV Files|*.xls;*.xlsx;*.csv;*.txt|All Files|*.*";
+            openFileDialog.Filter = "CSV Files|*.csv;*.txt|All Files|*.*";
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
                 string _fileName = openFileDialog.FileName;
