@@ -319,9 +319,9 @@ namespace QuariRel
                         using (CustomControls.SQLCtrl sqlCtrl = new CustomControls.SQLCtrl(false, false, 3.00M))
                         {
                             sqlCtrl.Parameters.Clear();
-                            // The item is looked up by field 1 of the line, scoped to the current
+                            // The item is looked up by field 0 of the line, scoped to the current
                             // StoreID.
-                            sqlCtrl.AddParam(RemoveSpecial(ReceviedEntryWeeklyInvSplitter[1]),
+                            sqlCtrl.AddParam(RemoveSpecial(ReceviedEntryWeeklyInvSplitter[0]),
                                 "@ItemNumber", SqlDbType.NVarChar);
                             sqlCtrl.AddParam(CustomControls.Stores.StoreID, "@StoreID", SqlDbType.Int);
                             sqlCtrl.RunProc("db_GetItemDetailsByItemNumber");
