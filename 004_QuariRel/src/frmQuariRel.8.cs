@@ -398,7 +398,7 @@ namespace QuariRel
 
                     if (ReceviedEntryWeeklyInvSplitter.Length > 10)
                     {
-                        // Same per-line lookup by field 1 and store. A line with no match gets an
+                        // Same per-line lookup by field 10 and store. A line with no match gets an
                         // empty Sku and zero level values.
                         SkuOriginal = string.Empty;
                         ReorderPointOldQty = 0;
@@ -407,7 +407,7 @@ namespace QuariRel
                         using (CustomControls.SQLCtrl sqlCtrl = new CustomControls.SQLCtrl(false, false, 3.00M))
                         {
                             sqlCtrl.Parameters.Clear();
-                            sqlCtrl.AddParam(RemoveSpecial(ReceviedEntryWeeklyInvSplitter[1]),
+                            sqlCtrl.AddParam(RemoveSpecial(ReceviedEntryWeeklyInvSplitter[10]),
                                 "@ItemNumber", SqlDbType.NVarChar);
                             sqlCtrl.AddParam(CustomControls.Stores.StoreID, "@StoreID", SqlDbType.Int);
                             sqlCtrl.RunProc("db_GetItemDetailsByItemNumber");

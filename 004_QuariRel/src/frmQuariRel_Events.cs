@@ -279,7 +279,7 @@ namespace QuariRel
                         if (csvData[i].Split(',').Length >= 7 && !csvData[i].Contains("PO Number") && !csvData[i].Contains("Total") && !csvData[i].Contains("Cost"))
                         {
                             row = csvData[i].Split(',');
-                            if (row.Length > 7)
+                            if (row.Length > 10)
                             {
                                 using (SQLCtrl db = new SQLCtrl(false, false))
                                 {
