@@ -192,13 +192,14 @@ namespace Tests.CWSWrapper
             {
                 cws.With(c =>
                 {
-                    c.OpenPaymentGateway(new OpenPaymentArgs { merchantId = "M100", userId = "U-SECRET", pin = "4321" }, null);
+                    c.OpenPaymentGateway(new OpenPaymentArgs { merchantId = "M100", userId = "U-SECRET", pin = "4321", bridgeMaintenanceSystemPassword = "BMS-SECRET" }, null);
                     c.PinEntry("476173******0119", null);
                 }, log);
                 string text = File.ReadAllText(log);
                 Assert.Contains("\"userId\":\"******\"", text);
                 Assert.Contains("\"maskedPan\":\"******\"", text);
                 Assert.DoesNotContain("U-SECRET", text);
+                Assert.DoesNotContain("BMS-SECRET", text);
                 Assert.DoesNotContain("4321", text);
                 Assert.DoesNotContain("476173", text);
             }
@@ -222,6 +223,8 @@ namespace Tests.CWSWrapper
             try
             {
                 Assert.EndsWith("CWS running?", nobody.DeviceStatus(null).StatusDetails);
+                Assert.EndsWith("CWS running?", CwsStandInFixture.Wait<ReaderSearchResults>(done => nobody.StartReaderSearch(new CardReaderSearchArgs { timeout = 5 }, null, r => done(r))).StatusDetails);
+                Assert.EndsWith("CWS running?", CwsStandInFixture.Wait<PrinterSearchResults>(done => nobody.StartPrinterSearch(null, r => done(r))).StatusDetails);
             }
             finally
             {

@@ -1,7 +1,8 @@
 /*
  * The comic screen's jobs 1-5 through its own handlers, against the SQL and web stand-ins:
- * subscriptions tab, Series Maintenance, Authorized Returns (and a file without its header line),
- * Maintain Subscription By Series, Cycle Sheet. A timer answers modal windows as a user would.
+ * subscriptions tab, Series Maintenance, Authorized Returns (and a file without its header line or
+ * with a short line), Maintain Subscription By Series, Cycle Sheet. A timer answers modal windows
+ * as a user would.
  * The test data (series JCA/JCB, customers 9101/9102) is removed before and after each test.
  */
 using System;
@@ -244,22 +245,25 @@ namespace Tests.QuariRel
         }
 
         [Fact]
-        public void ReturnsFileWithoutItsHeaderLineShowsAnErrorAndLeavesSaveOff()
+        public void ReturnsFileWithoutItsHeaderLineOrWithAShortLineShowsAnErrorAndLeavesSaveOff()
         {
             string file = Path.GetTempFileName();
-            File.WriteAllText(file, "12/22/2030;Returns\n");
-            var seen = new List<string>();
             try
             {
-                using (var comic = new frmQuariRel())
-                using (Answer(seen, dialog => ChooseFile(dialog, file)))
+                foreach (string text in new[] { "12/22/2030;Returns\n", "12/22/2030;Returns\nItem;Title;Qty\nJCA-1\n" })
                 {
-                    comic.Show();
-                    ShowTab(comic, "Authorized Returns    ");
-                    Click(comic, "btnARImport");
-                    Assert.Equal(new[] { "Error" }, seen);
-                    Assert.Empty(Get<DataGridView>(comic, "dgvAR").Rows);
-                    Assert.False(Get<Button>(comic, "btnARSave").Enabled);
+                    File.WriteAllText(file, text);
+                    var seen = new List<string>();
+                    using (var comic = new frmQuariRel())
+                    using (Answer(seen, dialog => ChooseFile(dialog, file)))
+                    {
+                        comic.Show();
+                        ShowTab(comic, "Authorized Returns    ");
+                        Click(comic, "btnARImport");
+                        Assert.Equal(new[] { "Error" }, seen);
+                        Assert.Empty(Get<DataGridView>(comic, "dgvAR").Rows);
+                        Assert.False(Get<Button>(comic, "btnARSave").Enabled);
+                    }
                 }
             }
             finally { File.Delete(file); }
@@ -279,20 +283,20 @@ namespace Tests.QuariRel
                 series.SelectedIndex = series.Items.Cast<KeyValuePair<string, string>>().ToList().FindIndex(i => i.Key == "JCA");
                 var available = Get<DataGridView>(comic, "dgvMSBSAvailableCustomer");
                 var subscribed = Get<DataGridView>(comic, "dgvMSBSSubscribeCustomer");
-                void Move(DataGridView grid, string column, int account, string button)
+                void Move(DataGridView grid, string column, string button, params int[] accounts)
                 {
-                    DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToInt32(r.Cells[column].Value) == account);
-                    grid.CurrentCell = row.Cells[column];
+                    var rows = grid.Rows.Cast<DataGridViewRow>().Where(r => accounts.Contains(Convert.ToInt32(r.Cells[column].Value))).ToList();
+                    grid.CurrentCell = rows[0].Cells[column];
                     grid.ClearSelection();
-                    row.Selected = true;
+                    rows.ForEach(r => r.Selected = true);
                     Click(comic, button);
                 }
                 const string subscribers = "SELECT CustomerID FROM CustomerSeriesCode WHERE SeriesCode = 'JCA' AND StatusTypeId = 210 ORDER BY CustomerID";
-                Move(available, "ColumnMSBSACAccount", 9101, "btnMSBSForward");
-                Move(available, "ColumnMSBSACAccount", 9102, "btnMSBSForward");
+                // Both customers move in one click.
+                Move(available, "ColumnMSBSACAccount", "btnMSBSForward", 9101, 9102);
                 Click(comic, "btnMSBSSave");
                 Assert.Equal(new[] { "9101", "9102" }, Column(subscribers));
-                Move(subscribed, "ColumnMSBSSCAccount", 9102, "btnMSBSRemove");
+                Move(subscribed, "ColumnMSBSSCAccount", "btnMSBSRemove", 9102);
                 Click(comic, "btnMSBSSave");
                 Assert.Empty(seen);
                 Assert.Equal(new[] { "9101" }, Column(subscribers));

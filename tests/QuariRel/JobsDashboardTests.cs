@@ -4,9 +4,9 @@
  * combo's last one too), save flags, covers, queued series deletions and voided postings (a second
  * save repeats no deletion); delete all; add a series through its popup (the popups' buttons on
  * their windows); print preview of the list; e-mail the list; post the subscription postings as an
- * order (an item whose product number is not its Sku; a used order name is refused); import a
- * subscriber list twice (unknown members logged, the others subscribed, no issue ordered twice);
- * e-mail the customer's AR payment link.
+ * order (an item whose product number is not its Sku; a used order name is refused); list the
+ * special orders of two ticked states; import a subscriber list twice (unknown members logged, the
+ * others subscribed, no issue ordered twice); e-mail the customer's AR payment link.
  * Modal windows are answered by a timer. Test data (customer 9301, series DJA/DJB) is removed
  * before and after each test.
  */
@@ -276,6 +276,24 @@ namespace Tests.QuariRel
                 Sql("UPDATE PatternNumbers SET Prefix = @p, NextNumber = @n WHERE Type = 'PO'", "@p", pattern[0], "@n", int.Parse(pattern[1]));
             }
             Assert.Equal(new[] { "PO-DJ2|DJA-1|2", "PO-DJ2|DJB-1|3" }, Column("SELECT o.InventoryOrderName + '|' + d.Sku + '|' + CAST(CAST(d.QtyOrdered AS int) AS nvarchar(10)) FROM InventoryOrders o INNER JOIN InventoryOrderDetails d ON d.InventoryOrderID = o.InventoryOrderID WHERE d.Sku LIKE 'DJ_-%' AND o.LastUpdateTime IS NOT NULL ORDER BY d.Sku"));
+        }
+
+        [Fact]
+        public void SpecialOrderPostingsKeepTheLinesOfEitherTickedState()
+        {
+            Seed();
+            // The special order of 93002 is on order PO-DJ9; 93003 is a finalized special order that was sold.
+            Sql(@"INSERT INTO InventoryOrders (StoreID, InventoryOrderName) VALUES (1, 'PO-DJ9')
+                INSERT INTO InventoryOrderDetails (StoreID, InventoryOrderID, InventoryOrderStoreID, Sku, TransactionDetailsRowguid)
+                  SELECT 1, o.InventoryOrderID, 1, 'DJA-1', td.rowguid FROM InventoryOrders o, TransactionDetails td WHERE o.InventoryOrderName = 'PO-DJ9' AND td.TransactionsRowguid = '93010000-0000-0000-0000-000000000002'
+                INSERT INTO Transactions (rowguid, TransactionNumber, StoreID, TransactionTypeID, CustomerID, CustomerStoreID, Finalized, refRowguid) VALUES ('93010000-0000-0000-0000-000000000003', 93003, 1, 203, 9301, 1, 1, '93010000-0000-0000-0000-000000000001')
+                INSERT INTO TransactionDetails (TransactionsRowguid, Sku, Description, Qty, ItemStatus) VALUES ('93010000-0000-0000-0000-000000000003', 'DJB-1', 'Dj Beta #1', 1, 'OnSpecialOrder')");
+            using (var dash = Open())
+            {
+                Get<CheckBox>(dash, "chkSpclOrdPostOnOrder").Checked = Get<CheckBox>(dash, "chkSpclOrdPostSold").Checked = true;
+                dash.loadSpecialOrderPostings();
+                Assert.Equal(new[] { "93002", "93003" }, Get<DataGridView>(dash, "dataGridViewSpecialOrdPosting").Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[2].Value));
+            }
         }
 
         [Fact]

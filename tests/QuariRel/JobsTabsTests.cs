@@ -4,8 +4,9 @@
  * Entry (import a weekly invoice against its order lines, totals that follow edits, save with the
  * discrepancy report; a file in another layout is refused), user-defined series groups (add,
  * rename, edit a group's series), Reconcile Invoice (import, edit, accept all, save and reload,
- * post; a minimum above the reorder point stops the post) and a Pull Reports export. The file and
- * the modal forms the handlers open are answered by two timers.
+ * post; a minimum above the reorder point stops the post; each distributor's line is found by its
+ * item number, an unknown item by none) and a Pull Reports export. The file and the modal forms the
+ * handlers open are answered by two timers.
  */
 using System;
 using System.Collections.Generic;
@@ -198,16 +199,17 @@ namespace Tests.QuariRel
                 Find(comic, "txtUsrDefSerGrpName").Text = "JT8 Group";
                 Click(comic, "btnUsrDefSerGrpAddGroup");
                 group("JT8 Group").Selected = true;
-                Find(comic, "txtUsrDefSerGrpName").Text = "JT8 Pulls";
+                // Typed with a trailing space, which the group list does not show.
+                Find(comic, "txtUsrDefSerGrpName").Text = "JT8 Pulls ";
                 Click(comic, "btnUsrDefSerGrpAddGroup");
                 group("JT8 Pulls").Selected = true;
                 Click(comic, "btnUsrDefSerGrpEditGroup");
                 Assert.Equal(new[] { "User series group added successfully.", "User series group updated successfully.", "Records updated successfully." }, d.Messages);
             }
             Assert.Equal(Sql("select count(*) from Series"), new[] { moved.ToString() });
-            Assert.Equal(Sql("select count(*) from UserDefinedSeriesGroupItems i inner join UserDefinedSeriesGroups g on g.Code = i.GroupCode where g.Description = @d", "@d", "JT8 Pulls"), new[] { moved.ToString() });
-            Sql("delete from UserDefinedSeriesGroupItems where GroupCode in (select Code from UserDefinedSeriesGroups where Description = @d)", "@d", "JT8 Pulls");
-            Sql("delete from UserDefinedSeriesGroups where Description = @d", "@d", "JT8 Pulls");
+            Assert.Equal(Sql("select count(*) from UserDefinedSeriesGroupItems i inner join UserDefinedSeriesGroups g on g.Code = i.GroupCode where g.Description = @d", "@d", "JT8 Pulls "), new[] { moved.ToString() });
+            Sql("delete from UserDefinedSeriesGroupItems where GroupCode in (select Code from UserDefinedSeriesGroups where Description = @d)", "@d", "JT8 Pulls ");
+            Sql("delete from UserDefinedSeriesGroups where Description = @d", "@d", "JT8 Pulls ");
             Sql("delete from Series where Id like @s", "@s", "JT8%");
         }
 
@@ -253,6 +255,27 @@ namespace Tests.QuariRel
                 Assert.Equal(new[] { "Reorder Point should greater than or equal to Minimum Quantity!" }, d.Messages);
             }
             Assert.Empty(Sql("select Sku from Inventory where Sku = @s", "@s", "JT9C"));
+        }
+
+        [Fact]
+        public void ReconcileFindsEachLinesItemByItsItemNumberAndLeavesAnUnknownItemWithoutSku()
+        {
+            Item("JT9E", "JT9005");
+            var lines = new Dictionary<string, string[]>
+            {
+                { "Diamond Comics", new[] { "1,JT9005,E,3.99,2.00,2.00,1,1", "1,JT9404,Z,3.99,2.00,2.00,1,1" } },
+                { "Lunar Distribution", new[] { "JT9005,E,1,3.99,x,2.00,y,z" } },
+            };
+            foreach (var distributor in lines)
+                using (var comic = Open("Reconcile Invoice"))
+                using (new Dialogs { Path = CsvFile(new[] { "Invoice", "Account", "Number", "Qty,Item" }.Concat(distributor.Value).ToArray()) })
+                {
+                    var distributors = (ComboBox)Find(comic, "cmbRecInvDistributores");
+                    distributors.SelectedIndex = distributors.Items.Cast<KeyValuePair<string, string>>().ToList().FindIndex(i => i.Value == distributor.Key);
+                    Click(comic, "btnReconcileInvoiceOpenFile");
+                    Assert.Equal(new[] { "JT9E", "" }.Take(distributor.Value.Length),
+                        ((DataGridView)Find(comic, "dgvReconcileInvoice")).Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["sku"].Value)));
+                }
         }
 
         [Fact]
