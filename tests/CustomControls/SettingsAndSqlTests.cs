@@ -11,6 +11,8 @@ using Xunit;
 
 namespace Tests.CustomControls
 {
+    // Not beside MailTests, which rewrites the settings file while this test reads it.
+    [Collection("Comic forms")]
     public class SettingsAndSqlTests
     {
         private static string SettingsFile => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Settings.ini");
