@@ -2,7 +2,7 @@
  * Designer part of the comic screen: the constructor and InitializeComponent, which build the
  * tabComic tabs with the grids, lists, boxes and buttons the other frmQuariRel parts use and wire
  * their handlers. The tab captions end in four spaces because tabComic_SelectedIndexChanged picks
- * each tab's loader by its exact caption. Dispose is in frmQuariRel.11.
+ * each tab's loader by its exact caption. Dispose is in frmQuariRel.ReportQueryColumns.
  */
 namespace QuariRel
 {

@@ -2,7 +2,7 @@
  * CustomControls.SQLCtrl and RunSQL, used as the program uses them, against the SQL Server
  * stand-in (started by tests/run.sh; its port is in SQLSERVER_PORT): a parameterised query read by
  * column name, a stored procedure created by a script with GO and called with RunProc, the
- * receiving batch of frmQuariRel.9 (DECLARE, SELECT @v =, EXEC, UPDATE), a rolled-back
+ * receiving batch of frmQuariRel.ReceivingSave (DECLARE, SELECT @v =, EXEC, UPDATE), a rolled-back
  * transaction and a SQL error.
  */
 using System;
