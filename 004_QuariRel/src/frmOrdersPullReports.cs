@@ -20,8 +20,8 @@ namespace QuariRel
                 "Customers Listing",
                 "Customers By Item",
                 "Transactions Statement",
-                PosFront.SharedMethods.getTransactionTypeName(203),
-                PosFront.SharedMethods.getTransactionTypeName(210),
+                PosFront.SharedMethods.getTransactionTypeName(Convert.ToInt32(CustomerInfo.TransactionType.Special_Order)),
+                PosFront.SharedMethods.getTransactionTypeName(Convert.ToInt32(CustomerInfo.TransactionType.Subscription)),
                 "Receiving",
                 "Received Purchase Orders Summary",
                 "PO On Order"});

@@ -254,7 +254,7 @@ namespace QuariRel
 			}
 			// Only the report whose name equals the name returned for transaction type 203 goes
 			// past this point. Every other report returns here with WhereQuery still empty.
-			if(selectedreport!=PosFront.SharedMethods.getTransactionTypeName(203))
+			if(selectedreport!=PosFront.SharedMethods.getTransactionTypeName(Convert.ToInt32(CustomerInfo.TransactionType.Special_Order)))
 			{
 				return;
 			}
@@ -286,7 +286,7 @@ namespace QuariRel
 			QueryColumnList.Add(new string[] {"Sale Price", "td.Price" , "N",""});
 			// The label is built from the same type name used in the test above, so it always
 			// matches the report's name.
-			QueryColumnList.Add(new string[] {PosFront.SharedMethods.getTransactionTypeName(203) + " Qty", "td.Qty" , "N",""});
+			QueryColumnList.Add(new string[] {PosFront.SharedMethods.getTransactionTypeName(Convert.ToInt32(CustomerInfo.TransactionType.Special_Order)) + " Qty", "td.Qty" , "N",""});
 			QueryColumnList.Add(new string[] {"Description", "td.Description" , "C",""});
 			QueryColumnList.Add(new string[] {"Vendor Alias", "v.VendorAlias" , "C",""});
 			QueryColumnList.Add(new string[] {"Received on Date", "ior.ReceivedOnDate" , "D",""});

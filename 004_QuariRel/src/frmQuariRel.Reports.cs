@@ -238,7 +238,7 @@ namespace QuariRel {
 			// GetReportParam already added. CustomReceivingReport passes the same string as both
 			// selectedreport and reportName, so the last else-if matches every name not caught
 			// earlier and returns SkusOnSpecialOrder.
-			if (selectedreport == SharedMethods.getTransactionTypeName(203)) {
+			if (selectedreport == SharedMethods.getTransactionTypeName(Convert.ToInt32(CustomerInfo.TransactionType.Special_Order))) {
 				GetReportParam(reportView, customerStoreID, reportName, status, sortBy, hideAddress, hideSubTotals, hidePrices, hideComicSuiteNotes, hidePosNotes, hidePhoneNumber, pageBreakOnCustomer, dtpStart, dtpEnd);
 				ParameterField rp = new ParameterField();
 				rp.ParameterFieldName = "@Query";
@@ -247,7 +247,7 @@ namespace QuariRel {
 				rp.CurrentValues.Add(pValue);
 				reportView.ParameterFieldInfo.Add(rp);
 				return new ReportLib.Reports.SkusOnSpecialOrder();
-			} else if (selectedreport == SharedMethods.getTransactionTypeName(210)) {
+			} else if (selectedreport == SharedMethods.getTransactionTypeName(Convert.ToInt32(CustomerInfo.TransactionType.Subscription))) {
 				GetReportParam(reportView, customerStoreID, reportName, status, sortBy, hideAddress, hideSubTotals, hidePrices, hideComicSuiteNotes, hidePosNotes, hidePhoneNumber, pageBreakOnCustomer, dtpStart, dtpEnd);
 				ParameterField rp = new ParameterField();
 				rp.ParameterFieldName = "@Query";
