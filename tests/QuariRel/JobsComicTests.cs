@@ -1,5 +1,5 @@
 /*
- * The comic screen's jobs 1-5 through its own handlers, against the SQL and web stand-ins:
+ * The comic screen's first five tabs through its own handlers, against the SQL and web stand-ins:
  * subscriptions tab, Series Maintenance, Authorized Returns (and a file without its header line or
  * with a short line), Maintain Subscription By Series, Cycle Sheet. A timer answers modal windows
  * as a user would.
