@@ -34,7 +34,7 @@ namespace QuariRel
 
         public static void CallManufacturers()
         {
-            var lresponse = rv();
+            var lresponse = FetchManufacturers();
             if (lresponse == null)
             {
                 return;
@@ -62,7 +62,7 @@ namespace QuariRel
 
         public static void CallBrands()
         {
-            var lresponse = rw();
+            var lresponse = FetchBrands();
             if (lresponse == null)
             {
                 return;
@@ -70,7 +70,7 @@ namespace QuariRel
 
             if (lresponse.Count > 0)
             {
-                // The brand list is sent exactly as it came back from rw, with no filtering
+                // The brand list is sent exactly as it came back from FetchBrands, with no filtering
                 // or reshaping.
                 var lSend = JsonConvert.SerializeObject(lresponse);
 
@@ -96,7 +96,7 @@ namespace QuariRel
         public static void CallDepartments()
         {
             categoryListdata = new List<CategoryDetail>();
-            var lresponse = rx();
+            var lresponse = FetchCategories();
             if (lresponse == null)
             {
                 return;

@@ -3,8 +3,8 @@
  * a scanned code to a SKU, records transaction lines, and fetches vendor, manufacturer, brand and
  * category lists in pages of 500. Database work goes through SQLCtrl: parameters are collected
  * with AddParam, then a query or stored procedure is run, and each method creates its own SQLCtrl.
- * rt calls itself to split serial-numbered quantities into single units, and ry feeds the result
- * of ru into db_AddUpdateVendor. Every web call is wrapped in Task.Run and waited on, so each
+ * AddTransactionLine calls itself to split serial-numbered quantities into single units, and CallVendors feeds the result
+ * of FetchVendors into db_AddUpdateVendor. Every web call is wrapped in Task.Run and waited on, so each
  * public method here blocks its caller until it is done.
  */
 using CustomControls;
@@ -33,7 +33,7 @@ namespace QuariRel
         /// C:\GCIDResponse/data.zip, unpacked into C:\GCIDResponse/data, and the method returns
         /// C:\GCIDResponse/data/data.json.
         /// </summary>
-        public static string rr(string Link,string FileName)
+        public static string DownloadCatalogueFile(string Link,string FileName)
         {
             string Out = string.Empty;
 
@@ -118,7 +118,7 @@ namespace QuariRel
         /// InsertInventoryItemLookup then stores the new link, and two more procedures refresh the
         /// item.
         /// </summary>
-        public static void rs(string Search, string SKU, string Type)
+        public static void AddItemLookup(string Search, string SKU, string Type)
         {
             int Quantity = 0;
             // A prefix of one to three characters before the first star, followed by more text, is
@@ -194,21 +194,21 @@ namespace QuariRel
         /// <summary>
         /// Inserts one transaction line through InsertTransactionDetails, using clerk 1, no tax and
         /// empty extras. If the quantity is above one and the SKU has any row in
-        /// InventorySerialNumbers, the line is instead split by calling rt again: one call per
-        /// whole unit, plus a last call for what remains. rptData.Qty is changed in place and holds
+        /// InventorySerialNumbers, the line is instead split by calling AddTransactionLine again: one call per
+        /// whole unit, plus a last call for what remains. line.Qty is changed in place and holds
         /// that last value when the method returns.
         /// </summary>
-        public static void rt(QuariRel.Shared.RestHelperEntity.TransactionDetails rptData)
+        public static void AddTransactionLine(QuariRel.Shared.RestHelperEntity.TransactionDetails line)
         {
             SQLCtrl mySqlCtl = new SQLCtrl(DBConnections.DB_IP, DBConnections.DB_USER, DBConnections.DB_PASS, DBConnections.DB_NAME, false, 120);
-            decimal Qty = HelperMethods.ConvertToDecimal(rptData.Qty);
+            decimal Qty = HelperMethods.ConvertToDecimal(line.Qty);
 
             if (Qty > 1)
             {
                 using (SQLCtrl mySqlCtl1 = mySqlCtl)
                 {
                     mySqlCtl1.Parameters.Clear();
-                    mySqlCtl1.AddParam(rptData.Sku, "@Sku", System.Data.SqlDbType.NVarChar);
+                    mySqlCtl1.AddParam(line.Sku, "@Sku", System.Data.SqlDbType.NVarChar);
 
                     // Only whether a row exists matters here; the SKU's serial rows are not
                     // matched to the line.
@@ -221,12 +221,12 @@ namespace QuariRel
                         // goes only one level deep.
                         while (Qty > 1)
                         {
-                            rptData.Qty = "1";
-                            rt(rptData);
+                            line.Qty = "1";
+                            AddTransactionLine(line);
                             Qty -= 1;
                         }
-                        rptData.Qty = Qty.ToString();
-                        rt(rptData);
+                        line.Qty = Qty.ToString();
+                        AddTransactionLine(line);
                         mySqlCtl1.Close();
                         return;
                     }
@@ -243,26 +243,26 @@ namespace QuariRel
             using (SQLCtrl mySqlCtl1 = mySqlCtl)
             {
                 mySqlCtl1.Parameters.Clear();
-                mySqlCtl1.AddParam(rptData.lineNumer, "@LineNumber", System.Data.SqlDbType.Int);
-                mySqlCtl1.AddParam(rptData.customerStoreID, "@StoreID", System.Data.SqlDbType.Int);               
+                mySqlCtl1.AddParam(line.lineNumer, "@LineNumber", System.Data.SqlDbType.Int);
+                mySqlCtl1.AddParam(line.customerStoreID, "@StoreID", System.Data.SqlDbType.Int);               
                 // new Guid throws FormatException when TransactionGUID is not a GUID string, so
                 // nothing is inserted in that case.
-                mySqlCtl1.AddParam(new Guid(rptData.TransactionGUID), "@TransactionGUID", System.Data.SqlDbType.UniqueIdentifier);
+                mySqlCtl1.AddParam(new Guid(line.TransactionGUID), "@TransactionGUID", System.Data.SqlDbType.UniqueIdentifier);
                 mySqlCtl1.AddParam(Stores.StoreID, "@TransactionStoreID", System.Data.SqlDbType.Int);
-                mySqlCtl1.AddParam(rptData.Sku, "@Sku", System.Data.SqlDbType.NVarChar);
+                mySqlCtl1.AddParam(line.Sku, "@Sku", System.Data.SqlDbType.NVarChar);
                 mySqlCtl1.AddParam("", "@Dim1Alias", SqlDbType.NVarChar);
                 mySqlCtl1.AddParam("", "@Dim2Alias", SqlDbType.NVarChar);
                 mySqlCtl1.AddParam("", "@Dim3Alias", SqlDbType.NVarChar);
                 mySqlCtl1.AddParam("", "@Dim4Alias", SqlDbType.NVarChar);
-                mySqlCtl1.AddParam(rptData.Description, "@Description", System.Data.SqlDbType.NVarChar);
-                mySqlCtl1.AddParam(HelperMethods.ConvertToDecimal(rptData.AvgCost), "@AvgCost", System.Data.SqlDbType.Decimal);
-                // This is read again from rptData.Qty, so during a split it is the unit or the
-                // remainder set by the calling rt.
-                mySqlCtl1.AddParam(HelperMethods.ConvertToDecimal(rptData.Qty), "@Qty", System.Data.SqlDbType.Decimal);
-                mySqlCtl1.AddParam(HelperMethods.ConvertToDecimal(rptData.Price), "@Price1", System.Data.SqlDbType.Decimal);
-                mySqlCtl1.AddParam(HelperMethods.ConvertToDecimal(rptData.SystemPrice), "@SystemPrice", System.Data.SqlDbType.Decimal);
+                mySqlCtl1.AddParam(line.Description, "@Description", System.Data.SqlDbType.NVarChar);
+                mySqlCtl1.AddParam(HelperMethods.ConvertToDecimal(line.AvgCost), "@AvgCost", System.Data.SqlDbType.Decimal);
+                // This is read again from line.Qty, so during a split it is the unit or the
+                // remainder set by the calling AddTransactionLine.
+                mySqlCtl1.AddParam(HelperMethods.ConvertToDecimal(line.Qty), "@Qty", System.Data.SqlDbType.Decimal);
+                mySqlCtl1.AddParam(HelperMethods.ConvertToDecimal(line.Price), "@Price1", System.Data.SqlDbType.Decimal);
+                mySqlCtl1.AddParam(HelperMethods.ConvertToDecimal(line.SystemPrice), "@SystemPrice", System.Data.SqlDbType.Decimal);
                 // The same Price value is sent for both @Price1 and @Price.
-                mySqlCtl1.AddParam(HelperMethods.ConvertToDecimal(rptData.Price), "@Price", System.Data.SqlDbType.Decimal);
+                mySqlCtl1.AddParam(HelperMethods.ConvertToDecimal(line.Price), "@Price", System.Data.SqlDbType.Decimal);
                 mySqlCtl1.AddParam(1, "@SalesClerkID", System.Data.SqlDbType.Int);
                 mySqlCtl1.AddParam(1, "@SalesClerkStoreID", System.Data.SqlDbType.Int);
                 mySqlCtl1.AddParam(false, "@Taxable1", System.Data.SqlDbType.Bit);
@@ -302,7 +302,7 @@ namespace QuariRel
         /// followed by Wait makes the call synchronous, so the calling thread blocks until the
         /// response arrives.
         /// </summary>
-        public static List<QuariRel.Shared.RestHelperEntity.Vendor> ru()
+        public static List<QuariRel.Shared.RestHelperEntity.Vendor> FetchVendors()
         {
             List<Shared.RestHelperEntity.Vendor> rvendor = new List<Shared.RestHelperEntity.Vendor>();
             CommonRequest request = new CommonRequest()
@@ -328,10 +328,10 @@ namespace QuariRel
         /// so on, for at most 50 pages (25,000 items). It stops at the first page with no data. A
         /// page whose call returns null is skipped, and the next offset is still requested.
         /// </summary>
-        public static List<QuariRel.Shared.RestHelperEntity.CommonListResponse> rv()
+        public static List<QuariRel.Shared.RestHelperEntity.CommonListResponse> FetchManufacturers()
         {
-            List<QuariRel.Shared.RestHelperEntity.CommonListResponse> rschedule = new List<Shared.RestHelperEntity.CommonListResponse>();
-            int CurrectLimttt = 500;
+            List<QuariRel.Shared.RestHelperEntity.CommonListResponse> manufacturers = new List<Shared.RestHelperEntity.CommonListResponse>();
+            int pageSize = 500;
             int item = 0;
             for (; item < 50; item++)
             {
@@ -340,8 +340,8 @@ namespace QuariRel
                     type = "manufacturers",
                     license_key = _sampleLicenseKey,
                     internal_request = true,
-                    limit = CurrectLimttt,
-                    offset = item * CurrectLimttt
+                    limit = pageSize,
+                    offset = item * pageSize
                 };
                 string json = JsonConvert.SerializeObject(request);
                 HttpContent httpContent = new StringContent(json, Encoding.UTF8, "application/json");
@@ -358,8 +358,8 @@ namespace QuariRel
                         {
                             // Entries with a blank name are dropped. Contains relies on the Equals
                             // of CommonListResponse to skip entries repeated across pages.
-                            if (!string.IsNullOrWhiteSpace(CommonListResponse.name) && !rschedule.Contains(CommonListResponse))
-                                rschedule.Add(CommonListResponse);
+                            if (!string.IsNullOrWhiteSpace(CommonListResponse.name) && !manufacturers.Contains(CommonListResponse))
+                                manufacturers.Add(CommonListResponse);
                         }
                     }
                     else break;
@@ -367,19 +367,19 @@ namespace QuariRel
                 }
             }
 
-            return rschedule;
+            return manufacturers;
         }
 
 
         
         /// <summary>
-        /// Pages the "brand" list the same way as rv, with the same 50-page cap, blank-name filter
+        /// Pages the "brand" list the same way as FetchManufacturers, with the same 50-page cap, blank-name filter
         /// and repeat check.
         /// </summary>
-        public static List<QuariRel.Shared.RestHelperEntity.CommonListResponse> rw()
+        public static List<QuariRel.Shared.RestHelperEntity.CommonListResponse> FetchBrands()
         {
-            List<QuariRel.Shared.RestHelperEntity.CommonListResponse> rbrand = new List<Shared.RestHelperEntity.CommonListResponse>();
-            int CurrectLimttt = 500;
+            List<QuariRel.Shared.RestHelperEntity.CommonListResponse> brands = new List<Shared.RestHelperEntity.CommonListResponse>();
+            int pageSize = 500;
             int item = 0;
             for (; item < 50; item++)
             {
@@ -388,8 +388,8 @@ namespace QuariRel
                     type = "brand",
                     license_key = _sampleLicenseKey,
                     internal_request = true,
-                    limit = CurrectLimttt,
-                    offset = item * CurrectLimttt
+                    limit = pageSize,
+                    offset = item * pageSize
                 };
                 string json = JsonConvert.SerializeObject(request);
                 HttpContent httpContent = new StringContent(json, Encoding.UTF8, "application/json");
@@ -404,8 +404,8 @@ namespace QuariRel
                     {
                         foreach (var CommonListResponse in CommonCallResposne.data)
                         {
-                            if (!string.IsNullOrWhiteSpace(CommonListResponse.name) && !rbrand.Contains(CommonListResponse))
-                                rbrand.Add(CommonListResponse);
+                            if (!string.IsNullOrWhiteSpace(CommonListResponse.name) && !brands.Contains(CommonListResponse))
+                                brands.Add(CommonListResponse);
                         }
                     }
                     else break;
@@ -413,18 +413,18 @@ namespace QuariRel
                 }
             }
 
-            return rbrand;
+            return brands;
         }
 
         /// <summary>
-        /// Pages the "category" list like rv, but sends CustomerInfo.licenseKey, calls
+        /// Pages the "category" list like FetchManufacturers, but sends CustomerInfo.licenseKey, calls
         /// rcategoryCall and deserializes each page as a CategoryResponse. It stops at the first
         /// page with no data.
         /// </summary>
-        public static List<QuariRel.Shared.RestHelperEntity.CategoryList> rx()
+        public static List<QuariRel.Shared.RestHelperEntity.CategoryList> FetchCategories()
         {
-            List<QuariRel.Shared.RestHelperEntity.CategoryList> rcategory = new List<Shared.RestHelperEntity.CategoryList>();
-            int CurrectLimttt = 500;
+            List<QuariRel.Shared.RestHelperEntity.CategoryList> categories = new List<Shared.RestHelperEntity.CategoryList>();
+            int pageSize = 500;
             int item = 0;
             for (; item < 50; item++)
             {
@@ -433,8 +433,8 @@ namespace QuariRel
                     type = "category",
                     license_key = CustomerInfo.licenseKey,
                     internal_request = true,
-                    limit = CurrectLimttt,
-                    offset = item * CurrectLimttt
+                    limit = pageSize,
+                    offset = item * pageSize
                 };
                 string json = JsonConvert.SerializeObject(request);
                 HttpContent httpContent = new StringContent(json, Encoding.UTF8, "application/json");
@@ -449,7 +449,7 @@ namespace QuariRel
                     {
                         foreach (var CommonListResponse in CommonCallResposne.data)
                         {
-                            rcategory.Add(CommonListResponse);
+                            categories.Add(CommonListResponse);
                         }
                     }
                     else break;
@@ -457,17 +457,17 @@ namespace QuariRel
                 }
             }
 
-            return rcategory;
+            return categories;
         }
 
 
         /// <summary>
-        /// Fetches vendors through ru and, only when some come back, sends the whole list to
+        /// Fetches vendors through FetchVendors and, only when some come back, sends the whole list to
         /// db_AddUpdateVendor together with the clerk's store ID. An empty result writes nothing.
         /// </summary>
-        public static void ry()
+        public static void CallVendors()
         {
-            var svendors=ru();
+            var svendors=FetchVendors();
             if(svendors.Count > 0)
             {
                 // The list is serialized again so that the procedure receives every vendor as a

@@ -91,7 +91,7 @@ namespace QuariRel
             if (!string.IsNullOrWhiteSpace(file.img_base_url))
                 imageBaseURL = file.img_base_url;
 
-            string json = GetJsonDataFrLocal(rr(file.url, item.file_name));
+            string json = GetJsonDataFrLocal(DownloadCatalogueFile(file.url, item.file_name));
             using (SQLCtrl sql = new SQLCtrl(DBConnections.DB_IP, DBConnections.DB_USER, DBConnections.DB_PASS, DBConnections.DB_NAME, false, 9999))
             {
                 sql.AddParam(json, "@json", SqlDbType.NVarChar);
