@@ -216,7 +216,7 @@ namespace QuariRel
                                             // CustomerID comes back, by the store's user id. If
                                             // neither lookup yields a CustomerID, the entry is
                                             // skipped without being reported.
-                                            var ldata = sp(item.user_email);
+                                            var ldata = GetCustomerByEmail(item.user_email);
                                             if (string.IsNullOrWhiteSpace(ldata.CustomerID))
                                             {
                                                 ldata = getCustomerDetails(item.user_id, string.Empty);

@@ -1,7 +1,7 @@
 /*
  * Fetches one customer's record by e-mail address through the db_GetCustomerByEmail stored
  * procedure and copies the named columns into a CustomerDetailsResponse as text. Control runs from
- * sp through a new SQLCtrl: the e-mail is bound as a parameter, the procedure is run, and the
+ * GetCustomerByEmail through a new SQLCtrl: the e-mail is bound as a parameter, the procedure is run, and the
  * reader's rows are walked field by field. CustomerID, StoreID and CustomerTypeID fall back to
  * store defaults or "0" when their column is DBNull, while every other column falls back to an
  * empty string. The SQLCtrl is created and disposed within the one call, and the class keeps no
@@ -27,7 +27,7 @@ namespace QuariRel
         /// applied to it. There is no catch, so any exception from binding, running or reading
         /// reaches the caller after the finally block has run.
         /// </summary>
-        public static CustomerDetailsResponse sp(string email) 
+        public static CustomerDetailsResponse GetCustomerByEmail(string email) 
         {
             // Created before the try so there is always something to return. Every property
             // assigned in the loop overwrites whatever the constructor set.

@@ -233,13 +233,13 @@ namespace QuariRel
 
         /// <summary>
         /// Loads everything for the selected drop-down entry. The TaggedText's Tag1 is the key
-        /// passed to Utils.sp.
+        /// passed to Utils.GetCustomerByEmail.
         /// </summary>
         public void loadCustomerData()
         {
             if (cbCustomerList.SelectedItem != null && cbCustomerList.SelectedIndex != -1)
             {
-                CustomerDetailsResponse cust = Utils.sp(((TaggedText)cbCustomerList.SelectedItem).Tag1.ToString());
+                CustomerDetailsResponse cust = Utils.GetCustomerByEmail(((TaggedText)cbCustomerList.SelectedItem).Tag1.ToString());
 
                 // Builds "Last, First". An empty last name drops the comma, so "Ann" alone stays
                 // "Ann", while an empty first name leaves a trailing comma and space, as in

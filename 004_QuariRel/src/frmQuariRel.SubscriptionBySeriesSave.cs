@@ -94,7 +94,7 @@ namespace QuariRel
 									// The customer is looked up by the email in the grid row. If
 									// the lookup returns no customer ID, a message is shown and
 									// the walk moves on to the next row.
-									Shared.RestHelperEntity.CustomerDetailsResponse customerData = Utils.sp(dgvMSBSSubscribeCustomer.Rows[rowIndex].Cells["ColumnMSBSSCEmailId"].Value.ToString());
+									Shared.RestHelperEntity.CustomerDetailsResponse customerData = Utils.GetCustomerByEmail(dgvMSBSSubscribeCustomer.Rows[rowIndex].Cells["ColumnMSBSSCEmailId"].Value.ToString());
 
 									if (!string.IsNullOrWhiteSpace(customerData.CustomerID))
 									{
