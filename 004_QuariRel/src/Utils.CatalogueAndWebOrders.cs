@@ -196,7 +196,7 @@ namespace QuariRel
                         StringContent httpContent = new StringContent(lParam1, System.Text.Encoding.UTF8, "application/json");
                         // Wait blocks until the service call returns, so the whole method runs
                         // synchronously on the caller's thread.
-                        Task<string> answer = Task.Run(() => createWooCommerceOrder(httpContent));
+                        Task<string> answer = Task.Run(() => ApiGetUserSubscriptions(httpContent));
                         answer.Wait();
                         // A null result skips all processing for this run.
                         if (answer != null ? answer.Result != null : false)
@@ -444,7 +444,7 @@ namespace QuariRel
                                                     };
                                                     string lUpdateParam1 = JsonConvert.SerializeObject(lUpdateParam);
                                                     StringContent _httpContent = new StringContent(lUpdateParam1, System.Text.Encoding.UTF8, "application/json");
-                                                    Task<string> rans = Task.Run(() => updateWooCommerceOrderAPI(_httpContent));
+                                                    Task<string> rans = Task.Run(() => ApiUpdateSubscription(_httpContent));
                                                     // Waiting keeps the report in step with the loop, so
                                                     // each entry is reported before the next one is
                                                     // processed. The reply itself is not read.
@@ -459,7 +459,7 @@ namespace QuariRel
                                                 // An error mentioning "Invalid ID" is handled as if
                                                 // the order were already gone. The same file write
                                                 // and report happen, but through
-                                                // updateWooCommerceOrderAPI. Any other error is only
+                                                // ApiUpdateSubscription. Any other error is only
                                                 // logged to file, and that entry is not reported
                                                 // back.
                                                 if (ex.Message.Contains("Invalid ID"))
@@ -473,7 +473,7 @@ namespace QuariRel
                                                     };
                                                     string lUpdateParam1 = JsonConvert.SerializeObject(lUpdateParam);
                                                     StringContent _httpContent = new StringContent(lUpdateParam1, System.Text.Encoding.UTF8, "application/json");
-                                                    Task<string> rans = Task.Run(() => updateWooCommerceOrderAPI(_httpContent));
+                                                    Task<string> rans = Task.Run(() => ApiUpdateSubscription(_httpContent));
                                                     rans.Wait();
                                                 }
                                                 else
@@ -521,7 +521,7 @@ namespace QuariRel
 
                 string lParam1 = JsonConvert.SerializeObject(lParam);
                 StringContent _httpContent = new StringContent(lParam1, System.Text.Encoding.UTF8, "application/json");
-                Task<string> rans = Task.Run(() => updateWooCommerceOrderAPI(_httpContent));
+                Task<string> rans = Task.Run(() => ApiUpdateSubscription(_httpContent));
                 rans.Wait();
                 // A null reply or a reply whose success flag is false falls through to the file
                 // log.

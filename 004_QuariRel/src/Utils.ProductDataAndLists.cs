@@ -297,7 +297,7 @@ namespace QuariRel
 
         }
         /// <summary>
-        /// Posts the license key in a CommonRequest to Manufactures and deserializes the text
+        /// Posts the license key in a CommonRequest to ApiGetVendors and deserializes the text
         /// result as a vendor list. If the result is null, an empty list is returned. Task.Run
         /// followed by Wait makes the call synchronous, so the calling thread blocks until the
         /// response arrives.
@@ -313,7 +313,7 @@ namespace QuariRel
             string json = JsonConvert.SerializeObject(request);
             HttpContent httpContent = new StringContent(json, Encoding.UTF8, "application/json");
 
-            var restCall= Task.Run(() => Manufactures(httpContent));
+            var restCall= Task.Run(() => ApiGetVendors(httpContent));
             restCall.Wait();
             if(restCall!=null && restCall.Result!=null)
             {
@@ -346,7 +346,7 @@ namespace QuariRel
                 string json = JsonConvert.SerializeObject(request);
                 HttpContent httpContent = new StringContent(json, Encoding.UTF8, "application/json");
 
-                var restCall = Task.Run(() => CommonCall(httpContent));
+                var restCall = Task.Run(() => ApiGetList(httpContent));
                 restCall.Wait();
 
                 if (restCall != null && restCall.Result != null)
@@ -394,7 +394,7 @@ namespace QuariRel
                 string json = JsonConvert.SerializeObject(request);
                 HttpContent httpContent = new StringContent(json, Encoding.UTF8, "application/json");
 
-                var restCall = Task.Run(() => CommonCall(httpContent));
+                var restCall = Task.Run(() => ApiGetList(httpContent));
                 restCall.Wait();
 
                 if (restCall != null && restCall.Result != null)
@@ -418,7 +418,7 @@ namespace QuariRel
 
         /// <summary>
         /// Pages the "category" list like FetchManufacturers, but sends CustomerInfo.licenseKey, calls
-        /// rcategoryCall and deserializes each page as a CategoryResponse. It stops at the first
+        /// ApiGetCategory and deserializes each page as a CategoryResponse. It stops at the first
         /// page with no data.
         /// </summary>
         public static List<QuariRel.Shared.RestHelperEntity.CategoryList> FetchCategories()
@@ -439,7 +439,7 @@ namespace QuariRel
                 string json = JsonConvert.SerializeObject(request);
                 HttpContent httpContent = new StringContent(json, Encoding.UTF8, "application/json");
 
-                var restCall = Task.Run(() => rcategoryCall(httpContent));
+                var restCall = Task.Run(() => ApiGetCategory(httpContent));
                 restCall.Wait();
 
                 if (restCall != null && restCall.Result != null)

@@ -208,8 +208,8 @@ namespace QuariRel
             var serializedString = JsonConvert.SerializeObject(content);
             httpContent = new StringContent(serializedString, Encoding.UTF8, "application/json");
             //We now use this StringContent as the request body.
-            var task = Task.Run(() => SendRest(httpContent));
-            // SendRest runs on a thread-pool thread while the calling thread waits, so the method
+            var task = Task.Run(() => ApiSubscribeProduct(httpContent));
+            // ApiSubscribeProduct runs on a thread-pool thread while the calling thread waits, so the method
             // stays synchronous for its callers.
             task.Wait();
             if (task?.Result != null)

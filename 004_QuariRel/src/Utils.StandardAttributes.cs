@@ -1,7 +1,7 @@
 /*
  * Fetches standard attribute definitions from the NORVIBEX catalogue service and adds any that are
  * missing to the store database. ProcessStandardAttribute serialises the requested type into a
- * JSON body, waits for GetRequest to finish, and reads the reply in one of two shapes, chosen by
+ * JSON body, waits for PostToPath to finish, and reads the reply in one of two shapes, chosen by
  * that type. "AttributeType" adds attribute types and their option values. "AttributeSet" adds
  * sets, their groups and the group-to-type links, then runs a variation reset for the set. Every
  * insert is guarded by a NOT EXISTS check, so calling it again adds only what is new, and display
@@ -98,11 +98,11 @@ namespace QuariRel
             // of standard data to return.
             string json = JsonConvert.SerializeObject(jsonValue);
             HttpContent httpContent = new StringContent(json, Encoding.UTF8, "application/json");
-            // GetRequest is awaited inside Task.Run and the task is then waited on, so the async
+            // PostToPath is awaited inside Task.Run and the task is then waited on, so the async
             // call runs on a pool thread while this thread blocks; a failure inside the request
             // surfaces from Wait as an AggregateException.
             var _task = Task.Run(async () =>
-                                     await GetRequest("api/get-standard-attribute", "NORVIBEX", httpContent));
+                                     await PostToPath("api/get-standard-attribute", "NORVIBEX", httpContent));
 
             _task.Wait();
             // A null result means nothing is written to the database.

@@ -47,28 +47,28 @@ namespace QuariRel
     static partial class Utils
     {
         /// <summary>Lists the catalogue files of one type (GetJsonData body).</summary>
-        public static Task<string> callAPI(HttpContent httpContent) => CallAPI("api/get-item-list", "GCID", httpContent, "Post");
+        public static Task<string> ApiGetItemList(HttpContent httpContent) => CallAPI("api/get-item-list", "GCID", httpContent, "Post");
 
         /// <summary>One page of manufacturers or brands.</summary>
-        public static Task<string> CommonCall(HttpContent httpContent) => CallAPI("api/get-list", "GCID", httpContent, "Post");
+        public static Task<string> ApiGetList(HttpContent httpContent) => CallAPI("api/get-list", "GCID", httpContent, "Post");
 
         /// <summary>The vendor list.</summary>
-        public static Task<string> Manufactures(HttpContent httpContent) => CallAPI("api/get-vendors", "GCID", httpContent, "Post");
+        public static Task<string> ApiGetVendors(HttpContent httpContent) => CallAPI("api/get-vendors", "GCID", httpContent, "Post");
 
         /// <summary>One page of the department tree.</summary>
-        public static Task<string> rcategoryCall(HttpContent httpContent) => CallAPI("api/get-category", "GCID", httpContent, "Post");
+        public static Task<string> ApiGetCategory(HttpContent httpContent) => CallAPI("api/get-category", "GCID", httpContent, "Post");
 
         /// <summary>Posts to a path given by the caller, on the base address that callFor picks.</summary>
-        public static Task<string> GetRequest(string url, string callFor, HttpContent httpContent) => CallAPI(url, callFor, httpContent, "Post");
+        public static Task<string> PostToPath(string url, string callFor, HttpContent httpContent) => CallAPI(url, callFor, httpContent, "Post");
 
         /// <summary>The store's web subscriptions (usersSubscriptionRequest body).</summary>
-        public static Task<string> createWooCommerceOrder(HttpContent httpContent) => CallAPI("api/get-user-subscriptions", "WooCommerce", httpContent, "Post");
+        public static Task<string> ApiGetUserSubscriptions(HttpContent httpContent) => CallAPI("api/get-user-subscriptions", "WooCommerce", httpContent, "Post");
 
         /// <summary>Reports a web subscription entry as handled by an order (updateSubscriptionRequest body).</summary>
-        public static Task<string> updateWooCommerceOrderAPI(HttpContent httpContent) => CallAPI("api/update-subscription", "WooCommerce", httpContent, "Post");
+        public static Task<string> ApiUpdateSubscription(HttpContent httpContent) => CallAPI("api/update-subscription", "WooCommerce", httpContent, "Post");
 
         /// <summary>Sets a customer's subscription to a series on the web store (SubscribeProductStatus body).</summary>
-        public static Task<string> SendRest(HttpContent httpContent) => CallAPI("api/subscribe-product", "WooCommerce", httpContent, "Post");
+        public static Task<string> ApiSubscribeProduct(HttpContent httpContent) => CallAPI("api/subscribe-product", "WooCommerce", httpContent, "Post");
 
         /// <summary>
         /// Fetches one catalogue file listed by the service and hands its JSON to

@@ -118,7 +118,7 @@ namespace QuariRel
 
                         // Runs the call on the thread pool and blocks this thread until it
                         // finishes, so the types are fetched strictly one after another.
-                        Task<string> response = Task.Run(() => callAPI(httpContent));
+                        Task<string> response = Task.Run(() => ApiGetItemList(httpContent));
                         response.Wait();
 
 
