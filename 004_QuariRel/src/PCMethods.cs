@@ -74,7 +74,7 @@ namespace QuariRel
 
         public static void mnuCreateOrderForWeb_Click(object sender, EventArgs e)
         {
-            Utils.CreteWooCommerceOrders(true);
+            Utils.CreateWooCommerceOrders(true);
         }
 
         public static void mnuCheckForGCIDData_Click(object sender, EventArgs e)

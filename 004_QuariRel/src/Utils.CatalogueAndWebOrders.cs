@@ -164,7 +164,7 @@ namespace QuariRel
         /// Every other entry is deleted from the online store and reported back. Any exception not
         /// caught by the inner handlers is written to the action log and ends the run.
         /// </summary>
-        public static void CreteWooCommerceOrders(bool isContinue)
+        public static void CreateWooCommerceOrders(bool isContinue)
         {
             try
             {

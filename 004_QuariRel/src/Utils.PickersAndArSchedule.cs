@@ -317,10 +317,10 @@ namespace QuariRel
             // The timer fires every 100,000 ms (100 seconds), so the first check happens one
             // interval after the start, not right away. Tick runs on the UI thread, so the
             // database work in GetStoreArSchedule runs there too.
-            timer2 = new Timer();
-            timer2.Tick += new EventHandler(CheckArSchedule);
-            timer2.Interval = (1000) * 100;
-            timer2.Start();
+            arScheduleTimer = new Timer();
+            arScheduleTimer.Tick += new EventHandler(CheckArSchedule);
+            arScheduleTimer.Interval = (1000) * 100;
+            arScheduleTimer.Start();
         }
 
         private static void CheckArSchedule(object myObject, EventArgs myEventArgs)

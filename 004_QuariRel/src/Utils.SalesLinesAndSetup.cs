@@ -166,18 +166,18 @@ namespace QuariRel
         }
 
         /// <summary>
-        /// Creates timer1 and starts it. AutoReset is left at its default and no
-        /// SynchronizingObject is set, so tUpdateComicTitle fires repeatedly on a thread-pool
+        /// Creates webOrderTimer and starts it. AutoReset is left at its default and no
+        /// SynchronizingObject is set, so WebOrderTimer_Elapsed fires repeatedly on a thread-pool
         /// thread rather than the UI thread.
         /// </summary>
         public static void initTimer()
         {
-            timer1 = new System.Timers.Timer();
-            timer1.Elapsed += new ElapsedEventHandler(tUpdateComicTitle);
+            webOrderTimer = new System.Timers.Timer();
+            webOrderTimer.Elapsed += new ElapsedEventHandler(WebOrderTimer_Elapsed);
             // 10 * 1000 * 60 = 600000 milliseconds, one tick every ten minutes. The first tick
             // comes ten minutes after Start, not at once.
-            timer1.Interval = 10 * 1000 * 60;    // Timer Durationu is as minute
-            timer1.Start();
+            webOrderTimer.Interval = 10 * 1000 * 60;    // Timer Durationu is as minute
+            webOrderTimer.Start();
         }
 
         /// <summary>

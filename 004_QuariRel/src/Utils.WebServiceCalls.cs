@@ -113,9 +113,9 @@ namespace QuariRel
         }
 
         /// <summary>Tick of the ten-minute timer started by initTimer: turns new web subscriptions into orders.</summary>
-        private static void tUpdateComicTitle(object sender, ElapsedEventArgs e)
+        private static void WebOrderTimer_Elapsed(object sender, ElapsedEventArgs e)
         {
-            CreteWooCommerceOrders(false);
+            CreateWooCommerceOrders(false);
         }
 
         /// <summary>

@@ -57,7 +57,7 @@ namespace QuariRel
         /// </summary>
         private static string _request_date;
 
-        private static System.Timers.Timer timer1;
+        private static System.Timers.Timer webOrderTimer;
 
         private static string _sampleLicenseKey;
 
@@ -65,7 +65,7 @@ namespace QuariRel
 
         private static List<QuariRel.Shared.RestHelperEntity.CategoryDetail> categoryListdata;
 
-        private static System.Windows.Forms.Timer timer2;
+        private static System.Windows.Forms.Timer arScheduleTimer;
 
         private static List<Schedule> _AllSchedules;
 
