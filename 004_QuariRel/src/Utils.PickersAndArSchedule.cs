@@ -24,7 +24,7 @@ namespace QuariRel
         /// <summary>
         /// Returns category code to name, with "0" mapped to "All Category" first; rows with a
         /// blank category are skipped. On any failure the error is logged and an empty dictionary
-        /// comes back, because selectDirectory is assigned only after the reader finishes. A
+        /// comes back, because categories is assigned only after the reader finishes. A
         /// repeated code, including "0" from the procedure, makes catList.Add throw, so the whole
         /// result is empty.
         /// </summary>
@@ -33,7 +33,7 @@ namespace QuariRel
             // The connection is created outside the try, so an exception from this constructor
             // reaches the caller instead of being logged.
             SQLCtrl sql = new SQLCtrl(DBConnections.DB_IP, DBConnections.DB_USER, DBConnections.DB_PASS, DBConnections.DB_NAME);
-            Dictionary<string, string> selectDirectory = new Dictionary<string, string>();
+            Dictionary<string, string> categories = new Dictionary<string, string>();
 
             try
             {
@@ -53,15 +53,15 @@ namespace QuariRel
                 }
                 // GroupBy keeps the last pair for each key and copies the pairs into a fresh
                 // dictionary that the method returns.
-                selectDirectory = catList.GroupBy(t => t.Key).Select(g => g.Last()).ToDictionary(t => t.Key, t => t.Value);
+                categories = catList.GroupBy(t => t.Key).Select(g => g.Last()).ToDictionary(t => t.Key, t => t.Value);
 
-                selectDirectory = selectDirectory.GroupBy(t => t.Key).Select(g => g.Last()).ToDictionary(t => t.Key, t => t.Value);
+                categories = categories.GroupBy(t => t.Key).Select(g => g.Last()).ToDictionary(t => t.Key, t => t.Value);
             }
             catch (Exception ex)
             {
                 HelperMethods.addActionLog("Utils loadCategoryList Error: " + ex.Message);
             }
-            return selectDirectory;
+            return categories;
         }
 
         /// <summary>
@@ -72,7 +72,7 @@ namespace QuariRel
         public static Dictionary<string, string> LoadVendorList()
         {
             SQLCtrl sql = new SQLCtrl(DBConnections.DB_IP, DBConnections.DB_USER, DBConnections.DB_PASS, DBConnections.DB_NAME);
-            Dictionary<string, string> selectDirectory = new Dictionary<string, string>();
+            Dictionary<string, string> vendors = new Dictionary<string, string>();
 
             try
             {
@@ -83,7 +83,7 @@ namespace QuariRel
                     while (sql.sqlReader.Read())
                     {
                         if (!string.IsNullOrWhiteSpace(sql.sqlReader["VendorID"].ToString()))
-                            selectDirectory.Add(sql.sqlReader["VendorID"].ToString(), sql.sqlReader["Vendor"].ToString());
+                            vendors.Add(sql.sqlReader["VendorID"].ToString(), sql.sqlReader["Vendor"].ToString());
                     }
                     sql.Close();
                 }
@@ -92,7 +92,7 @@ namespace QuariRel
             {
                 HelperMethods.addActionLog("Utils loadCategoryList Error: " + ex.Message);
             }
-            return selectDirectory;
+            return vendors;
         }
 
         /// <summary>

@@ -41,7 +41,7 @@ namespace QuariRel
 
             // Maps each group code to its description; a duplicate code from the procedure would
             // make Add throw.
-            Dictionary<string, string> dictOnRackCount = new Dictionary<string, string>();
+            Dictionary<string, string> groupDescriptionsByCode = new Dictionary<string, string>();
             // The old data source is detached before Items is cleared, because Items cannot be
             // modified while a data source is bound.
             this.cbxGSMSeriesGroup.DataSource = null;
@@ -52,7 +52,7 @@ namespace QuariRel
                 while (sc.sqlReader.Read())
                 {
                     #region Fill Collection Dictionary for ComboBox
-                    dictOnRackCount.Add(sc.sqlReader["Code"].ToString(), sc.sqlReader["Description"].ToString());
+                    groupDescriptionsByCode.Add(sc.sqlReader["Code"].ToString(), sc.sqlReader["Description"].ToString());
                     #endregion
                 }
                 sc.Close();
@@ -60,7 +60,7 @@ namespace QuariRel
             // Binding a BindingSource over the dictionary makes each combo item a KeyValuePair,
             // which the loaders and the OK handler cast SelectedItem back to. The description
             // (Value) is shown and the code (Key) is the value.
-            this.cbxGSMSeriesGroup.DataSource = new BindingSource(dictOnRackCount, null);
+            this.cbxGSMSeriesGroup.DataSource = new BindingSource(groupDescriptionsByCode, null);
 
             this.cbxGSMSeriesGroup.DisplayMember = "Value";
             this.cbxGSMSeriesGroup.ValueMember = "Key";
@@ -73,7 +73,7 @@ namespace QuariRel
             {
                 selIndex = this.cbxGSMSeriesGroup.FindStringExact(group);
                 if (selIndex < 0)
-                    selIndex = new List<string>(dictOnRackCount.Values).FindIndex(d => Utils.HtmlToText(d) == group);
+                    selIndex = new List<string>(groupDescriptionsByCode.Values).FindIndex(d => Utils.HtmlToText(d) == group);
                 if (selIndex < 0)
                     selIndex = 0;
             }

@@ -125,7 +125,7 @@ namespace QuariRel
         {
 
             SQLCtrl sqlCtrl = new SQLCtrl(DBConnections.DB_IP, DBConnections.DB_USER, DBConnections.DB_PASS, DBConnections.DB_NAME, false);
-            Dictionary<string, string> cbxClosedPopupCollectionList = new Dictionary<string, string>();
+            Dictionary<string, string> categoryItems = new Dictionary<string, string>();
             try
             {
                 Dictionary<string, string> allCategorys = new Dictionary<string, string>();
@@ -158,13 +158,13 @@ namespace QuariRel
                 // Keeps the first entry for each key, in insertion order, and copies the result
                 // into the dictionary that is bound.
                 var distinctItems = allCategorys.GroupBy(x => x.Key).Select(y => y.First());
-                cbxClosedPopupCollectionList = distinctItems.ToDictionary(i => i.Key, i => i.Value);
+                categoryItems = distinctItems.ToDictionary(i => i.Key, i => i.Value);
 
                 // The DataSource is cleared before Items.Clear because WinForms refuses to modify
                 // Items while a data source is bound.
                 CbxSMCategory.DataSource = null;
                 CbxSMCategory.Items.Clear();
-                CbxSMCategory.DataSource = new BindingSource(cbxClosedPopupCollectionList, null);
+                CbxSMCategory.DataSource = new BindingSource(categoryItems, null);
                 CbxSMCategory.DisplayMember = "Value";
                 CbxSMCategory.ValueMember = "Key";
                 CbxSMCategory.SelectedIndex = 0;
@@ -519,9 +519,9 @@ namespace QuariRel
                 {
                     cbxMSBSFindSeries.Items.Clear();
 
-                    Dictionary<String, String> cbxClosedPopupCollectionList = new Dictionary<String, String>();
+                    Dictionary<String, String> seriesItems = new Dictionary<String, String>();
                     // The placeholder sits at key "0" so that SelectedIndex 0 shows it.
-                    cbxClosedPopupCollectionList.Add("0", "--Select--");
+                    seriesItems.Add("0", "--Select--");
 
                     using (SQLCtrl sqlCtrl = new SQLCtrl(DBConnections.DB_IP, DBConnections.DB_USER, DBConnections.DB_PASS, DBConnections.DB_NAME, false))
                     {
@@ -539,14 +539,14 @@ namespace QuariRel
                             // empty and unbound.
                             if (!String.IsNullOrWhiteSpace(sqlCtrl.sqlReader["SeriesCode"].ToString()) && !String.IsNullOrWhiteSpace(sqlCtrl.sqlReader["Description"].ToString()))
                             {
-                                cbxClosedPopupCollectionList.Add(sqlCtrl.sqlReader["SeriesCode"].ToString(),
+                                seriesItems.Add(sqlCtrl.sqlReader["SeriesCode"].ToString(),
                                 sqlCtrl.sqlReader["Description"].ToString() + " - " + sqlCtrl.sqlReader["SeriesCode"].ToString());
                             }
                         }
 
                         sqlCtrl.Close();
 
-                        cbxMSBSFindSeries.DataSource = new BindingSource(cbxClosedPopupCollectionList, null);
+                        cbxMSBSFindSeries.DataSource = new BindingSource(seriesItems, null);
                         cbxMSBSFindSeries.DisplayMember = "Value";
                         cbxMSBSFindSeries.ValueMember = "Key";
 
