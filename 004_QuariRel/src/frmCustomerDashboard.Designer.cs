@@ -691,7 +691,7 @@ namespace QuariRel
             this.chkSubPostInBox.TabIndex = 39;
             this.chkSubPostInBox.Text = "In Box";
             this.chkSubPostInBox.UseVisualStyleBackColor = false;
-            this.chkSubPostInBox.CheckedChanged += new System.EventHandler(this.btnSubPostOnOrder_Click);
+            this.chkSubPostInBox.CheckedChanged += new System.EventHandler(this.chkSubPostInBox_CheckedChanged);
             // 
             // btnSubPostPrint
             // 
@@ -715,7 +715,7 @@ namespace QuariRel
             this.chkSubPostOnOrder.TabIndex = 38;
             this.chkSubPostOnOrder.Text = "On Order";
             this.chkSubPostOnOrder.UseVisualStyleBackColor = false;
-            this.chkSubPostOnOrder.CheckedChanged += new System.EventHandler(this.btnSubPostAll_Click);
+            this.chkSubPostOnOrder.CheckedChanged += new System.EventHandler(this.chkSubPostOnOrder_CheckedChanged);
             // 
             // chkSubPostSold
             // 
@@ -727,7 +727,7 @@ namespace QuariRel
             this.chkSubPostSold.TabIndex = 40;
             this.chkSubPostSold.Text = "Sold";
             this.chkSubPostSold.UseVisualStyleBackColor = false;
-            this.chkSubPostSold.CheckedChanged += new System.EventHandler(this.btnSubPostInBox_Click);
+            this.chkSubPostSold.CheckedChanged += new System.EventHandler(this.chkSubPostSold_CheckedChanged);
             // 
             // chkSubPostAll
             // 
@@ -1243,7 +1243,7 @@ namespace QuariRel
             this.btnSendInvoice.Text = "Send Invoice";
             this.btnSendInvoice.UseVisualStyleBackColor = false;
             this.btnSendInvoice.Visible = false;
-            this.btnSendInvoice.Click += new System.EventHandler(this.lblSendEmail_Click);
+            this.btnSendInvoice.Click += new System.EventHandler(this.btnSendInvoice_Click);
             // 
             // btnPostSpcOrders
             // 
@@ -1271,7 +1271,7 @@ namespace QuariRel
             this.btnImport.TabIndex = 68;
             this.btnImport.Text = "Import / Export";
             this.btnImport.UseVisualStyleBackColor = false;
-            this.btnImport.MouseDown += new System.Windows.Forms.MouseEventHandler(this.dataGridViewQuotesForHistory_MouseClick);
+            this.btnImport.MouseDown += new System.Windows.Forms.MouseEventHandler(this.btnImport_MouseDown);
             // 
             // btnBatchSubEntry
             // 
@@ -1308,7 +1308,7 @@ namespace QuariRel
             this.btnSyncData.Text = "Sync";
             this.btnSyncData.UseVisualStyleBackColor = false;
             this.btnSyncData.Visible = false;
-            this.btnSyncData.Click += new System.EventHandler(this.btnLoad_Click);
+            this.btnSyncData.Click += new System.EventHandler(this.btnSyncData_Click);
             // 
             // btnAddSeries
             // 

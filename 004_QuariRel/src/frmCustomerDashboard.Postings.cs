@@ -219,7 +219,7 @@ namespace QuariRel
         /// <summary>
         /// Only calls PCMethods.UpdateLicenseDetails; nothing on this form is reloaded.
         /// </summary>
-        private void btnLoad_Click(object sender, EventArgs e)
+        private void btnSyncData_Click(object sender, EventArgs e)
         {
             PCMethods.UpdateLicenseDetails();
         }
@@ -503,7 +503,7 @@ namespace QuariRel
         }
 
         // show context menu 
-        private void dataGridViewQuotesForHistory_MouseClick(object sender, MouseEventArgs e)
+        private void btnImport_MouseDown(object sender, MouseEventArgs e)
         {
              // The menu is rebuilt on every click. A user without the permission code gets an
              // empty menu at the click point.
@@ -516,7 +516,7 @@ namespace QuariRel
 
              HelperMethods.enlargeContextMenuFont(contextMenu1);
 
-             // The menu opens at the click position, in the coordinates of the grid that raised
+             // The menu opens at the click position, in the coordinates of the button that raised
              // the event.
              contextMenu1.Show((Control)sender, new Point(e.X, e.Y));
         }
@@ -541,7 +541,7 @@ namespace QuariRel
             {
                 // Subscriber lists are imported from an Excel file through
                 // openExcelSubscriberList.
-                btnImport_click();
+                ImportSubscriberFile();
             }
             else if (customer == "Import FastBound Products List")
             {

@@ -31,7 +31,7 @@ namespace QuariRel
         /// open during the long stages and is closed before every prompt, and also in the catch
         /// block.
         /// </summary>
-        private void btnImport_click()
+        private void ImportSubscriberFile()
         {
             OpenFileDialog dialog = new OpenFileDialog();
             dialog.Multiselect = false;
@@ -438,7 +438,7 @@ namespace QuariRel
         /// Builds a payment link for the current customer and emails it. Nothing happens when the
         /// link comes back empty.
         /// </summary>
-        private void lblSendEmail_Click(object sender, EventArgs e)
+        private void btnSendInvoice_Click(object sender, EventArgs e)
         {
             var StoreId = CustomControls.Stores.StoreID;
             // The control number is the store ID and account number joined by a hyphen, for

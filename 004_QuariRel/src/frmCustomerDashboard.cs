@@ -654,17 +654,17 @@ namespace QuariRel
         /// All three subscription-posting handlers reload the same list. loadSubscriptionsPostings
         /// reads none of the check boxes, so each click simply refreshes the list.
         /// </summary>
-        private void btnSubPostAll_Click(object sender, EventArgs e)
+        private void chkSubPostOnOrder_CheckedChanged(object sender, EventArgs e)
         {
             loadSubscriptionsPostings();
         }
 
-        private void btnSubPostOnOrder_Click(object sender, EventArgs e)
+        private void chkSubPostInBox_CheckedChanged(object sender, EventArgs e)
         {
             loadSubscriptionsPostings();
         }
 
-        private void btnSubPostInBox_Click(object sender, EventArgs e)
+        private void chkSubPostSold_CheckedChanged(object sender, EventArgs e)
         {
             loadSubscriptionsPostings();
         }

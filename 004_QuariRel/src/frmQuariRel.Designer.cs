@@ -448,7 +448,7 @@ namespace QuariRel
             this.txtFindSearch.Size = new System.Drawing.Size(220, 20);
             this.txtFindSearch.TabIndex = 0;
             this.txtFindSearch.TextChanged += new System.EventHandler(this.txtFindSearch_TextChanged);
-            this.txtFindSearch.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtBarcode_KeyDown);
+            this.txtFindSearch.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtFindSearch_KeyDown);
             // 
             // lblSMCategory
             // 
@@ -672,7 +672,7 @@ namespace QuariRel
             this.cbxMSBSFindSeries.Name = "cbxMSBSFindSeries";
             this.cbxMSBSFindSeries.Size = new System.Drawing.Size(400, 21);
             this.cbxMSBSFindSeries.TabIndex = 2;
-            this.cbxMSBSFindSeries.SelectedIndexChanged += new System.EventHandler(this.comboComicbodyBox_SelectedIndexChanged);
+            this.cbxMSBSFindSeries.SelectedIndexChanged += new System.EventHandler(this.cbxMSBSFindSeries_SelectedIndexChanged);
             // 
             // lblMSBSAvailable
             // 
@@ -1394,7 +1394,7 @@ namespace QuariRel
             this.dgvReconcileInvoice.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgvReconcileInvoice.Size = new System.Drawing.Size(1274, 636);
             this.dgvReconcileInvoice.TabIndex = 2;
-            this.dgvReconcileInvoice.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.reconcileInvoice_TextChanged);
+            this.dgvReconcileInvoice.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvReconcileInvoice_CellEndEdit);
             // 
             // btnReconcileInvoiceView
             // 

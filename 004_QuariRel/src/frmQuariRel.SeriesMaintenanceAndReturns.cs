@@ -246,7 +246,7 @@ namespace QuariRel
         /// Enter reruns the search; suppressing the key press stops the control from also handling
         /// the Enter itself.
         /// </summary>
-        private void txtBarcode_KeyDown(object sender, KeyEventArgs e)
+        private void txtFindSearch_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Enter)
             {

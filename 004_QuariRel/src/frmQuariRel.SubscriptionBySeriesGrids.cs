@@ -168,7 +168,7 @@ namespace QuariRel
         }
 
 
-        private void comboComicbodyBox_SelectedIndexChanged(object sender, EventArgs e)
+        private void cbxMSBSFindSeries_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Both grids are rebuilt for the newly chosen series, which discards any moves that
             // have not been saved.

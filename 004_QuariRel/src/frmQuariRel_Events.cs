@@ -510,7 +510,7 @@ namespace QuariRel
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void reconcileInvoice_TextChanged(object sender, DataGridViewCellEventArgs e)
+        private void dgvReconcileInvoice_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
             // Header-row events carry RowIndex -1 and are ignored.
             if (e.RowIndex > -1)

@@ -353,7 +353,7 @@ namespace Tests.QuariRel
             var seen = new List<string>();
             using (var dash = Open())
             using (Answer(seen))
-                Call(dash, "lblSendEmail_Click", null, EventArgs.Empty);
+                Call(dash, "btnSendInvoice_Click", null, EventArgs.Empty);
             HelperMethods.setLocalSettings("POSSETUP_ARPAYMENT_URL", "");
             Assert.Empty(seen);
             string mail = WebServicesSetup.WaitForMail("Outstanding AR Transactions 9301");
