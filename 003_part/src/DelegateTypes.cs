@@ -12,5 +12,5 @@ internal sealed class DelegateCacheEntry
 internal sealed class DelegateSignature
 {
     internal Type ReturnType;
-    internal Type[] ConstructorParams;
+    internal Type[] ParameterTypes;
 }

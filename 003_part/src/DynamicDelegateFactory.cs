@@ -20,7 +20,7 @@ internal sealed class DynamicDelegateFactory
     /// </summary>
     private ModuleBuilder mb;
     /// <summary>
-    /// Maps a TrueName signature name to its delegate type; only GetDelegateType fills it.
+    /// Maps a BuildSignatureKey signature name to its delegate type; only GetDelegateType fills it.
     /// </summary>
     private Hashtable ht;
     
@@ -50,20 +50,20 @@ internal sealed class DynamicDelegateFactory
     /// <summary>Returns the delegate type matching the signature, creating and caching it when needed.</summary>
     /// <returns>The delegate type for the signature.</returns>
 
-    internal Type GetDelegateType(DelegateCacheEntry cto, DelegateSignature tca)
+    internal Type GetDelegateType(DelegateCacheEntry entry, DelegateSignature signature)
     {
-        object oo;
-        // The name is stored on the entry, so later calls with that entry skip TrueName.
-        if (cto.sigid == null)
-            cto.sigid = TrueName(tca.ReturnType, tca.ConstructorParams);
-        oo = ht[cto.sigid];
-        if (oo == null)
+        object cachedType;
+        // The name is stored on the entry, so later calls with that entry skip BuildSignatureKey.
+        if (entry.sigid == null)
+            entry.sigid = BuildSignatureKey(signature.ReturnType, signature.ParameterTypes);
+        cachedType = ht[entry.sigid];
+        if (cachedType == null)
         {
             // On a miss the type is built and cached, so each signature is created once per
             // factory.
-            Type t; t = CreateDelegateType(cto.sigid, tca.ReturnType, tca.ConstructorParams); ht[cto.sigid] = t; return t;
+            Type t; t = CreateDelegateType(entry.sigid, signature.ReturnType, signature.ParameterTypes); ht[entry.sigid] = t; return t;
         }
-        return (Type)oo;
+        return (Type)cachedType;
     }
 
     private Type CreateDelegateType(string name, Type return_type, Type[] params_types)
@@ -76,7 +76,7 @@ internal sealed class DynamicDelegateFactory
         return tb.CreateType();
     }
 
-    private static string TrueName(Type ret, Type[] constructor_params)
+    private static string BuildSignatureKey(Type ret, Type[] constructor_params)
     {
         Type[] t;
         if (constructor_params.Length == 0)

@@ -58,12 +58,12 @@ internal sealed class DelegateFactory
 	{
 		// The key is stored on the entry the first time, and later calls read the stored key and
 		// ignore the signature passed in.
-		bool flag = entry.cv == null;
+		bool flag = entry.SignatureKey == null;
 		if (flag)
 		{
-			entry.cv = DelegateFactory.BuildSignatureKey(signature.qo, signature.qp);
+			entry.SignatureKey = DelegateFactory.BuildSignatureKey(signature.ReturnType, signature.ParameterTypes);
 		}
-		Type type = (Type)this.delegateTypes[entry.cv];
+		Type type = (Type)this.delegateTypes[entry.SignatureKey];
 		bool flag2 = type != null;
 		checked
 		{
@@ -76,8 +76,8 @@ internal sealed class DelegateFactory
 			{
 				// Cache miss: the new type is named after the key, and it is stored so the same
 				// signature never defines a second type.
-				type = this.DefineDelegateType(entry.cv, signature.qo, signature.qp);
-				this.delegateTypes[entry.cv] = type;
+				type = this.DefineDelegateType(entry.SignatureKey, signature.ReturnType, signature.ParameterTypes);
+				this.delegateTypes[entry.SignatureKey] = type;
 				result = type;
 			}
 			return result;

@@ -1,16 +1,16 @@
 /*
  * The cache entry and signature that DelegateFactory reads: the entry keeps the signature key
- * once built, the signature gives the return (qo) and parameter (qp) types.
+ * once built, the signature gives the return (ReturnType) and parameter (ParameterTypes) types.
  */
 using System;
 
 internal sealed class DelegateEntry
 {
-    internal string cv;
+    internal string SignatureKey;
 }
 
 internal sealed class DelegateSignature
 {
-    internal Type qo;
-    internal Type[] qp;
+    internal Type ReturnType;
+    internal Type[] ParameterTypes;
 }

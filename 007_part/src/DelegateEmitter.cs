@@ -63,19 +63,19 @@ internal sealed class DelegateEmitter
     {
         // The key is built once and stored on the request, so later calls with the same request
         // skip rebuilding it.
-        if (request.ie == null)
+        if (request.SignatureKey == null)
         {
-            request.ie = BuildSignatureKey(signature.vx, signature.vy);
+            request.SignatureKey = BuildSignatureKey(signature.ReturnType, signature.ParameterTypes);
         }
-        Type delegateType = (Type)delegateTypes[request.ie];
+        Type delegateType = (Type)delegateTypes[request.SignatureKey];
         if (delegateType != null)
         {
             return(delegateType);
         }
         // Reached only on a cache miss, so DefineType never sees the same key twice from this
         // instance.
-        delegateType = DefineDelegateType(request.ie, signature.vx, signature.vy);
-        delegateTypes[request.ie] = delegateType;
+        delegateType = DefineDelegateType(request.SignatureKey, signature.ReturnType, signature.ParameterTypes);
+        delegateTypes[request.SignatureKey] = delegateType;
         return delegateType;
     }
 

@@ -1,16 +1,16 @@
 /*
  * The request and signature that DelegateEmitter reads: the request keeps the signature key
- * once built, the signature gives the return (vx) and parameter (vy) types.
+ * once built, the signature gives the return (ReturnType) and parameter (ParameterTypes) types.
  */
 using System;
 
 internal sealed class DelegateRequest
 {
-    internal string ie;
+    internal string SignatureKey;
 }
 
 internal sealed class DelegateSignature
 {
-    internal Type vx;
-    internal Type[] vy;
+    internal Type ReturnType;
+    internal Type[] ParameterTypes;
 }
