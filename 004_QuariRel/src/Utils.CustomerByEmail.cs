@@ -173,7 +173,7 @@ namespace QuariRel
             {
                 // Dispose runs on both the success and failure paths, after Close on the success
                 // path, so the SQLCtrl is released even when a column read throws.
-                if (sql != null) ((System.IDisposable)sql).Dispose();
+                if (sql != null) sql.Dispose();
             }
             // Returned after disposal. The record holds only strings copied out of the reader, so
             // its values stay readable once the SQLCtrl is gone.

@@ -159,7 +159,7 @@ namespace QuariRel
             {
                 // The finally block disposes the SQLCtrl even when the query or the reader throws.
                 if (a != null)
-                    ((IDisposable)a).Dispose();
+                    a.Dispose();
             }
         }
 
@@ -169,8 +169,8 @@ namespace QuariRel
             // the combo by index 10 and the other cells by name, so the names must stay equal to
             // the designer's.
             DataGridViewComboBoxColumn cb = ((DataGridViewComboBoxColumn)this.dgvAvlBefFocDate.Columns[10]);
-            ((DataGridViewComboBoxColumn)cb).HeaderText = "";
-            ((DataGridViewComboBoxColumn)cb).Name = "AvlBefFocDateOrdType";
+            cb.HeaderText = "";
+            cb.Name = "AvlBefFocDateOrdType";
             // Clearing first makes each grid's row indexes start at 0, which the per-grid counters
             // below rely on.
             dgvAvlBefFocDate.Rows.Clear();
@@ -597,7 +597,7 @@ namespace QuariRel
             finally
             {
                 if (a != null)
-                    ((IDisposable)a).Dispose();
+                    a.Dispose();
             }
         }
 

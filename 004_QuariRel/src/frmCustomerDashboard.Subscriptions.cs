@@ -63,20 +63,20 @@ namespace QuariRel
                 {
                     // Customer-level preferences are saved first, before any queued deletions or
                     // per-row updates.
-                    mySQL.AddParam((object)QuariRel.CustomerInfo.CustomerAcctNo, "@CustomerID", SqlDbType.Int);
-                    mySQL.AddParam((object)QuariRel.CustomerInfo.StoreID, "@StoreID", SqlDbType.Int);
-                    mySQL.AddParam((object)this.chkBag.Checked, "@IsBagBoard", SqlDbType.Bit);
-                    mySQL.AddParam((object)this.chkSubEmails.Checked, "@IsSubEmails", SqlDbType.Bit);
-                    mySQL.AddParam((object)this.chkBulkEmails.Checked, "@IsBulkEmails", SqlDbType.Bit);
+                    mySQL.AddParam(QuariRel.CustomerInfo.CustomerAcctNo, "@CustomerID", SqlDbType.Int);
+                    mySQL.AddParam(QuariRel.CustomerInfo.StoreID, "@StoreID", SqlDbType.Int);
+                    mySQL.AddParam(this.chkBag.Checked, "@IsBagBoard", SqlDbType.Bit);
+                    mySQL.AddParam(this.chkSubEmails.Checked, "@IsSubEmails", SqlDbType.Bit);
+                    mySQL.AddParam(this.chkBulkEmails.Checked, "@IsBulkEmails", SqlDbType.Bit);
                     // The radio pairs become strings: "Email" when the email radio is checked,
                     // otherwise "Phone". Likewise "Html" or "Plain Text".
-                    mySQL.AddParam((object)(this.rdbContactMethodEmail.Checked ? "Email" : "Phone"), "@ContactMethod", SqlDbType.NVarChar);
-                    mySQL.AddParam((object)(string)(this.rdbEmailTypeHtml.Checked ? "Html" : "Plain Text"), "@EmailType", SqlDbType.NVarChar);
-                    mySQL.AddParam((object)this.chkStdVarAll.Checked, "@IsStdVarAll", SqlDbType.Bit);
-                    mySQL.AddParam((object)this.chkCardVarAll.Checked, "@IsCardVarAll", SqlDbType.Bit);
-                    mySQL.AddParam((object)this.chkSuspended.Checked, "@IsSuspended", SqlDbType.Bit);
-                    mySQL.AddParam((object)this.chkSubPostIssue.Checked, "@IsPostSubIssues", SqlDbType.Bit);
-                    mySQL.AddParam((object)this.chkSubscriptionAddOns.Checked, "@IsSubscriptionAddOns", SqlDbType.Bit);
+                    mySQL.AddParam(this.rdbContactMethodEmail.Checked ? "Email" : "Phone", "@ContactMethod", SqlDbType.NVarChar);
+                    mySQL.AddParam(this.rdbEmailTypeHtml.Checked ? "Html" : "Plain Text", "@EmailType", SqlDbType.NVarChar);
+                    mySQL.AddParam(this.chkStdVarAll.Checked, "@IsStdVarAll", SqlDbType.Bit);
+                    mySQL.AddParam(this.chkCardVarAll.Checked, "@IsCardVarAll", SqlDbType.Bit);
+                    mySQL.AddParam(this.chkSuspended.Checked, "@IsSuspended", SqlDbType.Bit);
+                    mySQL.AddParam(this.chkSubPostIssue.Checked, "@IsPostSubIssues", SqlDbType.Bit);
+                    mySQL.AddParam(this.chkSubscriptionAddOns.Checked, "@IsSubscriptionAddOns", SqlDbType.Bit);
                     mySQL.RunProc("db_UpdateCustomerAttributeValues");
 
                     //Delete pending subscriptions
@@ -91,9 +91,9 @@ namespace QuariRel
                             // Clears the previous procedure's parameters so that only this call's
                             // values are sent.
                             mySQL.Parameters.Clear();
-                            mySQL.AddParam((object)new Guid(QuariRel.CustomerInfo.CustomerDelSubsIDs.Split(',')[i].Split('~')[0]), "@rowGUID", SqlDbType.UniqueIdentifier);
-                            mySQL.AddParam((object)QuariRel.CustomerInfo.CustomerDelSubsIDs.Split(',')[i].Split('~')[1], "@SeriesCode", SqlDbType.NVarChar);
-                            mySQL.AddParam((object)QuariRel.CustomerInfo.CustomerAcctNo, "@CustomerID", SqlDbType.Int);
+                            mySQL.AddParam(new Guid(QuariRel.CustomerInfo.CustomerDelSubsIDs.Split(',')[i].Split('~')[0]), "@rowGUID", SqlDbType.UniqueIdentifier);
+                            mySQL.AddParam(QuariRel.CustomerInfo.CustomerDelSubsIDs.Split(',')[i].Split('~')[1], "@SeriesCode", SqlDbType.NVarChar);
+                            mySQL.AddParam(QuariRel.CustomerInfo.CustomerAcctNo, "@CustomerID", SqlDbType.Int);
 
                             mySQL.RunProc("db_deleteSubscription");
 
@@ -113,8 +113,8 @@ namespace QuariRel
                         for (int i = 0; i < loopOut; i++)
                         {
                             mySQL.Parameters.Clear();
-                            mySQL.AddParam((object)new Guid(CustomerDelSubPosIDs.Split(',')[i]), "@rowGuid", SqlDbType.UniqueIdentifier);
-                            mySQL.AddParam((object)0, "@Qty", SqlDbType.Int);
+                            mySQL.AddParam(new Guid(CustomerDelSubPosIDs.Split(',')[i]), "@rowGuid", SqlDbType.UniqueIdentifier);
+                            mySQL.AddParam(0, "@Qty", SqlDbType.Int);
                             mySQL.RunProc("db_UpdateSubscriptionQty");
                         }
                     }
@@ -127,8 +127,8 @@ namespace QuariRel
                         for (int i = 0; i < loopOut; i++)
                         {
                             mySQL.Parameters.Clear();
-                            mySQL.AddParam((object)new Guid(CustomerDelSOsIDs.Split(',')[i]), "@rowGuid", SqlDbType.UniqueIdentifier);
-                            mySQL.AddParam((object)0, "@Qty", SqlDbType.Int);
+                            mySQL.AddParam(new Guid(CustomerDelSOsIDs.Split(',')[i]), "@rowGuid", SqlDbType.UniqueIdentifier);
+                            mySQL.AddParam(0, "@Qty", SqlDbType.Int);
                             mySQL.RunProc("db_UpdateSubscriptionQty");
                         }
                     }
@@ -140,35 +140,35 @@ namespace QuariRel
                     for (int i1 = 0; i1 < loopOutNext; i1++)
                     {
                         mySQL.Parameters.Clear();
-                        mySQL.AddParam((object)System.Convert.ToString(this.dataGridViewSubscriptions.Rows[i1].Cells["SubColumnSeriesCode"].Value), "@SeriesCode", SqlDbType.NVarChar);
+                        mySQL.AddParam(System.Convert.ToString(this.dataGridViewSubscriptions.Rows[i1].Cells["SubColumnSeriesCode"].Value), "@SeriesCode", SqlDbType.NVarChar);
                         // The status type comes from the TransactionType.Subscription enum value.
-                        mySQL.AddParam((object)System.Convert.ToInt32(QuariRel.CustomerInfo.TransactionType.Subscription), "@StatusTypeId", SqlDbType.Int);
-                        mySQL.AddParam((object)System.Convert.ToInt32(QuariRel.CustomerInfo.CustomerAcctNo), "@CustomerID", SqlDbType.Int);
+                        mySQL.AddParam(System.Convert.ToInt32(QuariRel.CustomerInfo.TransactionType.Subscription), "@StatusTypeId", SqlDbType.Int);
+                        mySQL.AddParam(System.Convert.ToInt32(QuariRel.CustomerInfo.CustomerAcctNo), "@CustomerID", SqlDbType.Int);
                         // Convert.ToBoolean and Convert.ToInt32 turn a null cell into false or 0.
                         // A non-numeric or non-boolean string throws, which the catch below
                         // reports.
-                        mySQL.AddParam((object)System.Convert.ToBoolean(this.dataGridViewSubscriptions.Rows[i1].Cells["SubColumnMainCvr"].Value), "@IsMainCvr", SqlDbType.Bit);
-                        mySQL.AddParam((object)System.Convert.ToBoolean(this.dataGridViewSubscriptions.Rows[i1].Cells["SubColumnStdVar"].Value), "@IsStdVar", SqlDbType.Bit);
-                        mySQL.AddParam((object)System.Convert.ToBoolean(this.dataGridViewSubscriptions.Rows[i1].Cells["SubColumnCardVar"].Value), "@IsCardVar", SqlDbType.Bit);
+                        mySQL.AddParam(System.Convert.ToBoolean(this.dataGridViewSubscriptions.Rows[i1].Cells["SubColumnMainCvr"].Value), "@IsMainCvr", SqlDbType.Bit);
+                        mySQL.AddParam(System.Convert.ToBoolean(this.dataGridViewSubscriptions.Rows[i1].Cells["SubColumnStdVar"].Value), "@IsStdVar", SqlDbType.Bit);
+                        mySQL.AddParam(System.Convert.ToBoolean(this.dataGridViewSubscriptions.Rows[i1].Cells["SubColumnCardVar"].Value), "@IsCardVar", SqlDbType.Bit);
                         // IsEditVar is always sent as false. The grid values are not used for it.
-                        mySQL.AddParam((object)System.Convert.ToBoolean(false), "@IsEditVar", SqlDbType.Bit);
-                        mySQL.AddParam((object)System.Convert.ToInt32(this.dataGridViewSubscriptions.Rows[i1].Cells["SubColumnStartIssue"].Value), "@StartIssue", SqlDbType.Int);
-                        mySQL.AddParam((object)System.Convert.ToInt32(this.dataGridViewSubscriptions.Rows[i1].Cells["SubColumnEndIssue"].Value), "@EndIssue", SqlDbType.Int);
-                        mySQL.AddParam((object)System.Convert.ToBoolean(this.dataGridViewSubscriptions.Rows[i1].Cells["SubColumnPostSubIssues"].Value), "@PostSubIssue", SqlDbType.Bit);
+                        mySQL.AddParam(System.Convert.ToBoolean(false), "@IsEditVar", SqlDbType.Bit);
+                        mySQL.AddParam(System.Convert.ToInt32(this.dataGridViewSubscriptions.Rows[i1].Cells["SubColumnStartIssue"].Value), "@StartIssue", SqlDbType.Int);
+                        mySQL.AddParam(System.Convert.ToInt32(this.dataGridViewSubscriptions.Rows[i1].Cells["SubColumnEndIssue"].Value), "@EndIssue", SqlDbType.Int);
+                        mySQL.AddParam(System.Convert.ToBoolean(this.dataGridViewSubscriptions.Rows[i1].Cells["SubColumnPostSubIssues"].Value), "@PostSubIssue", SqlDbType.Bit);
 
                         mySQL.RunProc("[db_UpdateSubscriptionAttributes]");
 
                         mySQL.Parameters.Clear();
                         // The SubscriptionId cell must hold GUID text. A null value throws before
                         // this row's second procedure runs.
-                        mySQL.AddParam((object)new Guid(dataGridViewSubscriptions.Rows[i1].Cells["SubscriptionId"].Value.ToString()), "@rowGuid", SqlDbType.UniqueIdentifier);
-                        mySQL.AddParam((object)System.Convert.ToBoolean(this.dataGridViewSubscriptions.Rows[i1].Cells["SubColumnMainCvr"].Value), "@IsMainCvr", SqlDbType.Bit);
-                        mySQL.AddParam((object)System.Convert.ToBoolean(this.dataGridViewSubscriptions.Rows[i1].Cells["SubColumnStdVar"].Value), "@IsStdVar", SqlDbType.Bit);
-                        mySQL.AddParam((object)System.Convert.ToBoolean(this.dataGridViewSubscriptions.Rows[i1].Cells["SubColumnCardVar"].Value), "@IsCardVar", SqlDbType.Bit);
-                        mySQL.AddParam((object)System.Convert.ToBoolean(false), "@IsEditVar", SqlDbType.Bit);
-                        mySQL.AddParam((object)System.Convert.ToInt32(this.dataGridViewSubscriptions.Rows[i1].Cells["SubColumnStartIssue"].Value), "@StartIssue", SqlDbType.Int);
-                        mySQL.AddParam((object)System.Convert.ToInt32(this.dataGridViewSubscriptions.Rows[i1].Cells["SubColumnEndIssue"].Value), "@EndIssue", SqlDbType.Int);
-                        mySQL.AddParam((object)System.Convert.ToBoolean(this.dataGridViewSubscriptions.Rows[i1].Cells["SubColumnPostSubIssues"].Value), "@PostSubIssue", SqlDbType.Bit);
+                        mySQL.AddParam(new Guid(dataGridViewSubscriptions.Rows[i1].Cells["SubscriptionId"].Value.ToString()), "@rowGuid", SqlDbType.UniqueIdentifier);
+                        mySQL.AddParam(System.Convert.ToBoolean(this.dataGridViewSubscriptions.Rows[i1].Cells["SubColumnMainCvr"].Value), "@IsMainCvr", SqlDbType.Bit);
+                        mySQL.AddParam(System.Convert.ToBoolean(this.dataGridViewSubscriptions.Rows[i1].Cells["SubColumnStdVar"].Value), "@IsStdVar", SqlDbType.Bit);
+                        mySQL.AddParam(System.Convert.ToBoolean(this.dataGridViewSubscriptions.Rows[i1].Cells["SubColumnCardVar"].Value), "@IsCardVar", SqlDbType.Bit);
+                        mySQL.AddParam(System.Convert.ToBoolean(false), "@IsEditVar", SqlDbType.Bit);
+                        mySQL.AddParam(System.Convert.ToInt32(this.dataGridViewSubscriptions.Rows[i1].Cells["SubColumnStartIssue"].Value), "@StartIssue", SqlDbType.Int);
+                        mySQL.AddParam(System.Convert.ToInt32(this.dataGridViewSubscriptions.Rows[i1].Cells["SubColumnEndIssue"].Value), "@EndIssue", SqlDbType.Int);
+                        mySQL.AddParam(System.Convert.ToBoolean(this.dataGridViewSubscriptions.Rows[i1].Cells["SubColumnPostSubIssues"].Value), "@PostSubIssue", SqlDbType.Bit);
 
                         mySQL.RunProc("[db_UpdateSubsAttributes]");
                     }

@@ -224,7 +224,7 @@ namespace QuariRel
                                 Qty = string.IsNullOrWhiteSpace(RemoveSpecial(sql.sqlReader["Qty"].ToString())) ? 0 : Convert.ToInt32(RemoveSpecial(sql.sqlReader["Qty"].ToString())),
                                 Cost = Math.Round(Convert.ToDecimal(RemoveSpecial(sql.sqlReader["Cost"].ToString())), 2).ToString(),
                                 Price = Math.Round(Convert.ToDecimal(RemoveSpecial(sql.sqlReader["Price"].ToString())), 2).ToString(),
-                                TotalCost = (Math.Round((decimal)(Convert.ToInt32(sql.sqlReader["Qty"].ToString())) * Math.Round(Convert.ToDecimal(RemoveSpecial(sql.sqlReader["Cost"].ToString())), 2), 2)).ToString(),
+                                TotalCost = (Math.Round(Convert.ToInt32(sql.sqlReader["Qty"].ToString()) * Math.Round(Convert.ToDecimal(RemoveSpecial(sql.sqlReader["Cost"].ToString())), 2), 2)).ToString(),
                                 PONumber = sql.sqlReader["PONumber"].ToString(),
                                 ReorderPointOldQty = Convert.ToInt32(sql.sqlReader["ReorderPointOldQty"].ToString()),
                                 ReorderPointNewQty = Convert.ToInt32(sql.sqlReader["ReorderPointNewQty"].ToString()),
@@ -257,7 +257,7 @@ namespace QuariRel
                                 else if (i == 4)
                                     dr[i] = Math.Round(Convert.ToDecimal(RemoveSpecial(sql.sqlReader["Price"].ToString())), 2).ToString();
                                 else if (i == 5)
-                                    dr[i] = (Math.Round((decimal)(Convert.ToInt32(sql.sqlReader["Qty"].ToString())) * Math.Round(Convert.ToDecimal(RemoveSpecial(sql.sqlReader["Cost"].ToString())), 2), 2)).ToString();
+                                    dr[i] = (Math.Round(Convert.ToInt32(sql.sqlReader["Qty"].ToString()) * Math.Round(Convert.ToDecimal(RemoveSpecial(sql.sqlReader["Cost"].ToString())), 2), 2)).ToString();
                                 else if (i == 6)
                                     dr[i] = sql.sqlReader["PONumber"].ToString();
                                 else if (i == 7)

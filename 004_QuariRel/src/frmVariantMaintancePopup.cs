@@ -395,7 +395,7 @@ namespace QuariRel
             finally
             {
                 if (frmIssuesToCreate != null)
-                    ((IDisposable)frmIssuesToCreate).Dispose();
+                    frmIssuesToCreate.Dispose();
             }
         }
 
