@@ -293,7 +293,7 @@ namespace QuariRel
                                                                     // current culture.
                                                                     if (sqlCtrl.sqlReader["foc_date"].ToString().Contains("T"))
                                                                     {
-                                                                        lFoDate = Convert.ToDateTime(sqlCtrl.sqlReader["foc_date"].ToString().Replace("T", " ")).ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US")).ToString();
+                                                                        lFoDate = Convert.ToDateTime(sqlCtrl.sqlReader["foc_date"].ToString().Replace("T", " ")).ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US"));
                                                                         lFoDates = Convert.ToDateTime(sqlCtrl.sqlReader["foc_date"].ToString().Replace("T", " "));
                                                                     }
                                                                     else
@@ -304,7 +304,7 @@ namespace QuariRel
                                                                         // throwing.
                                                                         if (DateTime.TryParseExact(sqlCtrl.sqlReader["foc_date"].ToString(), "MM/dd/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out result))
                                                                         {
-                                                                            lFoDate = result.ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US")).ToString();
+                                                                            lFoDate = result.ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US"));
                                                                             lFoDates = result;
                                                                         }
                                                                     }
@@ -320,7 +320,7 @@ namespace QuariRel
                                                                         // a bad date never stops the loop.
                                                                         if (ex.Message.Contains("String was not recognized as a valid "))
                                                                         {
-                                                                            lFoDate = Convert.ToDateTime(Convert.ToDateTime(sqlCtrl.sqlReader["foc_date"]).ToString()).ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US")).ToString();
+                                                                            lFoDate = Convert.ToDateTime(Convert.ToDateTime(sqlCtrl.sqlReader["foc_date"]).ToString()).ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US"));
                                                                             lFoDates = Convert.ToDateTime(Convert.ToDateTime(sqlCtrl.sqlReader["foc_date"]).ToString());
                                                                         }
                                                                     }
@@ -344,7 +344,7 @@ namespace QuariRel
                                                                 {
                                                                     if (sqlCtrl.sqlReader["ship_date"].ToString().Contains("T"))
                                                                     {
-                                                                        lShipDate = Convert.ToDateTime(sqlCtrl.sqlReader["ship_date"].ToString().Replace("T", " ")).ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US")).ToString();
+                                                                        lShipDate = Convert.ToDateTime(sqlCtrl.sqlReader["ship_date"].ToString().Replace("T", " ")).ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US"));
                                                                         lshipDates = Convert.ToDateTime(sqlCtrl.sqlReader["ship_date"].ToString().Replace("T", " "));
                                                                     }
                                                                     else
@@ -352,7 +352,7 @@ namespace QuariRel
                                                                         DateTime results;
                                                                         if (DateTime.TryParseExact(sqlCtrl.sqlReader["ship_date"].ToString(), "MM/dd/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out results))
                                                                         {
-                                                                            lShipDate = Convert.ToDateTime(DateTime.ParseExact(sqlCtrl.sqlReader["ship_date"].ToString(), "MM/dd/yyyy", CultureInfo.InvariantCulture)).ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US")).ToString();
+                                                                            lShipDate = DateTime.ParseExact(sqlCtrl.sqlReader["ship_date"].ToString(), "MM/dd/yyyy", CultureInfo.InvariantCulture).ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US"));
                                                                             lshipDates = results;
                                                                         }
                                                                     }
@@ -363,7 +363,7 @@ namespace QuariRel
                                                                     {
                                                                         if (ex.Message.Contains("String was not recognized as a valid "))
                                                                         {
-                                                                            lShipDate = Convert.ToDateTime(Convert.ToDateTime(sqlCtrl.sqlReader["ship_date"]).ToString()).ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US")).ToString();
+                                                                            lShipDate = Convert.ToDateTime(Convert.ToDateTime(sqlCtrl.sqlReader["ship_date"]).ToString()).ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US"));
                                                                             lshipDates = Convert.ToDateTime(Convert.ToDateTime(sqlCtrl.sqlReader["ship_date"]).ToString());
                                                                         }
                                                                     }

@@ -221,12 +221,12 @@ namespace QuariRel
 
                         // All tax rates and amounts are sent as zero, so the subtotal and the
                         // total both equal tdue.
-                        sql.AddParam(HelperMethods.ConvertToDecimal(0), "@TaxRate1", SqlDbType.Decimal);
-                        sql.AddParam(HelperMethods.ConvertToDecimal(0), "@TaxRate2", SqlDbType.Decimal);
-                        sql.AddParam(HelperMethods.ConvertToDecimal(0), "@TaxRate3", SqlDbType.Decimal);
-                        sql.AddParam(HelperMethods.ConvertToDecimal(0), "@TaxAmount1", SqlDbType.Decimal);
-                        sql.AddParam(HelperMethods.ConvertToDecimal(0), "@TaxAmount2", SqlDbType.Decimal);
-                        sql.AddParam(HelperMethods.ConvertToDecimal(0), "@TaxAmount3", SqlDbType.Decimal);
+                        sql.AddParam(0m, "@TaxRate1", SqlDbType.Decimal);
+                        sql.AddParam(0m, "@TaxRate2", SqlDbType.Decimal);
+                        sql.AddParam(0m, "@TaxRate3", SqlDbType.Decimal);
+                        sql.AddParam(0m, "@TaxAmount1", SqlDbType.Decimal);
+                        sql.AddParam(0m, "@TaxAmount2", SqlDbType.Decimal);
+                        sql.AddParam(0m, "@TaxAmount3", SqlDbType.Decimal);
                         sql.AddParam(HelperMethods.ConvertToDecimal(tdue), "@TransactionSubTotal", SqlDbType.Decimal);
                         sql.AddParam(HelperMethods.ConvertToDecimal(tdue), "@TransactionTotal", SqlDbType.Decimal);
 

@@ -110,20 +110,20 @@ namespace QuariRel
                 inserted.AddParam(taxable3, "@Taxable3", SqlDbType.Bit);
                 // Tax amounts, rates, taxable amounts and codes are all zero or empty here. Only
                 // the three Taxable flags come from the SKU row.
-                inserted.AddParam(HelperMethods.ConvertToDecimal(0), "@TaxAmount1", SqlDbType.Decimal);
-                inserted.AddParam(HelperMethods.ConvertToDecimal(0), "@TaxAmount2", SqlDbType.Decimal);
-                inserted.AddParam(HelperMethods.ConvertToDecimal(0), "@TaxAmount3", SqlDbType.Decimal);
-                inserted.AddParam(HelperMethods.ConvertToDecimal(0), "@TaxRate1", SqlDbType.Decimal);
-                inserted.AddParam(HelperMethods.ConvertToDecimal(0), "@TaxRate2", SqlDbType.Decimal);
-                inserted.AddParam(HelperMethods.ConvertToDecimal(0), "@TaxRate3", SqlDbType.Decimal);
-                inserted.AddParam(HelperMethods.ConvertToDecimal(0), "@TaxableAmount1", SqlDbType.Decimal);
-                inserted.AddParam(HelperMethods.ConvertToDecimal(0), "@TaxableAmount2", SqlDbType.Decimal);
-                inserted.AddParam(HelperMethods.ConvertToDecimal(0), "@TaxableAmount3", SqlDbType.Decimal);
+                inserted.AddParam(0m, "@TaxAmount1", SqlDbType.Decimal);
+                inserted.AddParam(0m, "@TaxAmount2", SqlDbType.Decimal);
+                inserted.AddParam(0m, "@TaxAmount3", SqlDbType.Decimal);
+                inserted.AddParam(0m, "@TaxRate1", SqlDbType.Decimal);
+                inserted.AddParam(0m, "@TaxRate2", SqlDbType.Decimal);
+                inserted.AddParam(0m, "@TaxRate3", SqlDbType.Decimal);
+                inserted.AddParam(0m, "@TaxableAmount1", SqlDbType.Decimal);
+                inserted.AddParam(0m, "@TaxableAmount2", SqlDbType.Decimal);
+                inserted.AddParam(0m, "@TaxableAmount3", SqlDbType.Decimal);
                 inserted.AddParam(string.Empty, "@TaxCode1", SqlDbType.NVarChar);
                 inserted.AddParam(string.Empty, "@TaxCode2", SqlDbType.NVarChar);
                 inserted.AddParam(string.Empty, "@TaxCode3", SqlDbType.NVarChar);
-                inserted.AddParam(HelperMethods.ConvertToDecimal(0), "@Points", SqlDbType.Decimal);
-                inserted.AddParam(HelperMethods.ConvertToDecimal(0), "@Spiff", SqlDbType.Decimal);
+                inserted.AddParam(0m, "@Points", SqlDbType.Decimal);
+                inserted.AddParam(0m, "@Spiff", SqlDbType.Decimal);
                 inserted.AddParam(string.Empty, "@Note", SqlDbType.NVarChar);
                 inserted.AddParam(0, "@DiscountReasonCodeId", SqlDbType.Int);
                 inserted.AddParam(string.Empty, "@DisCountReasonCodeDetail", SqlDbType.NVarChar);

@@ -130,19 +130,19 @@ namespace QuariRel
                     // These flags are true only when the column's text is exactly "1". A DBNull
                     // value gives an empty string, and any other text such as "0" or "True" gives
                     // false.
-                    customerDetails.BagBoard = (sqlctrl.sqlReader["BagBoard"].ToString() == "1" ? true : false);
-                    customerDetails.SubEmails = (sqlctrl.sqlReader["SubEmails"].ToString() == "1" ? true : false);
-                    customerDetails.BulkEmails = (sqlctrl.sqlReader["BulkEmails"].ToString() == "1" ? true : false);
+                    customerDetails.BagBoard = (sqlctrl.sqlReader["BagBoard"].ToString() == "1");
+                    customerDetails.SubEmails = (sqlctrl.sqlReader["SubEmails"].ToString() == "1");
+                    customerDetails.BulkEmails = (sqlctrl.sqlReader["BulkEmails"].ToString() == "1");
                     // With no stored preference, the contact method defaults to "Email".
                     customerDetails.ContactMethod = (sqlctrl.sqlReader["ContactMethod"] == DBNull.Value ? "Email" : Convert.ToString(sqlctrl.sqlReader["ContactMethod"]));
                     // With no stored email format, the format defaults to "Html".
                     customerDetails.EmailType = (sqlctrl.sqlReader["EmailType"] == DBNull.Value ? "Html" : Convert.ToString(sqlctrl.sqlReader["EmailType"]));
-                    customerDetails.StdVarAll = (sqlctrl.sqlReader["StdVarAll"].ToString() == "1" ? true : false);
-                    customerDetails.CardVarAll = (sqlctrl.sqlReader["CardVarAll"].ToString() == "1" ? true : false);
-                    customerDetails.Suspended = (sqlctrl.sqlReader["Suspended"].ToString() == "1" ? true : false);
-                    customerDetails.PostSubIssues = (sqlctrl.sqlReader["PostSubIssues"].ToString() == "1" ? true : false);
-                    customerDetails.SubscriptionAddOns = (sqlctrl.sqlReader["SubscriptionAddOns"].ToString() == "1" ? true : false);
-                    customerDetails.MainCvr = (sqlctrl.sqlReader["MainCvr"].ToString() == "1" ? true : false);
+                    customerDetails.StdVarAll = (sqlctrl.sqlReader["StdVarAll"].ToString() == "1");
+                    customerDetails.CardVarAll = (sqlctrl.sqlReader["CardVarAll"].ToString() == "1");
+                    customerDetails.Suspended = (sqlctrl.sqlReader["Suspended"].ToString() == "1");
+                    customerDetails.PostSubIssues = (sqlctrl.sqlReader["PostSubIssues"].ToString() == "1");
+                    customerDetails.SubscriptionAddOns = (sqlctrl.sqlReader["SubscriptionAddOns"].ToString() == "1");
+                    customerDetails.MainCvr = (sqlctrl.sqlReader["MainCvr"].ToString() == "1");
 
                 }
                 // Closes the reader and connection before the using block disposes the controller.
@@ -278,14 +278,14 @@ namespace QuariRel
                     sqlctrl.AddParam((CustomControls.Users.CurrentCashierStoreID == 0 ? 1 : CustomControls.Users.CurrentCashierStoreID), "@CashierClerkStoreID", SqlDbType.Int);
                     // All tax rates, tax amounts and totals are sent as zero, because the
                     // transaction starts with no items.
-                    sqlctrl.AddParam(CustomControls.HelperMethods.ConvertToDecimal(0), "@TaxRate1", SqlDbType.Decimal);
-                    sqlctrl.AddParam(CustomControls.HelperMethods.ConvertToDecimal(0), "@TaxRate2", SqlDbType.Decimal);
-                    sqlctrl.AddParam(CustomControls.HelperMethods.ConvertToDecimal(0), "@TaxRate3", SqlDbType.Decimal);
-                    sqlctrl.AddParam(CustomControls.HelperMethods.ConvertToDecimal(0), "@TaxAmount1", SqlDbType.Decimal);
-                    sqlctrl.AddParam(CustomControls.HelperMethods.ConvertToDecimal(0), "@TaxAmount2", SqlDbType.Decimal);
-                    sqlctrl.AddParam(CustomControls.HelperMethods.ConvertToDecimal(0), "@TaxAmount3", SqlDbType.Decimal);
-                    sqlctrl.AddParam(CustomControls.HelperMethods.ConvertToDecimal(0), "@TransactionSubTotal", SqlDbType.Decimal);
-                    sqlctrl.AddParam(CustomControls.HelperMethods.ConvertToDecimal(0), "@TransactionTotal", SqlDbType.Decimal);
+                    sqlctrl.AddParam(0m, "@TaxRate1", SqlDbType.Decimal);
+                    sqlctrl.AddParam(0m, "@TaxRate2", SqlDbType.Decimal);
+                    sqlctrl.AddParam(0m, "@TaxRate3", SqlDbType.Decimal);
+                    sqlctrl.AddParam(0m, "@TaxAmount1", SqlDbType.Decimal);
+                    sqlctrl.AddParam(0m, "@TaxAmount2", SqlDbType.Decimal);
+                    sqlctrl.AddParam(0m, "@TaxAmount3", SqlDbType.Decimal);
+                    sqlctrl.AddParam(0m, "@TransactionSubTotal", SqlDbType.Decimal);
+                    sqlctrl.AddParam(0m, "@TransactionTotal", SqlDbType.Decimal);
                     // Change due, memo, invoice note, expiry date and PO number are read from the
                     // frmpayment form's current controls, so that form's fields must hold valid
                     // values when this runs.
@@ -303,7 +303,7 @@ namespace QuariRel
                     // database null.
                     sqlctrl.AddParam(0, "@ReasonID", SqlDbType.Int);
                     sqlctrl.AddParam(DBNull.Value, "@ReasonDetails", SqlDbType.NVarChar);
-                    sqlctrl.AddParam(CustomControls.HelperMethods.ConvertToInt(0), "@TotalItems", SqlDbType.Int);
+                    sqlctrl.AddParam(0, "@TotalItems", SqlDbType.Int);
 
                     // After the procedure runs, the InputOutput parameters hold the final number
                     // and GUID.

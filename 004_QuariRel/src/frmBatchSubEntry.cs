@@ -375,7 +375,7 @@ namespace QuariRel
                                         Convert.ToInt32(CustomerInfo.PostSubIssues),
                                         Convert.ToInt32(CustomerInfo.CustomerAcctNo),
                                         Convert.ToInt32(CustomerInfo.TransactionType.Subscription),
-                                        Convert.ToInt32(CustomerInfo.StoreID),
+                                        CustomerInfo.StoreID,
                                         0
                                         );
                                 }
@@ -410,7 +410,7 @@ namespace QuariRel
                                              Convert.ToInt32(CustomerInfo.PostSubIssues),
                                              Convert.ToInt32(CustomerInfo.CustomerAcctNo),
                                              Convert.ToInt32(CustomerInfo.TransactionType.Subscription),
-                                             Convert.ToInt32(CustomerInfo.StoreID),
+                                             CustomerInfo.StoreID,
                                              0
                                              );
                                     }

@@ -197,7 +197,7 @@ namespace QuariRel
                     }
                     else
                     {
-                        a.AddParam(Convert.ToInt32(CustomerInfo.StoreID), "@CustomerStoreID", SqlDbType.Int);
+                        a.AddParam(CustomerInfo.StoreID, "@CustomerStoreID", SqlDbType.Int);
                         a.AddParam(Convert.ToInt32(CustomerInfo.TransactionType.Subscription), "@StatusType", SqlDbType.Int);
                         a.RunProc("db_GetSubscriptionBySeriesCodeByCustomer");
                     }
@@ -223,7 +223,7 @@ namespace QuariRel
                                     // The display string is always MM/dd/yyyy in en-US form, while
                                     // _focDateVal keeps the full value, time included, for the
                                     // comparisons below.
-                                    _focDate = dateTimeVal.ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US")).ToString();
+                                    _focDate = dateTimeVal.ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US"));
                                     _focDateVal = Convert.ToDateTime(a.sqlReader["foc_date"].ToString().Replace("T", " "));
                                 }
                                 else
@@ -234,7 +234,7 @@ namespace QuariRel
                                     // the value null, with no exception thrown.
                                     if (DateTime.TryParseExact(a.sqlReader["foc_date"].ToString(), "MM/dd/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out dateValue))
                                     {
-                                        _focDate = dateValue.ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US")).ToString();
+                                        _focDate = dateValue.ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US"));
                                         _focDateVal = dateValue;
                                     }
 
@@ -252,7 +252,7 @@ namespace QuariRel
                                     {
                                         var focdateval = Convert.ToDateTime(a.sqlReader["foc_date"]);
                                         focdateval = Convert.ToDateTime(focdateval.ToString());
-                                        _focDate = focdateval.ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US")).ToString();
+                                        _focDate = focdateval.ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US"));
 
                                         focdateval = Convert.ToDateTime(a.sqlReader["foc_date"]);
                                         _focDateVal = Convert.ToDateTime(focdateval.ToString());
@@ -279,7 +279,7 @@ namespace QuariRel
                                 if (a.sqlReader["ship_date"].ToString().Contains("T"))
                                 {
                                     System.DateTime dateTimeVal = Convert.ToDateTime(a.sqlReader["ship_date"].ToString().Replace("T", " "));
-                                    _shipDate = dateTimeVal.ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US")).ToString();
+                                    _shipDate = dateTimeVal.ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US"));
                                     _shipDateVal = Convert.ToDateTime(a.sqlReader["ship_date"].ToString().Replace("T", " "));
                                 }
                                 else
@@ -290,8 +290,8 @@ namespace QuariRel
                                         // Parses the same text a second time for display.
                                         // dateValue from TryParseExact already holds this value,
                                         // and it is what _shipDateVal keeps.
-                                        System.DateTime dateTimeVal = Convert.ToDateTime(DateTime.ParseExact(a.sqlReader["ship_date"].ToString(), "MM/dd/yyyy", CultureInfo.InvariantCulture));
-                                        _shipDate = dateTimeVal.ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US")).ToString();
+                                        System.DateTime dateTimeVal = DateTime.ParseExact(a.sqlReader["ship_date"].ToString(), "MM/dd/yyyy", CultureInfo.InvariantCulture);
+                                        _shipDate = dateTimeVal.ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US"));
                                         _shipDateVal = dateValue;
                                     }
                                 }
@@ -305,7 +305,7 @@ namespace QuariRel
                                         var shipdateval = Convert.ToDateTime(a.sqlReader["ship_date"]);
                                         shipdateval = Convert.ToDateTime(shipdateval.ToString());
 
-                                        _shipDate = shipdateval.ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US")).ToString();
+                                        _shipDate = shipdateval.ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US"));
 
                                         shipdateval = Convert.ToDateTime(a.sqlReader["ship_date"]);
                                         _shipDateVal = Convert.ToDateTime(shipdateval.ToString());
@@ -650,7 +650,7 @@ namespace QuariRel
                             Price = row.Cells["AvlBefFocDatePrice"].Value.ToString(),
                             FocDate = row.Cells["AvlBefFocDateFocDate"].Value.ToString(),
                             ShipDate = row.Cells["AvlBefFocDateShipDate"].Value.ToString(),
-                            IsAdjustOrder = row.Cells[10].Value.ToString() == "Create New Order" ? false : true
+                            IsAdjustOrder = row.Cells[10].Value.ToString() != "Create New Order"
 
                         };
                         _subscriptionItems.Add(_subscription);
@@ -673,7 +673,7 @@ namespace QuariRel
                             Price = row.Cells["dgvBefArrivalDatePrice"].Value.ToString(),
                             FocDate = row.Cells["dgvBefArrivalDateFocDate"].Value.ToString(),
                             ShipDate = row.Cells["dgvBefArrivalDateShipDate"].Value.ToString(),
-                            IsAdjustOrder = row.Cells[10].Value.ToString() == "Create New Order" ? false : true
+                            IsAdjustOrder = row.Cells[10].Value.ToString() != "Create New Order"
 
                         };
                         _subscriptionItems.Add(_subscription);
@@ -696,7 +696,7 @@ namespace QuariRel
                             Price = row.Cells["dgvAvlInStockPrice"].Value.ToString(),
                             FocDate = row.Cells["dgvAvlInStockFocDate"].Value.ToString(),
                             ShipDate = row.Cells["dgvAvlInStockShipDate"].Value.ToString(),
-                            IsAdjustOrder = row.Cells[10].Value.ToString() == "Create New Order" ? false : true
+                            IsAdjustOrder = row.Cells[10].Value.ToString() != "Create New Order"
 
                         };
                         _subscriptionItems.Add(_subscription);

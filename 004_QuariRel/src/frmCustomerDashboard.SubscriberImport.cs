@@ -280,14 +280,14 @@ namespace QuariRel
                                             {
                                                 if (dtpoptable.sqlReader["foc_date"].ToString().Contains("T"))
                                                 {
-                                                    foc = Convert.ToDateTime(dtpoptable.sqlReader["foc_date"].ToString().Replace("T", " ")).ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US")).ToString();
+                                                    foc = Convert.ToDateTime(dtpoptable.sqlReader["foc_date"].ToString().Replace("T", " ")).ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US"));
                                                     focdate = Convert.ToDateTime(dtpoptable.sqlReader["foc_date"].ToString().Replace("T", " "));
                                                 }
                                                 else
                                                 {
                                                     if (DateTime.TryParseExact(dtpoptable.sqlReader["foc_date"].ToString(), "MM/dd/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime date))
                                                     {
-                                                        foc = date.ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US")).ToString();
+                                                        foc = date.ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US"));
                                                         focdate = date;
                                                     }
                                                 }
@@ -302,7 +302,7 @@ namespace QuariRel
                                                 {
                                                     if (ex.Message.Contains("String was not recognized as a valid "))
                                                     {
-                                                        foc = Convert.ToDateTime(Convert.ToDateTime(dtpoptable.sqlReader["foc_date"]).ToString()).ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US")).ToString();
+                                                        foc = Convert.ToDateTime(Convert.ToDateTime(dtpoptable.sqlReader["foc_date"]).ToString()).ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US"));
                                                         focdate = Convert.ToDateTime(Convert.ToDateTime(dtpoptable.sqlReader["foc_date"]).ToString());
                                                     }
                                                 }
@@ -322,7 +322,7 @@ namespace QuariRel
                                             {
                                                 if (dtpoptable.sqlReader["ship_date"].ToString().Contains("T"))
                                                 {
-                                                    ship = Convert.ToDateTime(dtpoptable.sqlReader["ship_date"].ToString().Replace("T", " ")).ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US")).ToString();
+                                                    ship = Convert.ToDateTime(dtpoptable.sqlReader["ship_date"].ToString().Replace("T", " ")).ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US"));
                                                     shipdate = Convert.ToDateTime(dtpoptable.sqlReader["ship_date"].ToString().Replace("T", " "));
                                                 }
                                                 else
@@ -331,7 +331,7 @@ namespace QuariRel
                                                     {
                                                         // The ship text re-parses the same string. It comes
                                                         // out the same as date2 written as MM/dd/yyyy.
-                                                        ship = Convert.ToDateTime(DateTime.ParseExact(dtpoptable.sqlReader["ship_date"].ToString(), "MM/dd/yyyy", CultureInfo.InvariantCulture)).ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US")).ToString();
+                                                        ship = DateTime.ParseExact(dtpoptable.sqlReader["ship_date"].ToString(), "MM/dd/yyyy", CultureInfo.InvariantCulture).ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US"));
                                                         shipdate = date2;
                                                     }
                                                 }
@@ -342,7 +342,7 @@ namespace QuariRel
                                                 {
                                                     if (ex.Message.Contains("String was not recognized as a valid "))
                                                     {
-                                                        ship = Convert.ToDateTime(Convert.ToDateTime(dtpoptable.sqlReader["ship_date"]).ToString()).ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US")).ToString();
+                                                        ship = Convert.ToDateTime(Convert.ToDateTime(dtpoptable.sqlReader["ship_date"]).ToString()).ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US"));
                                                         shipdate = Convert.ToDateTime(Convert.ToDateTime(dtpoptable.sqlReader["ship_date"]).ToString());
                                                     }
                                                 }
@@ -450,7 +450,7 @@ namespace QuariRel
             if (!string.IsNullOrWhiteSpace(link))
             {
                 string mailto = sEmail.Trim().ToLowerInvariant();
-                bool EmailValid = (!string.IsNullOrWhiteSpace(mailto) && Regex.IsMatch(mailto, @"(\w+([-+.]\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*)")) ? true : false;
+                bool EmailValid = (!string.IsNullOrWhiteSpace(mailto) && Regex.IsMatch(mailto, @"(\w+([-+.]\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*)"));
                 if (EmailValid)
                 {
                     // Clears the EmailCCto local setting before sending.

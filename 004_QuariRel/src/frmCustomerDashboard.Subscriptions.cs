@@ -151,7 +151,7 @@ namespace QuariRel
                         mySQL.AddParam(System.Convert.ToBoolean(this.dataGridViewSubscriptions.Rows[i1].Cells["SubColumnStdVar"].Value), "@IsStdVar", SqlDbType.Bit);
                         mySQL.AddParam(System.Convert.ToBoolean(this.dataGridViewSubscriptions.Rows[i1].Cells["SubColumnCardVar"].Value), "@IsCardVar", SqlDbType.Bit);
                         // IsEditVar is always sent as false. The grid values are not used for it.
-                        mySQL.AddParam(System.Convert.ToBoolean(false), "@IsEditVar", SqlDbType.Bit);
+                        mySQL.AddParam(false, "@IsEditVar", SqlDbType.Bit);
                         mySQL.AddParam(System.Convert.ToInt32(this.dataGridViewSubscriptions.Rows[i1].Cells["SubColumnStartIssue"].Value), "@StartIssue", SqlDbType.Int);
                         mySQL.AddParam(System.Convert.ToInt32(this.dataGridViewSubscriptions.Rows[i1].Cells["SubColumnEndIssue"].Value), "@EndIssue", SqlDbType.Int);
                         mySQL.AddParam(System.Convert.ToBoolean(this.dataGridViewSubscriptions.Rows[i1].Cells["SubColumnPostSubIssues"].Value), "@PostSubIssue", SqlDbType.Bit);
@@ -165,7 +165,7 @@ namespace QuariRel
                         mySQL.AddParam(System.Convert.ToBoolean(this.dataGridViewSubscriptions.Rows[i1].Cells["SubColumnMainCvr"].Value), "@IsMainCvr", SqlDbType.Bit);
                         mySQL.AddParam(System.Convert.ToBoolean(this.dataGridViewSubscriptions.Rows[i1].Cells["SubColumnStdVar"].Value), "@IsStdVar", SqlDbType.Bit);
                         mySQL.AddParam(System.Convert.ToBoolean(this.dataGridViewSubscriptions.Rows[i1].Cells["SubColumnCardVar"].Value), "@IsCardVar", SqlDbType.Bit);
-                        mySQL.AddParam(System.Convert.ToBoolean(false), "@IsEditVar", SqlDbType.Bit);
+                        mySQL.AddParam(false, "@IsEditVar", SqlDbType.Bit);
                         mySQL.AddParam(System.Convert.ToInt32(this.dataGridViewSubscriptions.Rows[i1].Cells["SubColumnStartIssue"].Value), "@StartIssue", SqlDbType.Int);
                         mySQL.AddParam(System.Convert.ToInt32(this.dataGridViewSubscriptions.Rows[i1].Cells["SubColumnEndIssue"].Value), "@EndIssue", SqlDbType.Int);
                         mySQL.AddParam(System.Convert.ToBoolean(this.dataGridViewSubscriptions.Rows[i1].Cells["SubColumnPostSubIssues"].Value), "@PostSubIssue", SqlDbType.Bit);

@@ -216,7 +216,7 @@ namespace QuariRel
                                 , dataGridViewAddSeries.SelectedRows[0].Cells["ASColumnSeriesCode"].Value.ToString()
                                 , dataGridViewAddSeries.SelectedRows[0].Cells["ASColumnSeriesDescription"].Value.ToString()
                                 , Convert.ToInt32(dataGridViewAddSeries.SelectedRows[0].Cells["ASColumnQty"].Value.ToString()), 0, 0, 1
-                                , Convert.ToInt32(CustomerInfo.IsStdVar), Convert.ToInt32(CustomerInfo.IsCardVar), 0, Convert.ToInt32(CustomerInfo.PostSubIssues), Convert.ToInt32(CustomerInfo.CustomerAcctNo), Convert.ToInt32(CustomerInfo.TransactionType.Subscription), Convert.ToInt32(CustomerInfo.StoreID)
+                                , Convert.ToInt32(CustomerInfo.IsStdVar), Convert.ToInt32(CustomerInfo.IsCardVar), 0, Convert.ToInt32(CustomerInfo.PostSubIssues), Convert.ToInt32(CustomerInfo.CustomerAcctNo), Convert.ToInt32(CustomerInfo.TransactionType.Subscription), CustomerInfo.StoreID
                                 , 0
                                 );
                             // Resetting the filters and rebinding clears the search. Unchecking
@@ -259,7 +259,7 @@ namespace QuariRel
                                , Utils.HtmlToText(sql.sqlReader["SeriesCode"].ToString())
                                , sql.sqlReader["Description"].ToString()
                                , Convert.ToInt32(dataGridViewAddSeries.SelectedRows[0].Cells["ASColumnQty"].Value.ToString()), 0, 0, 1
-                               , Convert.ToInt32(CustomerInfo.IsStdVar), Convert.ToInt32(CustomerInfo.IsCardVar), 0, Convert.ToInt32(CustomerInfo.PostSubIssues), Convert.ToInt32(CustomerInfo.CustomerAcctNo), Convert.ToInt32(CustomerInfo.TransactionType.Subscription), Convert.ToInt32(CustomerInfo.StoreID)
+                               , Convert.ToInt32(CustomerInfo.IsStdVar), Convert.ToInt32(CustomerInfo.IsCardVar), 0, Convert.ToInt32(CustomerInfo.PostSubIssues), Convert.ToInt32(CustomerInfo.CustomerAcctNo), Convert.ToInt32(CustomerInfo.TransactionType.Subscription), CustomerInfo.StoreID
                                , 0
                                ); // add group series in grid
                             }

@@ -534,7 +534,7 @@ namespace QuariRel
                             "$ " + Math.Round(Convert.ToDouble(sqlCtrl.sqlReader["Price"]), 3).ToString(),
                             "$ " + Math.Round(Convert.ToDouble(sqlCtrl.sqlReader["Price"]), 3).ToString(),
                             "$ " + Math.Round(Convert.ToDouble(sqlCtrl.sqlReader["Price"]), 3).ToString(),
-                            Convert.ToBoolean(0).ToString(), 0);
+                            bool.FalseString, 0);
 
                         // Counts every row added in this load.
                         rowCount++;

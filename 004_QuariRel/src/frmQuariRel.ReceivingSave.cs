@@ -128,7 +128,7 @@ namespace QuariRel
 						sql.AddParam(InventoryOrderID, "@InventoryOrderID", SqlDbType.Int);
 						sql.AddParam(InventoryOrderStoreID, "@InventoryOrderStoreID", SqlDbType.Int);
 						sql.AddParam(storeID, "@StoreID", SqlDbType.Int);
-						sql.AddParam(HelperMethods.ConvertToDecimal(0), "@ExchangeFactor", SqlDbType.Decimal);
+						sql.AddParam(0m, "@ExchangeFactor", SqlDbType.Decimal);
 						sql.AddParam(0, "@ShippingWithExchange", SqlDbType.Decimal);
 						// A single store takes the whole shipping total without any scaling.
 						if (storeIDs.Count == 1)
@@ -161,7 +161,7 @@ namespace QuariRel
 						// which stays zero.
 						foreach (string taxParam in taxParams)
 						{
-							sql.AddParam(HelperMethods.ConvertToDecimal(0) * storeShare, taxParam, SqlDbType.Decimal);
+							sql.AddParam(0m * storeShare, taxParam, SqlDbType.Decimal);
 						}
 						sql.AddParam("From Reconcile invoice", "@Notes", SqlDbType.NVarChar);
 						sql.AddParam("RETURN_VALUE", SqlDbType.Int, ParameterDirection.ReturnValue);
@@ -272,7 +272,7 @@ namespace QuariRel
 						// @InventoryOrderReceivingSetID.
 						sql.AddParam(receivingSetID, "@InventoryOrderReceivingSetID", SqlDbType.Int);
 						sql.AddParam(storeID, "@InventoryOrderReceivingSetStoreID", SqlDbType.Int);
-						sql.AddParam(HelperMethods.ConvertToDecimal(0), "@ExchangeFactor", SqlDbType.Decimal);
+						sql.AddParam(0m, "@ExchangeFactor", SqlDbType.Decimal);
 						sql.AddParam(0, "@ShippingWithExchange", SqlDbType.Bit);
 						sql.AddParam(0, "@DutyWithExchange", SqlDbType.Bit);
 						sql.AddParam(0, "@MiscWithExchange", SqlDbType.Bit);

@@ -139,14 +139,14 @@ namespace QuariRel
 														{
 															if (sqlCtrl.sqlReader["foc_date"].ToString().Contains("T"))
 															{
-																FocDate = Convert.ToDateTime(sqlCtrl.sqlReader["foc_date"].ToString().Replace("T", " ")).ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US")).ToString();
+																FocDate = Convert.ToDateTime(sqlCtrl.sqlReader["foc_date"].ToString().Replace("T", " ")).ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US"));
 																focDate = Convert.ToDateTime(sqlCtrl.sqlReader["foc_date"].ToString().Replace("T", " "));
 															}
 															else
 															{
 																if (DateTime.TryParseExact(sqlCtrl.sqlReader["foc_date"].ToString(), "MM/dd/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime dt))
 																{
-																	FocDate = dt.ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US")).ToString();
+																	FocDate = dt.ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US"));
 																	focDate = dt;
 																}
 															}
@@ -157,7 +157,7 @@ namespace QuariRel
 															{
 																if (ex.Message.Contains("String was not recognized as a valid "))
 																{
-																	FocDate = Convert.ToDateTime(Convert.ToDateTime(sqlCtrl.sqlReader["foc_date"]).ToString()).ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US")).ToString();
+																	FocDate = Convert.ToDateTime(Convert.ToDateTime(sqlCtrl.sqlReader["foc_date"]).ToString()).ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US"));
 																	focDate = Convert.ToDateTime(Convert.ToDateTime(sqlCtrl.sqlReader["foc_date"]).ToString());
 																}
 															}
@@ -179,14 +179,14 @@ namespace QuariRel
 														{
 															if (sqlCtrl.sqlReader["ship_date"].ToString().Contains("T"))
 															{
-																ShipDate = Convert.ToDateTime(sqlCtrl.sqlReader["ship_date"].ToString().Replace("T", " ")).ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US")).ToString();
+																ShipDate = Convert.ToDateTime(sqlCtrl.sqlReader["ship_date"].ToString().Replace("T", " ")).ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US"));
 																shipDate = Convert.ToDateTime(sqlCtrl.sqlReader["ship_date"].ToString().Replace("T", " "));
 															}
 															else
 															{
 																if (DateTime.TryParseExact(sqlCtrl.sqlReader["ship_date"].ToString(), "MM/dd/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime dt))
 																{
-																	ShipDate = Convert.ToDateTime(DateTime.ParseExact(sqlCtrl.sqlReader["ship_date"].ToString(), "MM/dd/yyyy", CultureInfo.InvariantCulture)).ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US")).ToString();
+																	ShipDate = DateTime.ParseExact(sqlCtrl.sqlReader["ship_date"].ToString(), "MM/dd/yyyy", CultureInfo.InvariantCulture).ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US"));
 																	shipDate = dt;
 																}
 															}
@@ -197,7 +197,7 @@ namespace QuariRel
 															{
 																if (ex.Message.Contains("String was not recognized as a valid "))
 																{
-																	ShipDate = Convert.ToDateTime(Convert.ToDateTime(sqlCtrl.sqlReader["ship_date"]).ToString()).ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US")).ToString();
+																	ShipDate = Convert.ToDateTime(Convert.ToDateTime(sqlCtrl.sqlReader["ship_date"]).ToString()).ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US"));
 																	shipDate = Convert.ToDateTime(Convert.ToDateTime(sqlCtrl.sqlReader["ship_date"]).ToString());
 																}
 															}

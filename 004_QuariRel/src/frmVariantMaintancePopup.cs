@@ -170,14 +170,14 @@ namespace QuariRel
                             // empty and the catch below is reached only from this T branch.
                             if (sqlControl1.sqlReader["foc_date"].ToString().Contains("T"))
                             {
-                                formatted_foc_date = Convert.ToDateTime(sqlControl1.sqlReader["foc_date"].ToString().Replace("T", " ")).ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US")).ToString();
+                                formatted_foc_date = Convert.ToDateTime(sqlControl1.sqlReader["foc_date"].ToString().Replace("T", " ")).ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US"));
                                 dtFoc_date = Convert.ToDateTime(sqlControl1.sqlReader["foc_date"].ToString().Replace("T", " "));
                             }
                             else
                             {
                                 if (DateTime.TryParseExact(sqlControl1.sqlReader["foc_date"].ToString(), "MM/dd/yyyy", CultureInfo.InvariantCulture,DateTimeStyles.None, out DateTime dFoc_date))
                                 {
-                                    formatted_foc_date = dFoc_date.ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US")).ToString();
+                                    formatted_foc_date = dFoc_date.ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US"));
                                     dtFoc_date=dFoc_date;
                                 }
                             }
@@ -193,7 +193,7 @@ namespace QuariRel
                                 {
                                     DateTime formatted_focDate = Convert.ToDateTime(sqlControl1.sqlReader["foc_date"]);
                                     formatted_focDate = Convert.ToDateTime(formatted_focDate.ToString());
-                                    formatted_foc_date = formatted_focDate.ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US")).ToString();
+                                    formatted_foc_date = formatted_focDate.ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US"));
                                     formatted_focDate = Convert.ToDateTime(sqlControl1.sqlReader["foc_date"]);
                                     dtFoc_date= Convert.ToDateTime(formatted_focDate.ToString());
                                 }
@@ -211,7 +211,7 @@ namespace QuariRel
                         {
                             if (sqlControl1.sqlReader["ship_date"].ToString().Contains("T"))
                             {
-                                formatted_ship_date = Convert.ToDateTime(sqlControl1.sqlReader["ship_date"].ToString().Replace("T", " ")).ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US")).ToString();
+                                formatted_ship_date = Convert.ToDateTime(sqlControl1.sqlReader["ship_date"].ToString().Replace("T", " ")).ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US"));
                                 dtShip_date = Convert.ToDateTime(sqlControl1.sqlReader["ship_date"].ToString().Replace("T", " "));
                             }
                             else
@@ -221,7 +221,7 @@ namespace QuariRel
                                     // Parses the same text again with ParseExact; it cannot fail
                                     // because TryParseExact just accepted it, so the result equals
                                     // dShip_date.
-                                    var formattedString = Convert.ToDateTime(DateTime.ParseExact(sqlControl1.sqlReader["ship_date"].ToString(), "MM/dd/yyyy", CultureInfo.InvariantCulture)).ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US"));
+                                    var formattedString = DateTime.ParseExact(sqlControl1.sqlReader["ship_date"].ToString(), "MM/dd/yyyy", CultureInfo.InvariantCulture).ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US"));
                                     formatted_ship_date = formattedString;
                                     dtShip_date = dShip_date;
                                 }
@@ -233,7 +233,7 @@ namespace QuariRel
                                 {
                                     DateTime formatted_shipDate = Convert.ToDateTime(sqlControl1.sqlReader["ship_date"]);
                                     formatted_shipDate = Convert.ToDateTime(formatted_shipDate.ToString());
-                                    formatted_ship_date = formatted_shipDate.ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US")).ToString();
+                                    formatted_ship_date = formatted_shipDate.ToString("MM/dd/yyyy", CultureInfo.CreateSpecificCulture("en-US"));
                                     formatted_shipDate = Convert.ToDateTime(sqlControl1.sqlReader["ship_date"]);
                                     dtShip_date = Convert.ToDateTime(formatted_shipDate.ToString()); 
                                 }
@@ -478,7 +478,7 @@ namespace QuariRel
                                     // through AddSpecialOrderItem with the special-order
                                     // transaction type and the cover flags converted to 0 or 1. It
                                     // is also queued for the special-orders batch below.
-                                    Utils.manageSeriesCodes(0, selectedRow.Cells["ColumnVMPVariant_Id"].Value.ToString(),false, _SeriesCode, selectedRow.Cells["ColumnVMPLastItem"].Value.ToString(), string.IsNullOrWhiteSpace(selectedRow.Cells["ColumnVMPQtyOrd"].Value.ToString()) ? 0 : Convert.ToInt32(selectedRow.Cells["ColumnVMPQtyOrd"].Value.ToString()), 0, 0, 1, Convert.ToInt32(_StdVar), Convert.ToInt32(_CardVar), Convert.ToInt32(false), Convert.ToInt32(_PostSubIssues), Convert.ToInt32(_customerId), Convert.ToInt32(CustomerInfo.TransactionType.Special_Order), Convert.ToInt32(_CustomerStoreID), 0);
+                                    Utils.manageSeriesCodes(0, selectedRow.Cells["ColumnVMPVariant_Id"].Value.ToString(),false, _SeriesCode, selectedRow.Cells["ColumnVMPLastItem"].Value.ToString(), string.IsNullOrWhiteSpace(selectedRow.Cells["ColumnVMPQtyOrd"].Value.ToString()) ? 0 : Convert.ToInt32(selectedRow.Cells["ColumnVMPQtyOrd"].Value.ToString()), 0, 0, 1, Convert.ToInt32(_StdVar), Convert.ToInt32(_CardVar), 0, Convert.ToInt32(_PostSubIssues), Convert.ToInt32(_customerId), Convert.ToInt32(CustomerInfo.TransactionType.Special_Order), Convert.ToInt32(_CustomerStoreID), 0);
                                     // Unlike the subscription item, Price here is the unit price
                                     // rounded to two places and is not multiplied by the quantity,
                                     // so 3.99 with quantity 3 stays 3.99.

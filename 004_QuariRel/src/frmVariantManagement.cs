@@ -362,7 +362,7 @@ namespace QuariRel {
                                             Convert.ToInt32(dgvVariantMgtMainGrid.Rows[e.RowIndex].Cells["dgvVariantMgtMainGridCustomerStoreId"].Value.ToString()),
                                             dgvVariantMgtMainGrid.Rows[e.RowIndex].Cells["dgvVariantMgtMainSeriesCode"].Value.ToString(),
                                             dgvVariantMgtMainGrid.Rows[e.RowIndex].Cells["dgvVariantMgtMainGridDescription"].Value.ToString(),
-                                            Convert.ToBoolean(1), Convert.ToBoolean(1), Convert.ToBoolean(1), "Variant Management");
+                                            true, true, true, "Variant Management");
 
                     objVar.ShowDialog();
                 }
