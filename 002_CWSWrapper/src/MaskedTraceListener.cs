@@ -49,8 +49,7 @@ namespace CWSWrapper
             // "pin" : "1234" becomes "pin":"******". The second pass masks unquoted digit runs
             // after ExpirationDate, so "ExpirationDate": 1225 becomes "ExpirationDate":******.
             String newMessage = m_RegEx.Replace(message, "$1:\"******\"");
-            String mesg = m_RegEx2.Replace(newMessage, "$1:******");
-            return mesg;
+            return m_RegEx2.Replace(newMessage, "$1:******");
         }
     }
 }

@@ -36,8 +36,7 @@ namespace CWSWrapper
         {
             JsonHandler jsonHandler = new JsonHandler();
             string argsJson = jsonHandler.Serialize(m_OverrideDefaultTerminalLanguage);
-            var json = String.Format(OVERRIDELANGUAGE_JSON, requestId, getDeviceSerialNumberAsJsonParameter(), argsJson);
-            return json;
+            return String.Format(OVERRIDELANGUAGE_JSON, requestId, getDeviceSerialNumberAsJsonParameter(), argsJson);
         }
 
         public override bool /* ContinueProcessing */ BuildResultsAndFinish()

@@ -63,14 +63,12 @@ namespace CWSWrapper
         {
             JsonHandler jsonHandler = new JsonHandler();
             var transargsJson = jsonHandler.Serialize(m_TransArgs);
-            var json = String.Format(START_TRANS_JSON, requestId, transargsJson);
-            return json;
+            return String.Format(START_TRANS_JSON, requestId, transargsJson);
         }
 
         public override String BuildJSONStatus(String requestId, String origRequestId)
         {
-            var json = String.Format(STATUS_TRANS_JSON, requestId, origRequestId);
-            return json;
+            return String.Format(STATUS_TRANS_JSON, requestId, origRequestId);
         }
 
         public override bool /* ContinueProcessing */ BuildResultsAndFinish()

@@ -22,8 +22,7 @@ namespace CWSWrapper
 
         public override string BuildJSONRequest(String requestId)
         {
-            string json = String.Format(CONT_TRANS_JSON, requestId, m_txnId);
-            return json;
+            return String.Format(CONT_TRANS_JSON, requestId, m_txnId);
         }
 
         public override String BuildJSONStatus(String requestId, String origRequestId)

@@ -34,13 +34,11 @@ namespace CWSWrapper
             string emvJson = CreateJSONFromEmvResponseData();
             if (m_IsEmv)
             {
-                string json = String.Format(CONT_EMV_TRANS_JSON, requestId, m_txnId, emvJson);
-                return json;
+                return String.Format(CONT_EMV_TRANS_JSON, requestId, m_txnId, emvJson);
             }
             else
             {
-                string json = String.Format(CONT_MSD_TRANS_JSON, requestId, m_txnId, emvJson);
-                return json;
+                return String.Format(CONT_MSD_TRANS_JSON, requestId, m_txnId, emvJson);
             }
         }
 
@@ -56,8 +54,7 @@ namespace CWSWrapper
         private String CreateJSONFromEmvResponseData()
         {
             JsonHandler jsonHandler = new JsonHandler();
-            string emvJson = jsonHandler.Serialize(m_EmvResponseData);
-            return emvJson;
+            return jsonHandler.Serialize(m_EmvResponseData);
         }
 
 

@@ -49,8 +49,7 @@ namespace CWSWrapper
         {
             JsonHandler jsonHandler = new JsonHandler();
             string argsJson = jsonHandler.Serialize(m_TransactionSearchArgs);
-            var json = String.Format(BACKEND_JSON, requestId, getDeviceSerialNumberAsJsonParameter(), argsJson);
-            return json;
+            return String.Format(BACKEND_JSON, requestId, getDeviceSerialNumberAsJsonParameter(), argsJson);
         }
         public override bool /* ContinueProcessing */ BuildResultsAndFinish()
         {

@@ -51,9 +51,7 @@ namespace CWSWrapper
         {
             var keyDateJson = BuildJSONKeys();
 
-            var json = String.Format(START_JSON, requestId, getDeviceSerialNumberAsJsonParameter(), m_KeyDate, keyDateJson);
-
-            return json;
+            return String.Format(START_JSON, requestId, getDeviceSerialNumberAsJsonParameter(), m_KeyDate, keyDateJson);
         }
 
         /// <summary>

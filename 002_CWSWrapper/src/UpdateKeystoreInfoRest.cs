@@ -41,8 +41,7 @@ namespace CWSWrapper
             }
             var jsonHandler = new JsonHandler();
             var payload = jsonHandler.Serialize(m_request);
-            var json = String.Format(UPDATE_KEYSTORE_INFO_JSON_P, requestId, payload);
-            return json;
+            return String.Format(UPDATE_KEYSTORE_INFO_JSON_P, requestId, payload);
         }
 
         public override String BuildJSONStatus(String requestId, String origRequestId)

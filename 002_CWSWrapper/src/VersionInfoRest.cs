@@ -67,9 +67,7 @@ namespace CWSWrapper
 
         public override string BuildJSONRequest(String requestId)
         {
-            var json = String.Format(APIINFO_JSON, requestId, getDeviceSerialNumberAsJsonParameter());
-
-            return json;
+            return String.Format(APIINFO_JSON, requestId, getDeviceSerialNumberAsJsonParameter());
         }
 
         public override bool /* ContinueProcessing */ BuildResultsAndFinish()

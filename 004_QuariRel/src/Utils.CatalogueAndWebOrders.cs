@@ -46,16 +46,14 @@ namespace QuariRel
                 // procedure call rather than one call per row.
                 var lSend = JsonConvert.SerializeObject(lresponse);
 
-                SQLCtrl sqlCtrl = new SQLCtrl(DBConnections.DB_IP, DBConnections.DB_USER, DBConnections.DB_PASS, DBConnections.DB_NAME, false, 120);
-                using (sqlCtrl)
+                using (SQLCtrl sqlCtrl = new SQLCtrl(DBConnections.DB_IP, DBConnections.DB_USER, DBConnections.DB_PASS, DBConnections.DB_NAME, false, 120))
                 {
                     // Clearing first ensures @json is the only parameter the procedure receives.
                     sqlCtrl.Parameters.Clear();
-                    System.Data.SqlClient.SqlParameter ncounter = sqlCtrl.AddParam(lSend, "@json", SqlDbType.NVarChar);
-                    bool counter = sqlCtrl.RunProc("db_AddUpdateManufacturers");
+                    sqlCtrl.AddParam(lSend, "@json", SqlDbType.NVarChar);
+                    sqlCtrl.RunProc("db_AddUpdateManufacturers");
                     sqlCtrl.sqlReader.Read();
                     sqlCtrl.Close();
-                    sqlCtrl.Dispose();
                 }
             }
         }
@@ -74,15 +72,13 @@ namespace QuariRel
                 // or reshaping.
                 var lSend = JsonConvert.SerializeObject(lresponse);
 
-                SQLCtrl sqlCtrl = new SQLCtrl(DBConnections.DB_IP, DBConnections.DB_USER, DBConnections.DB_PASS, DBConnections.DB_NAME, false, 120);
-                using (sqlCtrl)
+                using (SQLCtrl sqlCtrl = new SQLCtrl(DBConnections.DB_IP, DBConnections.DB_USER, DBConnections.DB_PASS, DBConnections.DB_NAME, false, 120))
                 {
                     sqlCtrl.Parameters.Clear();
-                    System.Data.SqlClient.SqlParameter ncounter = sqlCtrl.AddParam(lSend, "@json", SqlDbType.NVarChar);
-                    bool counter = sqlCtrl.RunProc("db_AddUpdateBrands");
+                    sqlCtrl.AddParam(lSend, "@json", SqlDbType.NVarChar);
+                    sqlCtrl.RunProc("db_AddUpdateBrands");
                     sqlCtrl.sqlReader.Read();
                     sqlCtrl.Close();
-                    sqlCtrl.Dispose();
                 }
             }
         }
@@ -122,15 +118,13 @@ namespace QuariRel
                 // parent, not the nested CategoryList objects.
                 var lSend = JsonConvert.SerializeObject(categoryListdata);
 
-                SQLCtrl sqlCtrl = new SQLCtrl(DBConnections.DB_IP, DBConnections.DB_USER, DBConnections.DB_PASS, DBConnections.DB_NAME, false, 120);
-                using (sqlCtrl)
+                using (SQLCtrl sqlCtrl = new SQLCtrl(DBConnections.DB_IP, DBConnections.DB_USER, DBConnections.DB_PASS, DBConnections.DB_NAME, false, 120))
                 {
                     sqlCtrl.Parameters.Clear();
-                    System.Data.SqlClient.SqlParameter ncounter = sqlCtrl.AddParam(lSend, "@json", SqlDbType.NVarChar);
-                    bool counter = sqlCtrl.RunProc("db_AddUpdateDepartments");
+                    sqlCtrl.AddParam(lSend, "@json", SqlDbType.NVarChar);
+                    sqlCtrl.RunProc("db_AddUpdateDepartments");
                     sqlCtrl.sqlReader.Read();
                     sqlCtrl.Close();
-                    sqlCtrl.Dispose();
                 }
             }
         }
@@ -228,8 +222,7 @@ namespace QuariRel
                                                 // transaction type. Its _Id decides below whether
                                                 // anything is saved or ordered.
                                                 var lSeriesData = new SubscriptionItems();
-                                                SQLCtrl sqlCtrls = new SQLCtrl(DBConnections.DB_IP, DBConnections.DB_USER, DBConnections.DB_PASS, DBConnections.DB_NAME, false, 9999);
-                                                using (sqlCtrls)
+                                                using (SQLCtrl sqlCtrls = new SQLCtrl(DBConnections.DB_IP, DBConnections.DB_USER, DBConnections.DB_PASS, DBConnections.DB_NAME, false, 9999))
                                                 {
                                                     sqlCtrls.AddParam(Convert.ToInt32(ldata.CustomerID), "@CustomerID", SqlDbType.Int);
                                                     sqlCtrls.AddParam(item.series_code, "@SeriesCode", SqlDbType.NVarChar);
@@ -247,7 +240,6 @@ namespace QuariRel
                                                         lSeriesData.Qty = Convert.ToInt32(item.order_qty);
                                                     }
                                                     sqlCtrls.Close();
-                                                    sqlCtrls.Dispose();
                                                 }
 
                                                 // A series the customer does not have leaves _Id
@@ -263,8 +255,7 @@ namespace QuariRel
                                                     manageSeriesCodes(0, lSeriesData._Id, false, lSeriesData.SeriesNo, lSeriesData.Description, Convert.ToInt32(lSeriesData.Qty), 0, 0, 1, Convert.ToInt32(ldata.StdVarAll), Convert.ToInt32(ldata.CardVarAll), 0, Convert.ToInt32(ldata.PostSubIssues), Convert.ToInt32(ldata.CustomerID), Convert.ToInt32(CustomerInfo.TransactionType.Subscription), Convert.ToInt32(ldata.StoreID), 0);
 
                                                     List<SubscriptionItems> lItemSubs = new List<SubscriptionItems>();
-                                                    SQLCtrl sqlCtrl = new SQLCtrl(DBConnections.DB_IP, DBConnections.DB_USER, DBConnections.DB_PASS, DBConnections.DB_NAME, false, 9999);
-                                                    using (sqlCtrl)
+                                                    using (SQLCtrl sqlCtrl = new SQLCtrl(DBConnections.DB_IP, DBConnections.DB_USER, DBConnections.DB_PASS, DBConnections.DB_NAME, false, 9999))
                                                     {
                                                         sqlCtrl.Parameters.Clear();
                                                         sqlCtrl.AddParam(ldata.CustomerID, "@CustomerID", SqlDbType.Int);
@@ -414,7 +405,6 @@ namespace QuariRel
                                                             }
                                                         }
                                                         sqlCtrl.Close();
-                                                        sqlCtrl.Dispose();
                                                     }
                                                     // AddMultipleSubscriptionItems is called even when no issue passed
                                                     // the filters. It gets the filtered list, customer

@@ -41,7 +41,7 @@ namespace QuariRel
             {
                 // The e-mail is passed as an NVarChar value named @email and is added ahead of
                 // RunProc, the call that executes the procedure.
-                SqlParameter emailParam = sql.AddParam(email, "@email", SqlDbType.NVarChar);
+                sql.AddParam(email, "@email", SqlDbType.NVarChar);
                 sql.RunProc("db_GetCustomerByEmail");
                 // Every row is read, and each row overwrites all fields. If the procedure returns
                 // more than one row for the address, the last row wins: rows A then B leave only

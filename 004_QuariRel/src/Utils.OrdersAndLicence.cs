@@ -243,8 +243,7 @@ namespace QuariRel
                         sql.AddParam(DBNull.Value, "@ReasonDetails", SqlDbType.NVarChar);
                         sql.AddParam(HelperMethods.ConvertToInt(totalItems), "@TotalItems", SqlDbType.Int);
 
-                        bool isInserted = sql.RunProc("InsertTransaction");
-                        if (!isInserted)
+                        if (!sql.RunProc("InsertTransaction"))
                         {
                             throw new Exception("The transaction could not be inserted.");
                         }
@@ -303,7 +302,7 @@ namespace QuariRel
                 using (sql)
                 {
                     sql.AddParam(transactionNumber, "@TransactionNumber", SqlDbType.Int);
-                    bool isDeleted = sql.RunProc("db_deleteOrder");
+                    sql.RunProc("db_deleteOrder");
                     sql.Close();
                 }
             }
@@ -322,8 +321,7 @@ namespace QuariRel
         {
             try
             {
-                var sql = new SQLCtrl(DBConnections.DB_IP, DBConnections.DB_USER, DBConnections.DB_PASS, DBConnections.DB_NAME, false, 9999);
-                using (sql)
+                using (var sql = new SQLCtrl(DBConnections.DB_IP, DBConnections.DB_USER, DBConnections.DB_PASS, DBConnections.DB_NAME, false, 9999))
                 {
                     sql.AddParam(time, "@time", SqlDbType.DateTime);
 
@@ -352,10 +350,8 @@ namespace QuariRel
         {
             var StepOne = Regex.Replace(html, @"<[^>]+>|&nbsp;", "").Trim();
             // Remove repeating speces becuase browsers ignore them
-            var StepTwo = Regex.Replace(StepOne,
+            return Regex.Replace(StepOne,
                                   @"\s{2,}", " ");
-
-            return StepTwo;
         }
 
         /// <summary>

@@ -292,7 +292,6 @@ namespace QuariRel
 
                 mySqlCtl1.RunProc("InsertTransactionDetails");
                 mySqlCtl1.Close();
-                mySqlCtl1.Dispose();
             }
 
         }
@@ -482,7 +481,6 @@ namespace QuariRel
                     mySqlCtl.RunProc("db_AddUpdateVendor");
                     mySqlCtl.sqlReader.Read();
                     mySqlCtl.Close();
-                    mySqlCtl.Dispose();
                 }
             }
             

@@ -151,7 +151,7 @@ namespace QuariRel
                 inserted.AddParam(string.Empty, "@LeadingSku", SqlDbType.NVarChar);
                 inserted.AddParam(string.Empty, "@SkuOption", SqlDbType.NVarChar);
                 inserted.AddParam(string.Empty, "@DisplayGroup", SqlDbType.NVarChar);
-                bool lineInserted = inserted.RunProc("InsertTransactionDetails");
+                inserted.RunProc("InsertTransactionDetails");
                 // Clearing first keeps the insert's many parameters from being sent along with
                 // @Sku to ResetInventoryQuantitiesBySku.
                 inserted.Parameters.Clear();
@@ -348,9 +348,7 @@ namespace QuariRel
 
             try
             {
-                CustomControls.SQLCtrl SQLtest = new CustomControls.SQLCtrl(false, false, 1);
-
-                using (SQLtest)
+                using (CustomControls.SQLCtrl SQLtest = new CustomControls.SQLCtrl(false, false, 1))
                 {
                     SQLtest.BeginTransaction();
 
@@ -387,9 +385,8 @@ namespace QuariRel
             {
                 // The exception is logged, the transaction is not committed, and an empty string
                 // is returned.
-                string myerror = ex.Message;
                 a_ret = "";
-                CustomControls.HelperMethods.addActionLog("Utils createVariationSKu Error: " + myerror);
+                CustomControls.HelperMethods.addActionLog("Utils createVariationSKu Error: " + ex.Message);
             }
 
             return a_ret;

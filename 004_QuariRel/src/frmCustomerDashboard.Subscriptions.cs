@@ -59,7 +59,7 @@ namespace QuariRel
             CustomControls.SQLCtrl mySQL = new CustomControls.SQLCtrl(CustomControls.DBConnections.DB_IP, CustomControls.DBConnections.DB_USER, CustomControls.DBConnections.DB_PASS, CustomControls.DBConnections.DB_NAME, false);
             try
             {
-                using (CustomControls.SQLCtrl sqlCtrl = mySQL)
+                using (mySQL)
                 {
                     // Customer-level preferences are saved first, before any queued deletions or
                     // per-row updates.
@@ -311,7 +311,7 @@ namespace QuariRel
             cbCustomerList.Items.Clear();
 
             SQLCtrl mySQL = new SQLCtrl(DBConnections.DB_IP, DBConnections.DB_USER, DBConnections.DB_PASS, DBConnections.DB_NAME, false);
-            using (SQLCtrl sqlCtrl = mySQL)
+            using (mySQL)
             {
                 mySQL.RunProc("db_GetAllCustomers");
 

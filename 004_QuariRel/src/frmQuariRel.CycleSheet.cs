@@ -79,8 +79,7 @@ namespace QuariRel
 					// A fresh record per SKU, so figures from the previous issue never carry over
 					// into this one.
 					CycleSheetData data = new CycleSheetData();
-					SQLCtrl sql = new SQLCtrl();
-					using (sql)
+					using (SQLCtrl sql = new SQLCtrl())
 					{
 						// Guarantees the call carries only the @Sku parameter.
 						sql.Parameters.Clear();

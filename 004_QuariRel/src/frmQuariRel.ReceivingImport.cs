@@ -510,9 +510,7 @@ namespace QuariRel
 
                 // The connection is built from the shared DBConnections settings rather than from
                 // the constructor used by the import handler.
-                CustomControls.SQLCtrl sqlCtrl = new CustomControls.SQLCtrl(CustomControls.DBConnections.DB_IP, CustomControls.DBConnections.DB_USER, CustomControls.DBConnections.DB_PASS, CustomControls.DBConnections.DB_NAME, false, 9999);
-
-                using (sqlCtrl)
+                using (CustomControls.SQLCtrl sqlCtrl = new CustomControls.SQLCtrl(CustomControls.DBConnections.DB_IP, CustomControls.DBConnections.DB_USER, CustomControls.DBConnections.DB_PASS, CustomControls.DBConnections.DB_NAME, false, 9999))
                 {
                     int rowCount = 0;
                     // An unfiltered read of the whole table without locks, so it may return rows

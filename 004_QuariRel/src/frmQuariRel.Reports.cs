@@ -46,8 +46,7 @@ namespace QuariRel {
         /// </summary>
         private void reportOptionToolStripMenuItem_Click()
         {
-            frmOrdersPullReports oForm = new frmOrdersPullReports();
-            using (oForm)
+            using (frmOrdersPullReports oForm = new frmOrdersPullReports())
             {
                 oForm.ShowDialog();
             }
@@ -85,13 +84,11 @@ namespace QuariRel {
 				storeIDs[storeIDs.Length - 1] = HelperMethods.ConvertToInt(Stores.WebStoreID);
 				storeNames[storeIDs.Length - 1] = Stores.StoreName;
 
-				frmCrystalReport oForm = new frmCrystalReport();
-				using (oForm) {
+				using (frmCrystalReport oForm = new frmCrystalReport()) {
 					selectedreport = typeofReport;
                     oForm.Text = selectedreport;
 					oForm.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-					frmRunning fRunning = new frmRunning();
-					using (fRunning) {
+					using (frmRunning fRunning = new frmRunning()) {
 						// The Loading form appears only in viewer mode; DoEvents lets it paint
 						// before the slow report load blocks the UI thread.
 						if (DirectExportFileName.Length == 0) {

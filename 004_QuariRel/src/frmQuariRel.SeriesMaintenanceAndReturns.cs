@@ -71,8 +71,7 @@ namespace QuariRel
 
                 #endregion
 
-                SQLCtrl sqlCtrl = new SQLCtrl(DBConnections.DB_IP, DBConnections.DB_USER, DBConnections.DB_PASS, DBConnections.DB_NAME, false, 1);
-                using (sqlCtrl)
+                using (SQLCtrl sqlCtrl = new SQLCtrl(DBConnections.DB_IP, DBConnections.DB_USER, DBConnections.DB_PASS, DBConnections.DB_NAME, false, 1))
                 {
                     sqlCtrl.AddParam(txtFindSearch.Text, "@SearchFor", SqlDbType.NVarChar);
                     sqlCtrl.AddParam(IsActive, "@IsActive", SqlDbType.Bit);

@@ -137,7 +137,7 @@ namespace QuariRel
                             DBConnections.DB_USER, DBConnections.DB_PASS,
                             DBConnections.DB_NAME))
                     {
-                        SqlParameter prm = sqlCtrl.AddParam(strSeriesCode, "@SeriesCode", SqlDbType.NVarChar);
+                        sqlCtrl.AddParam(strSeriesCode, "@SeriesCode", SqlDbType.NVarChar);
                         sqlCtrl.RunProc("db_GetSubscritionCustomer");
 
                         while (sqlCtrl.sqlReader.Read())

@@ -311,8 +311,7 @@ namespace QuariRel {
         private void btnSearch_Click(Object sender, EventArgs e) {
             // Opens the search popup modally at offset (5, 94) through HelperMethods.re_locate;
             // the using block disposes it once it closes, and the grid keeps its current rows.
-            VariantManagementSearchPopUp objSerach = new VariantManagementSearchPopUp();
-            using (objSerach) {
+            using (VariantManagementSearchPopUp objSerach = new VariantManagementSearchPopUp()) {
                 HelperMethods.re_locate(objSerach, 5, 94);
                 objSerach.ShowDialog();
             }
@@ -322,8 +321,7 @@ namespace QuariRel {
         private void btnAddByItem_Click(Object sender, EventArgs e) {
             // Same pattern as the search popup: shown modally at the same offset and disposed
             // after it closes, without reloading the grid.
-            frmVariantRequestByItem frmReqestByItem = new frmVariantRequestByItem();
-            using (frmReqestByItem) {
+            using (frmVariantRequestByItem frmReqestByItem = new frmVariantRequestByItem()) {
                 HelperMethods.re_locate(frmReqestByItem, 5, 94);
                 frmReqestByItem.ShowDialog();
             }
@@ -350,8 +348,7 @@ namespace QuariRel {
                 CustomerInfo.SetVariantMgtSku(dgvVariantMgtMainGrid.Rows[e.RowIndex].Cells["dgvVariantMgtMainGridSKU"].Value.ToString());
                 CustomerInfo.SetVariantMgtId(dgvVariantMgtMainGrid.Rows[e.RowIndex].Cells["dgvVariantMgtMainGridId"].Value.ToString());
 
-                frmVariantMaintancePopup objVar = new frmVariantMaintancePopup();
-                using (objVar) {
+                using (frmVariantMaintancePopup objVar = new frmVariantMaintancePopup()) {
                     // Set the selected data to the controls
                     HelperMethods.re_locate(objVar, 5, 94);
                     // Hidden columns supply the id, customer id, store id and series code. An
