@@ -146,8 +146,9 @@ namespace CWSWrapper
             return BuildResultsAndFinish();
         }
 
-        private static string EscapeJsonString(string s)
+        protected static string EscapeJsonString(string s)
         {
+            if (s == null) return null;
             StringBuilder sb = new StringBuilder(s.Length);
             foreach (char c in s)
             {

@@ -115,7 +115,7 @@ namespace CWSWrapper
             {
                 // String.Format writes a null statusDetails as empty text, giving
                 // "statusDetails":"" in the template.
-                string jsonFailed = string.Format(FAILED_JSON, EscapeJsonText(response.statusDetails));
+                string jsonFailed = string.Format(FAILED_JSON, EscapeJsonString(response.statusDetails));
                 // Reparsing the template replaces the original response, so a completed result
                 // object exists; the RawJSON kept is still the server's own reply text.
                 response = (new JsonHandler()).Deserialize<CwsRestCardReaderCommandResponse<T, RESULT>>(jsonFailed);
@@ -125,12 +125,6 @@ namespace CWSWrapper
                     response.data.cardReaderCommand.RawJSON = jsonResponseFromCws;
                 }
             }
-        }
-
-        private static string EscapeJsonText(string text)
-        {
-            if (text == null) return null;
-            return text.Replace("\\", "\\\\").Replace("\"", "\\\"");
         }
 
         protected override bool IsCompleted(string jsonResponseFromCws)
