@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Runtime.Serialization.Json;
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace CWSWrapper
 {
@@ -21,6 +22,12 @@ namespace CWSWrapper
         /// jsonizeString.
         /// </summary>
         private static readonly string JSON_STRING_ATTRIBUTE_TEMPLATE = "\"{0}\":\"{1}\"";
+
+        /// <summary>
+        /// A null that is a member's whole value: after the colon and before a comma or closing
+        /// brace, so the letters null inside a name or string value are left alone.
+        /// </summary>
+        private static readonly Regex NULL_VALUE = new Regex(@"(?<=:\s*)null(?=\s*[,}])");
 
         public string Serialize<TEntity>(TEntity entity)
             where TEntity : class
@@ -111,8 +118,10 @@ namespace CWSWrapper
             string sanitizedJsonString = serializedJsonString;
             int index = -1;
             bool fieldNotLast = false;
-            while ((index = sanitizedJsonString.IndexOf("null")) != -1)
+            Match nullValue;
+            while ((nullValue = NULL_VALUE.Match(sanitizedJsonString)).Success)
             {
+                index = nullValue.Index;
                 int indexOfFirstChar = index + "null".Length;
                 int indexOfLastChar = sanitizedJsonString.IndexOf(",", indexOfFirstChar);
                 fieldNotLast = false;

@@ -3,7 +3,7 @@
  * database. On load the grid is rebuilt from two lookups: the rows come from the "Seasons" lookup
  * sorted by name, and the distributor dropdown offers the "Vendor" lookup. Save walks the grid
  * rows and stores each row that has a distributor chosen through a stored procedure, then closes
- * the form.
+ * the form; a failed save is shown and the form stays open.
  */
 using System;
 using System.Linq;
@@ -68,9 +68,12 @@ namespace QuariRel
             }
             catch (Exception ex)
             {
-                // A failure logs the message and ends the loop, so later rows are not saved, and
-                // the form still closes below.
+                // A failure logs and shows the message and ends the loop, so later rows are not
+                // saved; the form stays open with the choices for another try.
                 HelperMethods.addActionLog("frmPrimaryDistributorSelection btnSave_Click Error: " + ex.Message);
+                frmRunning.close();
+                CustomMessageBox.Show("Error: " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
             frmRunning.close();
             this.Close();

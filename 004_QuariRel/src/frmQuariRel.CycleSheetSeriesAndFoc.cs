@@ -262,8 +262,9 @@ namespace QuariRel
                             // which ends the import at that row.
                             row.Cells[6].Value = Math.Round(Convert.ToDecimal(sArr[j]), 2);
                         }
-                        else if (tmp[j].Contains("Ext"))
+                        else if (tmp[j].Contains("Ext") && row.Cells[6].Value == null)
                         {
+                            // Ext fills the price with 0 only when no Retail value came before it.
                             row.Cells[6].Value = 0;
                         }
                     }

@@ -107,12 +107,12 @@ namespace QuariRel
 					}
 				}
 
+				// Every statement below runs on this one connection and its transaction, which is
+				// committed once, after all stores are done.
+				SQLCtrl sql = new SQLCtrl(false, false, 10);
 				try
 				{
 					frmRunning.show("Receiving", "Creating PO Receiving Set...\nPlease wait...");
-					// Every statement below runs on this one connection and its transaction, which
-					// is committed once, after all stores are done.
-					SQLCtrl sql = new SQLCtrl(false, false, 10);
 					sql.BeginTransaction();
 					for (int s = 0; s < storeIDs.Count; s++)
 					{
@@ -179,16 +179,23 @@ namespace QuariRel
 							for (int r = 0; r < dgvRecEntryWeeklyInv.Rows.Count; r++)
 							{
 								string newStoreID = Stores.WebStoreID.ToString();
+								// The row's order line is found by PO name and item number, as the
+								// scratch rows below find it.
+								int orderDetailID = 0;
 								sql.Parameters.Clear();
 								sql.AddParam(dgvRecEntryWeeklyInv.Rows[r].Cells["ColumnREWIPONumber"].Value, "@name", SqlDbType.NVarChar);
-								sql.ReaderQuery("select * from inventoryorders with (nolock) where inventoryordername=@name");
+								sql.AddParam(dgvRecEntryWeeklyInv.Rows[r].Cells["ColumnREWIItemNo"].Value, "@ProductNumber", SqlDbType.NVarChar);
+								sql.ReaderQuery("select i.InventoryOrderID, i.StoreID, iod.InventoryOrderDetailID from inventoryorders i with (nolock) inner join inventoryorderdetails iod with (nolock) " +
+									"on iod.InventoryOrderID = i.InventoryOrderID AND iod.InventoryOrderStoreID = i.StoreID inner join Skus sk with (nolock) on iod.Sku = sk.Sku " +
+									"where i.inventoryordername=@name AND sk.ProductNumber = @ProductNumber");
 								if (sql.sqlReader.Read())
 								{
 									InventoryOrderID = HelperMethods.ConvertToInt(sql.sqlReader["InventoryOrderID"]);
 									InventoryOrderStoreID = HelperMethods.ConvertToInt(sql.sqlReader["StoreID"]);
+									orderDetailID = HelperMethods.ConvertToInt(sql.sqlReader["InventoryOrderDetailID"]);
 								}
 								sql.Parameters.Clear();
-								sql.AddParam(HelperMethods.ConvertToInt(InventoryOrderID), "@InventoryOrderDetailID", SqlDbType.Int);
+								sql.AddParam(orderDetailID, "@InventoryOrderDetailID", SqlDbType.Int);
 								sql.AddParam(HelperMethods.ConvertToInt(InventoryOrderStoreID), "@StoreID", SqlDbType.Int);
 								sql.ReaderQuery("declare @Sku nvarchar(100),@Dim1 varchar(25),@Dim2 varchar(25),@Dim3 varchar(25),@Dim4 varchar(25),@qty decimal(19,4) " +
 									"SELECT @sku = Sku, @dim1 = Dim1Alias, @dim2 = Dim2Alias, @dim3 = Dim3Alias, @dim4 = Dim4Alias, @qty=QtyOrdered FROM InventoryOrderDetails " +
@@ -315,11 +322,14 @@ namespace QuariRel
 				}
 				catch (Exception ex)
 				{
-					// On any error, the progress window closes and the message is shown;
-					// DialogResult below is still set to OK.
+					// On any error the transaction is undone, the progress window closes and the
+					// message is shown; the form stays open without the report.
+					sql.Rollback();
+					sql.Close();
 					frmRunning.close();
 					CustomMessageBox.Show("Error: " + ex.Message, Defaults.ProductShortName, MessageBoxButtons.OK,
 						MessageBoxIcon.Error);
+					return;
 				}
 				DialogResult = DialogResult.OK;
 

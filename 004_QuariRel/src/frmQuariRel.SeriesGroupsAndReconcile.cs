@@ -48,14 +48,14 @@ namespace QuariRel
                 {
                     // With no row selected this is an add. The typed name, trimmed, is compared
                     // with each row's name column (SubItems[1]) using an exact, case-sensitive
-                    // match. With a row selected, only rows whose code column equals the selected
-                    // row's code are considered.
+                    // match. With a row selected, the same match is made against every other row,
+                    // so a group may keep its own name.
                     if (ltvUserDefinedSeriesGroup.SelectedItem == null)
                     {
                         if (i.SubItems[1].Text == txtUsrDefSerGrpName.Text.Trim())
                             exists = true;
                     }
-                    else if (i.Text == ltvUserDefinedSeriesGroup.SelectedItem.Text && ltvUserDefinedSeriesGroup.SelectedItems[0].SubItems[1].Text != i.SubItems[1].Text)
+                    else if (i.Text != ltvUserDefinedSeriesGroup.SelectedItem.Text && i.SubItems[1].Text == txtUsrDefSerGrpName.Text.Trim())
                     {
                         exists = true;
                         break;
@@ -409,13 +409,14 @@ namespace QuariRel
             // The busy form stays up while posting runs, and the 500 ms pause keeps it on screen
             // briefly afterward.
             CustomControls.frmRunning.show(title, message);
-            PostReconcileInventory();
+            bool posted = PostReconcileInventory();
             Thread.Sleep(500);
             CustomControls.frmRunning.close();
 
-            // The receiving dialog opens in every case, including when PostReconcileInventory
-            // stopped at a validation message. Serializing after posting means any min or max
-            // values adjusted during posting reach the receiving dialog.
+            // The receiving dialog opens only when PostReconcileInventory did not stop at a
+            // validation message. Serializing after posting means any min or max values adjusted
+            // during posting reach the receiving dialog.
+            if (!posted) return;
             string rowItems = JsonConvert.SerializeObject(_ReconCileGridEntity);
             using (frmReceiving2Popup receivingPopup = new frmReceiving2Popup())
             {
@@ -428,9 +429,9 @@ namespace QuariRel
         /// <summary>
         /// Works in two passes: the first checks every line, the second writes. Because all checks
         /// finish before any write, one failing line stops the post before any line reaches
-        /// inventory.
+        /// inventory, and false is returned.
         /// </summary>
-        private void PostReconcileInventory()
+        private bool PostReconcileInventory()
         {
             foreach (ReconCileGridEntity item in _ReconCileGridEntity)
             {
@@ -445,7 +446,7 @@ namespace QuariRel
                     else
                     {
                         CustomMessageBox.Show("Reorder Point should greater than or equal to Minimum Quantity!", "Reorder Point", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        return;
+                        return false;
                     }
                 }
                 // Runs even after the min was adjusted above, so one line can have both its min
@@ -457,7 +458,7 @@ namespace QuariRel
                     else
                     {
                         CustomMessageBox.Show("Reorder Point should less than or equal to Maximum Quantity!", "Reorder Point", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        return;
+                        return false;
                     }
                 }
             }
@@ -518,6 +519,7 @@ namespace QuariRel
                 // Runs once per line, after that line's commit, with the line's Sku.
                 SharedMethods.updateInventoryThread(item.Sku);
             }
+            return true;
         }
         #endregion
         #endregion

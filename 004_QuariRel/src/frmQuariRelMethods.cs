@@ -28,8 +28,8 @@ namespace QuariRel
 
         /// <summary>
         /// Builds the reconcile grid from a chosen file. Only the CSV branch adds entities, so for
-        /// .txt and other extensions _ReconCileGridEntity stays empty and the grid is bound with
-        /// its columns but no rows.
+        /// .txt and other extensions the message is shown, _ReconCileGridEntity stays empty and
+        /// the grid is bound with its columns but no rows.
         /// </summary>
         private void btnIOImport_Click(object sender, EventArgs e)
         {
@@ -65,7 +65,7 @@ namespace QuariRel
                 // "INV.CSV" takes the CSV branch.
                 if (FilePath.Substring(FilePath.LastIndexOf('.') + 1).ToLower() == "txt")
                 { 
-                    items = lines[9].Split(',');
+                    CustomMessageBox.Show("Please select a correct file or distributor.", "Info", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                 }
                 else if (FilePath.Substring(FilePath.LastIndexOf('.') + 1).ToLower() == "csv")
                 { 
@@ -147,7 +147,7 @@ namespace QuariRel
                 }
                 else
                 {  
-                    items = lines[4].Split(',');
+                    CustomMessageBox.Show("Please select a correct file or distributor.", "Info", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                 }
                 #endregion
                 

@@ -131,7 +131,7 @@ namespace QuariRel
                 // last dot, lowercased, so "INV.CSV" counts as "csv".
                 if (((KeyValuePair<string, string>)this.cmbRecInvDistributores.SelectedItem).Value == "Diamond Comics" && _fileName.Substring(_fileName.LastIndexOf('.') + 1).ToLower() == "txt")
                 {
-                    row = csvData[9].Split(',');
+                    CustomMessageBox.Show("Please select a correct file or distributor.", "Info", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                 }
                 else if (((KeyValuePair<string, string>)this.cmbRecInvDistributores.SelectedItem).Value == "Diamond Comics" && _fileName.Substring(_fileName.LastIndexOf('.') + 1).ToLower() == "csv")
                 {
@@ -333,7 +333,7 @@ namespace QuariRel
                 #endregion
                 else
                 {
-                    row = csvData[4].Split(',');
+                    CustomMessageBox.Show("Please select a correct file or distributor.", "Info", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                 }
 
                 // The grid's columns come from the comma-separated _reconcileColumns, and their
@@ -529,6 +529,9 @@ namespace QuariRel
                     _ReconCileGridEntity[e.RowIndex].Cost = Math.Round(Convert.ToDecimal(RemoveSpecial(dgvReconcileInvoice.Rows[e.RowIndex].Cells[3].Value.ToString())),2).ToString();
                     _ReconCileGridEntity[e.RowIndex].TotalCost = dgvReconcileInvoice.Rows[e.RowIndex].Cells[5].Value.ToString();
                 }
+                // A ticked or cleared Accept box (the last column) goes to the same list entry.
+                else if (e.ColumnIndex == 14)
+                    _ReconCileGridEntity[e.RowIndex].Accept = Convert.ToBoolean(dgvReconcileInvoice.Rows[e.RowIndex].Cells[14].Value);
             }
         }
 

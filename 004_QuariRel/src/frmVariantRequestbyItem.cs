@@ -127,8 +127,8 @@ namespace QuariRel
             }
         }
         /// <summary>
-        /// Calls the same procedure with the same two parameters as
-        /// LoadDataGridviewAvailableCustomer, so both grids are built from the same result set.
+        /// Fills the grid from db_GetSubscritionCustomer, the customers subscribed to the selected
+        /// series, with the same search text as LoadDataGridviewAvailableCustomer.
         /// </summary>
         private void LoadSubscribedCustomer()
         {
@@ -140,7 +140,7 @@ namespace QuariRel
             {
                 SQLGetSeriesLatestDate.AddParam(((KeyValuePair<string, string>)cbFindSeries.SelectedItem).Key, "@SeriesCode", SqlDbType.NVarChar);
                 SQLGetSeriesLatestDate.AddParam(tbxFindItem.Text, "@SearchText", SqlDbType.NVarChar);
-                SQLGetSeriesLatestDate.RunProc("db_GetCustomerBySeriesCode");
+                SQLGetSeriesLatestDate.RunProc("db_GetSubscritionCustomer");
                 while (SQLGetSeriesLatestDate.sqlReader.Read())
                 {
                     dataGridViewSubscribedCustomer.Rows.Add(

@@ -1,7 +1,7 @@
 /*
  * Rules of CWSWrapper that need no service: JsonHandler drops null members when it writes and
- * reads (so a reply with nulls still parses), escapes flat string maps, and log lines carry a
- * level tag and a short local time stamp.
+ * reads (so a reply with nulls still parses, and null inside a word stays), escapes flat string
+ * maps, and log lines carry a level tag and a short local time stamp.
  */
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
@@ -16,8 +16,9 @@ namespace Tests.CWSWrapper
         public void ReplyWithNullMembersStillParses()
         {
             var reply = new JsonHandler().Deserialize<CwsRestResponseBase<GetCwsLogLevelResults>>(
-                "{\"requestId\":\"r1\",\"statusDetails\":null,\"completed\":true,\"data\":{\"logLevel\":\"DEBUG\",\"completed\":null}}");
+                "{\"requestId\":\"annulled\",\"statusDetails\":null,\"completed\":true,\"data\":{\"logLevel\":\"DEBUG\",\"completed\":null}}");
             Assert.True(reply.completed);
+            Assert.Equal("annulled", reply.requestId);
             Assert.Null(reply.statusDetails);
             Assert.Equal("DEBUG", reply.data.GetLogLevel);
             Assert.False(reply.data.Completed);

@@ -233,12 +233,14 @@ namespace Tests.QuariRel
         }
 
         [Fact]
-        public void VariantRequestByItemListsActiveCustomersInBothGridsAndMovesOneAcross()
+        public void VariantRequestByItemListsAvailableAndSubscribedCustomersAndMovesOneAcross()
         {
-            Sql(@"INSERT INTO Customers (CustomerID, StoreID, FirstName, LastName, Email, Address, Phone1) VALUES (9402, 1, 'Vi', 'Variant', 'vi9402@example.test', '9 Jo Road', '555-9402')
+            Sql(@"INSERT INTO Customers (CustomerID, StoreID, FirstName, LastName, Email, Address, Phone1) VALUES (9402, 1, 'Vi', 'Variant', 'vi9402@example.test', '9 Jo Road', '555-9402'),
+                  (9401, 1, 'Su', 'Subscriber', 'su9401@example.test', '1 Jo Road', '555-9401')
+                INSERT INTO CustomerSeriesCode (_id, SeriesCode, CustomerID, StatusTypeId) VALUES ('joa', 'JOA', 9401, 210)
                 INSERT INTO Series (Id, SeriesCode, SeriesContent) VALUES ('joa', 'JOA', 'Jo Adventures')");
             string[] columns = { "Account", "Customer", "Address", "EmailId", "Phone" }, available = null, subscribed = null, moved = null;
-            Func<DataGridView, string, string[]> customer = (grid, prefix) => Rows(grid, columns.Select(c => prefix + c).ToArray()).Where(r => r.StartsWith("9402")).ToArray();
+            Func<DataGridView, string, string[]> customer = (grid, prefix) => Rows(grid, columns.Select(c => prefix + c).ToArray()).Where(r => r.StartsWith("940")).ToArray();
             using (var variants = new frmVariantManagement())
             using (new Steps(On<frmVariantRequestByItem>(byItem =>
                 {
@@ -255,10 +257,10 @@ namespace Tests.QuariRel
                     byItem.Close();
                 })))
                 Call(variants, "btnAddByItem_Click", null, EventArgs.Empty);
-            string shown = "9402 Variant, Vi 9 Jo Road vi9402@example.test 555-9402";
+            string shown = "9402 Variant, Vi 9 Jo Road vi9402@example.test 555-9402", subscriber = "9401 Subscriber, Su 1 Jo Road su9401@example.test 555-9401";
             Assert.Equal(new[] { shown }, available);
-            Assert.Equal(new[] { shown }, subscribed);
-            Assert.Equal(new[] { shown, shown }, moved);
+            Assert.Equal(new[] { subscriber }, subscribed);
+            Assert.Equal(new[] { subscriber, shown }, moved);
         }
 
         [Fact]

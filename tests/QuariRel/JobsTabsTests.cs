@@ -3,9 +3,10 @@
  * SQL Server stand-in: Final Order Cut-Off (load a FOC file, an item's details, export), Receiving
  * Entry (import a weekly invoice against its order lines, totals that follow edits, save with the
  * discrepancy report; a file in another layout is refused), user-defined series groups (add,
- * rename, edit a group's series), Reconcile Invoice (import, edit, accept all, save and reload,
- * post; a minimum above the reorder point stops the post; each distributor's line is found by its
- * item number, an unknown item by none) and a Pull Reports export. The file and the modal forms the
+ * rename, edit a group's series; another group's name is refused), Reconcile Invoice (import,
+ * edit, accept all, save and reload, post; a minimum above the reorder point stops the post; each
+ * distributor's line is found by its item number, an unknown item by none; a file of another type
+ * is refused, as on Import Invoice) and a Pull Reports export. The file and the modal forms the
  * handlers open are answered by two timers.
  */
 using System;
@@ -122,8 +123,8 @@ namespace Tests.QuariRel
         public void FinalOrderCutOffLoadsTheFileShowsAnItemsDetailsAndExportsTheGrid()
         {
             Item("JT6-A", "JT6001");
-            string file = CsvFile("Publisher JT,Item,Description,FOC Due Date,Product Release Date,Qty,New,Retail",
-                "X,JT6001,Hero #1,2024-01-10,2024-02-07,4,Y,3.989", "X,JT6002,Hero #2,2024-01-17,2024-02-14,2,N,2.5");
+            string file = CsvFile("Publisher JT,Item,Description,FOC Due Date,Product Release Date,Qty,New,Retail,Ext",
+                "X,JT6001,Hero #1,2024-01-10,2024-02-07,4,Y,3.989,15.96", "X,JT6002,Hero #2,2024-01-17,2024-02-14,2,N,2.5,5");
             string detail = null;
             using (var comic = Open("Final Order CutOff"))
             using (var d = new Dialogs { Path = file, OnForm = f => detail = f.Text + "|" + ((DataGridView)Find(f, "dgvComicDetail")).Rows.Cast<DataGridViewRow>()
@@ -204,12 +205,19 @@ namespace Tests.QuariRel
                 Click(comic, "btnUsrDefSerGrpAddGroup");
                 group("JT8 Pulls").Selected = true;
                 Click(comic, "btnUsrDefSerGrpEditGroup");
-                Assert.Equal(new[] { "User series group added successfully.", "User series group updated successfully.", "Records updated successfully." }, d.Messages);
+                group("JT8 Pulls").Selected = false;
+                Find(comic, "txtUsrDefSerGrpName").Text = "JT8 Group";
+                Click(comic, "btnUsrDefSerGrpAddGroup");
+                group("JT8 Pulls").Selected = true;
+                Find(comic, "txtUsrDefSerGrpName").Text = "JT8 Group";
+                Click(comic, "btnUsrDefSerGrpAddGroup");
+                Assert.Equal(new[] { "User series group added successfully.", "User series group updated successfully.", "Records updated successfully.",
+                    "User series group added successfully.", "A series group with this name already exists." }, d.Messages);
             }
             Assert.Equal(Sql("select count(*) from Series"), new[] { moved.ToString() });
             Assert.Equal(Sql("select count(*) from UserDefinedSeriesGroupItems i inner join UserDefinedSeriesGroups g on g.Code = i.GroupCode where g.Description = @d", "@d", "JT8 Pulls "), new[] { moved.ToString() });
             Sql("delete from UserDefinedSeriesGroupItems where GroupCode in (select Code from UserDefinedSeriesGroups where Description = @d)", "@d", "JT8 Pulls ");
-            Sql("delete from UserDefinedSeriesGroups where Description = @d", "@d", "JT8 Pulls ");
+            Sql("delete from UserDefinedSeriesGroups where Description in (@d, @e)", "@d", "JT8 Pulls ", "@e", "JT8 Group");
             Sql("delete from Series where Id like @s", "@s", "JT8%");
         }
 
@@ -229,10 +237,11 @@ namespace Tests.QuariRel
                 Edit(grid, 1, "qty", "4");
                 Assert.Equal("6.00", Convert.ToString(grid.Rows[1].Cells["total cost"].Value));
                 Click(comic, "btnReinvoiceAcceptAll");
+                Edit(grid, 0, "accept", false);
                 Click(comic, "btnReinvoiceSaveChanges");
                 distributors.SelectedIndex = 1;
                 distributors.SelectedIndex = 0;
-                Assert.Equal(new[] { "JT9001|3|True", "JT9002|4|True" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["item #"].Value + "|" + r.Cells["qty"].Value + "|" + r.Cells["accept"].Value));
+                Assert.Equal(new[] { "JT9001|3|False", "JT9002|4|True" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["item #"].Value + "|" + r.Cells["qty"].Value + "|" + r.Cells["accept"].Value));
                 Click(comic, "btnReinvoicePost");
                 Assert.Equal(new[] { "Record(s) saved successfully." }, d.Messages);
             }
@@ -247,14 +256,29 @@ namespace Tests.QuariRel
         {
             Item("JT9C", "JT9003");
             string file = CsvFile("Invoice", "Account", "Number", "Qty,Item", "3,JT9003,C,3.99,2.00,6.00,2,5");
+            string received = null;
             using (var comic = Open("Reconcile Invoice"))
-            using (var d = new Dialogs { Path = file })
+            using (var d = new Dialogs { Path = file, OnForm = f => received = f.Name })
             {
                 Click(comic, "btnReconcileInvoiceOpenFile");
                 Click(comic, "btnReinvoicePost");
                 Assert.Equal(new[] { "Reorder Point should greater than or equal to Minimum Quantity!" }, d.Messages);
             }
+            Assert.Null(received);
             Assert.Empty(Sql("select Sku from Inventory where Sku = @s", "@s", "JT9C"));
+        }
+
+        [Fact]
+        public void ReconcileAndInvoiceImportsRefuseAShortFileOfAnotherType()
+        {
+            foreach (var tab in new[] { new[] { "Reconcile Invoice", "btnReconcileInvoiceOpenFile", ".xlsx" }, new[] { "Import Invoice", "btnIOImport", ".txt" } })
+                using (var comic = Open(tab[0]))
+                using (var d = new Dialogs { Path = Path.ChangeExtension(CsvFile("Invoice", "Qty,Item"), tab[2]) })
+                {
+                    File.WriteAllLines(d.Path, new[] { "Invoice", "Qty,Item" });
+                    Click(comic, tab[1]);
+                    Assert.Equal(new[] { "Please select a correct file or distributor." }, d.Messages);
+                }
         }
 
         [Fact]

@@ -333,10 +333,12 @@ ORDER BY cu.LastName, cu.FirstName
 GO
 IF OBJECT_ID('dbo.db_GetSubscritionCustomer') IS NOT NULL DROP PROCEDURE dbo.db_GetSubscritionCustomer
 GO
-CREATE PROCEDURE dbo.db_GetSubscritionCustomer @SeriesCode nvarchar(50) AS
+CREATE PROCEDURE dbo.db_GetSubscritionCustomer @SeriesCode nvarchar(50), @SearchText nvarchar(200) = NULL AS
 SELECT cu.CustomerID, cu.StoreID, cu.LastName, cu.FirstName, cu.Address, cu.Email, cu.Phone1, c.Qty
 FROM CustomerSeriesCode c INNER JOIN Customers cu ON cu.CustomerID = c.CustomerID
-WHERE c.SeriesCode = @SeriesCode AND c.StatusTypeId = 210 ORDER BY cu.LastName, cu.FirstName
+WHERE c.SeriesCode = @SeriesCode AND c.StatusTypeId = 210
+  AND (ISNULL(@SearchText, '') = '' OR cu.LastName LIKE '%' + @SearchText + '%' OR cu.FirstName LIKE '%' + @SearchText + '%' OR cu.Email LIKE '%' + @SearchText + '%')
+ORDER BY cu.LastName, cu.FirstName
 GO
 /* ---- subscriptions ---- */
 IF OBJECT_ID('dbo.db_CheckIfSubscriptionExist') IS NOT NULL DROP PROCEDURE dbo.db_CheckIfSubscriptionExist
