@@ -23,6 +23,13 @@ namespace QuariRel
 	public partial class frmQuariRel : Form
 	{
 		/// <summary>
+		/// A grid row's purchase order line, found by PO name (@name) and item number
+		/// (@ProductNumber), with the order's id and store.
+		/// </summary>
+		private const string OrderLineByItemQuery = "select i.InventoryOrderID, i.StoreID, iod.InventoryOrderDetailID, iod.Sku from inventoryorders i inner join inventoryorderdetails iod " +
+			"on iod.InventoryOrderID = i.InventoryOrderID AND iod.InventoryOrderStoreID = i.StoreID inner join Skus sk on iod.Sku = sk.Sku where i.inventoryordername = @name AND sk.ProductNumber = @ProductNumber";
+
+		/// <summary>
 		/// Works in three passes: it scans the grid to sum prices per store and find the purchase
 		/// order, optionally folds every store into the current one, then runs one transaction that
 		/// creates and fills a receiving set for each store and finally opens the discrepancy
@@ -185,9 +192,7 @@ namespace QuariRel
 								sql.Parameters.Clear();
 								sql.AddParam(dgvRecEntryWeeklyInv.Rows[r].Cells["ColumnREWIPONumber"].Value, "@name", SqlDbType.NVarChar);
 								sql.AddParam(dgvRecEntryWeeklyInv.Rows[r].Cells["ColumnREWIItemNo"].Value, "@ProductNumber", SqlDbType.NVarChar);
-								sql.ReaderQuery("select i.InventoryOrderID, i.StoreID, iod.InventoryOrderDetailID from inventoryorders i with (nolock) inner join inventoryorderdetails iod with (nolock) " +
-									"on iod.InventoryOrderID = i.InventoryOrderID AND iod.InventoryOrderStoreID = i.StoreID inner join Skus sk with (nolock) on iod.Sku = sk.Sku " +
-									"where i.inventoryordername=@name AND sk.ProductNumber = @ProductNumber");
+								sql.ReaderQuery(OrderLineByItemQuery);
 								if (sql.sqlReader.Read())
 								{
 									InventoryOrderID = HelperMethods.ConvertToInt(sql.sqlReader["InventoryOrderID"]);
@@ -251,8 +256,7 @@ namespace QuariRel
 							{
 								lineSql.AddParam(dgvRecEntryWeeklyInv.Rows[r].Cells["ColumnREWIPONumber"].Value, "@name", SqlDbType.NVarChar);
 								lineSql.AddParam(dgvRecEntryWeeklyInv.Rows[r].Cells["ColumnREWIItemNo"].Value, "@ProductNumber", SqlDbType.NVarChar);
-								lineSql.ReaderQuery("select iod.InventoryOrderDetailID, iod.Sku from inventoryorders i inner join inventoryorderdetails iod on iod.InventoryOrderID = i.InventoryOrderID " +
-									"AND iod.InventoryOrderStoreID = i.StoreID inner join Skus sk on iod.Sku = sk.Sku where i.inventoryordername = @name AND sk.ProductNumber = @ProductNumber");
+								lineSql.ReaderQuery(OrderLineByItemQuery);
 								if (lineSql.sqlReader.Read())
 								{
 									orderDetailID = HelperMethods.ConvertToInt(lineSql.sqlReader["InventoryOrderDetailID"]);
